@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Xml;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects
@@ -83,6 +84,20 @@ namespace TimeTableLinking.Objects
                 GenerateXML_Number_of_Students(),
                 GenerateXML_Subgroups_List(),
                 GenerateXML_Group_End());
+        }
+        /// <summary>
+        /// Fills this group in place from a group element, its subgroups included, and returns it.
+        /// </summary>
+        public override AbstractObject ImportFromXML(XmlNode Node)
+        {
+            Name = Node.SelectSingleNode(DEFINE.Tag_Name).InnerText;
+            Number_of_Students = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_Number_of_Students).InnerText);
+
+            Subgroups_List = new List<Subgroup>();
+            foreach (XmlNode node_Subgroup in Node.SelectNodes(DEFINE.Tag_Subgroup))
+                Subgroups_List.Add((Subgroup)new Subgroup().ImportFromXML(node_Subgroup));
+
+            return this;
         }
         #endregion
    

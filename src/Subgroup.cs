@@ -42,8 +42,9 @@ namespace TimeTableLinking.Objects
 
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            // This reads nothing from Node and returns this instance as is. Subgroups are filled
-            // in by Year.ImportFromXML instead.
+            // This fills this instance in place from a subgroup element and returns it.
+            Name = Node.SelectSingleNode(DEFINE.Tag_Name).InnerText;
+            Number_of_Students = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_Number_of_Students).InnerText);
             return this;
         }
 
