@@ -1,4 +1,6 @@
-using System.Xml;
+using System.Collections.Generic;
+using TimeTableLinking.Objects;
+using TimeTableLinking.Objects.Space_Constraints;
 using TimeTableLinking.Objects.Time_Constraints;
 using Xunit;
 
@@ -23,6 +25,38 @@ namespace TimeTableLinking.Tests
 				+ "<Not_Available_Time><Day>Tuesday</Day><Hour>08:00</Hour></Not_Available_Time></ConstraintTeacherNotAvailableTimes>", xml);
 			ConstraintTeacherNotAvailableTimes read = (ConstraintTeacherNotAvailableTimes)new ConstraintTeacherNotAvailableTimes().ImportFromXML(Fet.Element(xml));
 			Assert.Equal("(1,3)~(2,1)", read.GetStringIDs());
+		}
+
+		public static IEnumerable<object[]> ReadListConstraints()
+		{
+			yield return new object[] { new ConstraintActivityPreferredRooms(), "Preferred_Room_List", true, "R1~R2",
+				"<ConstraintActivityPreferredRooms><Weight_Percentage>100</Weight_Percentage><Activity_Id>3</Activity_Id>"
+				+ "<Number_of_Preferred_Rooms>2</Number_of_Preferred_Rooms><Preferred_Room>R1</Preferred_Room><Preferred_Room>R2</Preferred_Room></ConstraintActivityPreferredRooms>" };
+			yield return new object[] { new ConstraintTeacherHomeRooms(), "Preferred_Room_List", true, "R1~R2",
+				"<ConstraintTeacherHomeRooms><Weight_Percentage>100</Weight_Percentage><Teacher>Ann</Teacher>"
+				+ "<Number_of_Preferred_Rooms>2</Number_of_Preferred_Rooms><Preferred_Room>R1</Preferred_Room><Preferred_Room>R2</Preferred_Room></ConstraintTeacherHomeRooms>" };
+			yield return new object[] { new ConstraintMinGapsBetweenActivities(), "Activity_Id_List", true, "4~9",
+				"<ConstraintMinGapsBetweenActivities><Weight_Percentage>100</Weight_Percentage><Number_of_Activities>2</Number_of_Activities>"
+				+ "<Activity_Id>4</Activity_Id><Activity_Id>9</Activity_Id><MinGaps>1</MinGaps></ConstraintMinGapsBetweenActivities>" };
+			yield return new object[] { new ConstraintActivitiesNotOverlapping(), "Activity_Id_List", false, "4~9",
+				"<ConstraintActivitiesNotOverlapping><Weight_Percentage>100</Weight_Percentage><Number_of_Activities>2</Number_of_Activities>"
+				+ "<Activity_Id>4</Activity_Id><Activity_Id>9</Activity_Id></ConstraintActivitiesNotOverlapping>" };
+			yield return new object[] { new ConstraintRoomNotAvailableTimes(), "Not_Available_Time_List", false, "(Monday,10:00)~(Tuesday,08:00)",
+				"<ConstraintRoomNotAvailableTimes><Weight_Percentage>100</Weight_Percentage><Room>R1</Room><Number_of_Not_Available_Times>2</Number_of_Not_Available_Times>"
+				+ "<Not_Available_Time><Day>Monday</Day><Hour>10:00</Hour></Not_Available_Time>"
+				+ "<Not_Available_Time><Day>Tuesday</Day><Hour>08:00</Hour></Not_Available_Time></ConstraintRoomNotAvailableTimes>" };
+		}
+
+		[Theory]
+		[MemberData(nameof(ReadListConstraints))]
+		public void ConstraintReadFromFile_HoldsItsListText_AndIsWrittenBack(AbstractObject reader, string property, bool convert, string text, string xml)
+		{
+			dynamic read = reader.ImportFromXmlToListObjects(Fet.Element("<Constraints_List>" + xml + "</Constraints_List>"))[0];
+
+			Assert.Equal(text, read.GetType().GetProperty(property).GetValue(read));
+			if (convert)
+				read.String2List_InternalConversion();
+			Fet.AssertSame(xml, read.GenerateXML());
 		}
 	}
 }

@@ -56,7 +56,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 
 		/// <summary>
 		/// The room list is shared by reference, not copied, so both objects see later changes to
-		/// it. Preferred_Room_List is not copied here.
+		/// it.
 		/// </summary>
 		public override void AssigningObject(AbstractObject aoObject)
 		{
@@ -65,6 +65,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			this.Weight_Percentage = stcObject.Weight_Percentage;
 			this.Activity_Id = stcObject.Activity_Id;
 			this.Number_of_Preferred_Rooms = stcObject.Number_of_Preferred_Rooms;
+			this.Preferred_Room_List = stcObject.Preferred_Room_List;
 			this.Preferred_Rooms_List = new SortedList();
 			this.Preferred_Rooms_List = stcObject.Preferred_Rooms_List;
 		}

@@ -66,6 +66,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
             Weight_Percentage = crnat.Weight_Percentage;
             Room = crnat.Room;
             Number_of_Not_Available_Times = crnat.Number_of_Not_Available_Times;
+            Not_Available_Time_List = crnat.Not_Available_Time_List;
             Not_Available_Times_List = new SortedList();
             Not_Available_Times_List = crnat.Not_Available_Times_List;
         }

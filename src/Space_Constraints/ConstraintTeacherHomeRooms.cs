@@ -76,6 +76,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			this.Weight_Percentage = cthrNew.Weight_Percentage;
 			this.Teacher = cthrNew.Teacher;
 			this.Number_of_Preferred_Rooms = cthrNew.Number_of_Preferred_Rooms;
+			this.Preferred_Room_List = cthrNew.Preferred_Room_List;
 			// The new list is replaced by the source's list on the next line, so both objects then
 			// share one list instance.
 			this.Preferred_Rooms_List = new SortedList ();

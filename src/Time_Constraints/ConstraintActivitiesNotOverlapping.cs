@@ -51,14 +51,14 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
         #region Methods
         /// <summary>
-        /// Activity_Id_List text is not copied, and the id list is shared by reference with the
-        /// source.
+        /// The id list is shared by reference with the source.
         /// </summary>
         public override void AssigningObject(AbstractObject aoObject)
         {
             ConstraintActivitiesNotOverlapping ObjectAssign = (ConstraintActivitiesNotOverlapping)aoObject;
             this.Weight_Percentage = ObjectAssign.Weight_Percentage;
             this.Number_of_Activities = ObjectAssign.Number_of_Activities;
+            this.Activity_Id_List = ObjectAssign.Activity_Id_List;
             this.Activity_Ids_List = new SortedList();
             this.Activity_Ids_List = ObjectAssign.Activity_Ids_List;
         }
@@ -124,7 +124,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
                 string stmpDel = eActivity_Id.InnerText;
                 this.Activity_Ids_List.Add(stmpDel, stmpDel);
             }
-            // This builds the "~"-joined text into s, but s is never stored.
+            // This builds the "~"-joined text into s and stores it as Activity_Id_List.
             int icpt = 0;
             while (icpt < this.Activity_Ids_List.Count)
             {
@@ -136,6 +136,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
                 s += stmpAs;
                 icpt++;
             }
+            this.Activity_Id_List = s;
             
             ConstraintActivitiesNotOverlapping ObjectFirstState = new ConstraintActivitiesNotOverlapping();
             ObjectFirstState.AssigningObject(this);

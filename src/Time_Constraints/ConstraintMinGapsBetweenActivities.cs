@@ -33,6 +33,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			Weight_Percentage = cAllocatedDays.Weight_Percentage;
 			Number_of_Activities = cAllocatedDays.Number_of_Activities;
 			MinGaps = cAllocatedDays.MinGaps;
+			Activity_Id_List = cAllocatedDays.Activity_Id_List;
 			// Copies the list reference, so after this both objects share one SortedList and a
 			// change through either is seen by both.
 			this.Activity_Ids_List = new SortedList();
