@@ -114,7 +114,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         }
         private string GenerateXML_ConstraintStudentsMinHoursDaily_Allow_Empty_Days()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintStudentsMinHoursDaily_Allow_Empty_Days, Allow_Empty_Days.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintStudentsMinHoursDaily_Allow_Empty_Days, (Allow_Empty_Days ? "true" : "false"));
         }
         #endregion
     }

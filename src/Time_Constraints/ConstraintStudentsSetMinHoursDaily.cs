@@ -140,9 +140,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		private string GenerateXML_ConstraintStudentsSetMinHoursDaily_Allow_Empty_Days()
 		{
 			string XML = "";
-            // bool.ToString writes "True" or "False", which Convert.ToBoolean reads back on
-            // import.
-            XML = "		<" + DEFINE.Tag_ConstraintStudentsSetMinHoursDaily_Allow_Empty_Days + ">" + this.Allow_Empty_Days.ToString() + "</" + DEFINE.Tag_ConstraintStudentsSetMinHoursDaily_Allow_Empty_Days + ">\n";
+            // Written as "true" or "false", which FET and Convert.ToBoolean both read.
+            XML = "		<" + DEFINE.Tag_ConstraintStudentsSetMinHoursDaily_Allow_Empty_Days + ">" + (this.Allow_Empty_Days ? "true" : "false") + "</" + DEFINE.Tag_ConstraintStudentsSetMinHoursDaily_Allow_Empty_Days + ">\n";
 			return XML;
 		}
 		#endregion

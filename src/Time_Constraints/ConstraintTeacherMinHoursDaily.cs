@@ -159,7 +159,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			
 			strXmlConstraintTeacherMinHoursDaily_Allow_Empty_Days = string.Format("\t\t<{0}>{1}</{0}>\n", 
 				DEFINE.Tag_ConstraintTeacherMinHoursDaily_Allow_Empty_Days, 
-				this.Allow_Empty_Days.ToString());
+				(this.Allow_Empty_Days ? "true" : "false"));
 
 			return strXmlConstraintTeacherMinHoursDaily_Allow_Empty_Days;
 		}

@@ -173,7 +173,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		{
 			return string.Format("\t\t<{0}>{1}</{0}>\n",
 				Globals.DEFINE.Tag_ConstraintTeachersMinHoursDaily_Allow_Empty_Days,
-				Allow_Empty_Days.ToString());
+				(Allow_Empty_Days ? "true" : "false"));
 		}
 		#endregion Private functions
 	}
