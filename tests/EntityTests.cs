@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using TimeTableLinking.Objects;
 using Xunit;
 
@@ -5,6 +7,39 @@ namespace TimeTableLinking.Tests
 {
 	public class EntityTests
 	{
+		const string ActivityXml = "<Activity><Teacher>Ann</Teacher><Teacher>Bob</Teacher><Subject>Math</Subject><Activity_Tag>Lab</Activity_Tag>"
+			+ "<Duration>2</Duration><Total_Duration>4</Total_Duration><Id>3</Id><Activity_Group_Id>3</Activity_Group_Id><Active>false</Active>"
+			+ "<Students>10A</Students></Activity>";
+
+		[Theory]
+		[InlineData(typeof(Teacher), "<Teacher><Name>Ann</Name></Teacher>")]
+		[InlineData(typeof(Subject), "<Subject><Name>Math</Name></Subject>")]
+		[InlineData(typeof(Activity_Tag), "<Activity_Tag><Name>Lab</Name></Activity_Tag>")]
+		[InlineData(typeof(Building), "<Building><Name>Main</Name></Building>")]
+		[InlineData(typeof(Room), "<Room><Name>R1</Name><Building>Main</Building><Capacity>30</Capacity></Room>")]
+		[InlineData(typeof(Day), "<Name>Monday</Name>")]
+		[InlineData(typeof(Hour), "<Name>08:00</Name>")]
+		public void Entity_IsReadAndWrittenBack(Type type, string xml)
+		{
+			AbstractObject read = ((AbstractObject)Activator.CreateInstance(type)).ImportFromXML(Fet.Element(xml));
+
+			Fet.AssertSame(xml, read.GenerateXML());
+		}
+
+		[Fact]
+		public void Year_WithGroupsAndSubgroups_IsReadAndWrittenBack()
+		{
+			string xml = "<Year><Name>10</Name><Number_of_Students>60</Number_of_Students>"
+				+ "<Group><Name>10A</Name><Number_of_Students>30</Number_of_Students>"
+				+ "<Subgroup><Name>10A1</Name><Number_of_Students>14</Number_of_Students></Subgroup>"
+				+ "<Subgroup><Name>10A2</Name><Number_of_Students>16</Number_of_Students></Subgroup></Group>"
+				+ "<Group><Name>10B</Name><Number_of_Students>30</Number_of_Students></Group></Year>";
+
+			Year year = (Year)new Year().ImportFromXML(Fet.Element(xml));
+
+			Fet.AssertSame(xml, year.GenerateXML());
+		}
+
 		[Fact]
 		public void Group_WithTwoSubgroups_IsReadAndWrittenBack()
 		{
@@ -19,6 +54,14 @@ namespace TimeTableLinking.Tests
 		}
 
 		[Fact]
+		public void Activity_IsReadAndWrittenBack()
+		{
+			Activity activity = (Activity)new Activity().ImportFromXML(Fet.Element(ActivityXml));
+
+			Fet.AssertSame(ActivityXml, activity.GenerateXML());
+		}
+
+		[Fact]
 		public void Activity_WithoutStudentsAndTag_IsWrittenBackWithoutThem()
 		{
 			string xml = "<Activity><Teacher>Ann</Teacher><Subject>Math</Subject><Duration>1</Duration><Total_Duration>1</Total_Duration>"
@@ -27,6 +70,34 @@ namespace TimeTableLinking.Tests
 			Activity activity = (Activity)new Activity().ImportFromXML(Fet.Element(xml));
 
 			Fet.AssertSame(xml, activity.GenerateXML());
+		}
+
+		[Fact]
+		public void Activity_WithoutSubject_Throws_AndWithANonNumberDuration_ThrowsFormatException()
+		{
+			Assert.Throws<NullReferenceException>(() => new Activity().ImportFromXML(Fet.Element(ActivityXml.Replace("<Subject>Math</Subject>", ""))));
+			Assert.Throws<FormatException>(() => new Activity().ImportFromXML(Fet.Element(ActivityXml.Replace("<Duration>2<", "<Duration>two<"))));
+		}
+
+		[Fact]
+		public void AssigningObject_CopyHoldsTheSourceValues()
+		{
+			Activity source = (Activity)new Activity().ImportFromXML(Fet.Element(ActivityXml));
+			Activity copy = new Activity();
+
+			copy.AssigningObject(source);
+
+			Fet.AssertSame(ActivityXml, copy.GenerateXML());
+		}
+
+		[Fact]
+		public void InstitutionAndComments_GiveTheirDisplayStrings()
+		{
+			Institution institution = new Institution { NameSchool = "Central", IdSchool = "12" };
+			Comments comments = new Comments { TenNamHoc = "2026-2027", MaNamHoc = "NH26", TenHocKy = "Term 1", MaHocKy = "HK1", CYRAFEN_Timetable_Version = "1.0" };
+
+			Assert.Equal("Central_(12)", institution.ToString());
+			Assert.Equal("2026-2027_(NH26)\nTerm 1_(HK1)\nCYRAFEN_Timetable_(1.0)", comments.ToString());
 		}
 	}
 }

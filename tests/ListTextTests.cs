@@ -27,6 +27,28 @@ namespace TimeTableLinking.Tests
 			Assert.Equal("(1,3)~(2,1)", read.GetStringIDs());
 		}
 
+		[Fact]
+		public void RoomAndActivityIdText_IsWrittenAsElements_AndReadBackSorted()
+		{
+			ConstraintActivityPreferredRooms rooms = new ConstraintActivityPreferredRooms { Weight_Percentage = 100, Activity_Id = 3, Number_of_Preferred_Rooms = 2, Preferred_Room_List = "R2~R1" };
+			ConstraintActivitiesSameStartingTime ids = new ConstraintActivitiesSameStartingTime { Weight_Percentage = 100, Number_of_Activities = 2, Activity_Id_List = "9~4" };
+			rooms.String2List_InternalConversion();
+			ids.String2List_InternalConversion();
+
+			Fet.AssertSame("<ConstraintActivityPreferredRooms><Weight_Percentage>100</Weight_Percentage><Activity_Id>3</Activity_Id>"
+				+ "<Number_of_Preferred_Rooms>2</Number_of_Preferred_Rooms><Preferred_Room>R1</Preferred_Room><Preferred_Room>R2</Preferred_Room></ConstraintActivityPreferredRooms>", rooms.GenerateXML());
+			Fet.AssertSame("<ConstraintActivitiesSameStartingTime><Weight_Percentage>100</Weight_Percentage><Number_of_Activities>2</Number_of_Activities>"
+				+ "<Activity_Id>4</Activity_Id><Activity_Id>9</Activity_Id></ConstraintActivitiesSameStartingTime>", ids.GenerateXML());
+			ConstraintActivityPreferredRooms roomsRead = (ConstraintActivityPreferredRooms)new ConstraintActivityPreferredRooms().ImportFromXML(Fet.Element(
+				"<ConstraintActivityPreferredRooms><Weight_Percentage>100</Weight_Percentage><Activity_Id>3</Activity_Id>"
+				+ "<Number_of_Preferred_Rooms>2</Number_of_Preferred_Rooms><Preferred_Room>R2</Preferred_Room><Preferred_Room>R1</Preferred_Room></ConstraintActivityPreferredRooms>"));
+			ConstraintActivitiesSameStartingTime idsRead = (ConstraintActivitiesSameStartingTime)new ConstraintActivitiesSameStartingTime().ImportFromXML(Fet.Element(
+				"<ConstraintActivitiesSameStartingTime><Weight_Percentage>100</Weight_Percentage><Number_of_Activities>2</Number_of_Activities>"
+				+ "<Activity_Id>9</Activity_Id><Activity_Id>4</Activity_Id></ConstraintActivitiesSameStartingTime>"));
+			Assert.Equal("R1~R2", roomsRead.Preferred_Room_List);
+			Assert.Equal("4~9", idsRead.Activity_Id_List);
+		}
+
 		public static IEnumerable<object[]> ReadListConstraints()
 		{
 			yield return new object[] { new ConstraintActivityPreferredRooms(), "Preferred_Room_List", true, "R1~R2",
