@@ -28,7 +28,7 @@ namespace TimeTableLinking.Tests
 		}
 
 		[Fact]
-		public void RoomAndActivityIdText_IsWrittenAsElements_AndReadBackSorted()
+		public void RoomAndActivityIdText_IsWrittenAsSortedElements()
 		{
 			ConstraintActivityPreferredRooms rooms = new ConstraintActivityPreferredRooms { Weight_Percentage = 100, Activity_Id = 3, Number_of_Preferred_Rooms = 2, Preferred_Room_List = "R2~R1" };
 			ConstraintActivitiesSameStartingTime ids = new ConstraintActivitiesSameStartingTime { Weight_Percentage = 100, Number_of_Activities = 2, Activity_Id_List = "9~4" };
@@ -39,27 +39,20 @@ namespace TimeTableLinking.Tests
 				+ "<Number_of_Preferred_Rooms>2</Number_of_Preferred_Rooms><Preferred_Room>R1</Preferred_Room><Preferred_Room>R2</Preferred_Room></ConstraintActivityPreferredRooms>", rooms.GenerateXML());
 			Fet.AssertSame("<ConstraintActivitiesSameStartingTime><Weight_Percentage>100</Weight_Percentage><Number_of_Activities>2</Number_of_Activities>"
 				+ "<Activity_Id>4</Activity_Id><Activity_Id>9</Activity_Id></ConstraintActivitiesSameStartingTime>", ids.GenerateXML());
-			ConstraintActivityPreferredRooms roomsRead = (ConstraintActivityPreferredRooms)new ConstraintActivityPreferredRooms().ImportFromXML(Fet.Element(
-				"<ConstraintActivityPreferredRooms><Weight_Percentage>100</Weight_Percentage><Activity_Id>3</Activity_Id>"
-				+ "<Number_of_Preferred_Rooms>2</Number_of_Preferred_Rooms><Preferred_Room>R2</Preferred_Room><Preferred_Room>R1</Preferred_Room></ConstraintActivityPreferredRooms>"));
-			ConstraintActivitiesSameStartingTime idsRead = (ConstraintActivitiesSameStartingTime)new ConstraintActivitiesSameStartingTime().ImportFromXML(Fet.Element(
-				"<ConstraintActivitiesSameStartingTime><Weight_Percentage>100</Weight_Percentage><Number_of_Activities>2</Number_of_Activities>"
-				+ "<Activity_Id>9</Activity_Id><Activity_Id>4</Activity_Id></ConstraintActivitiesSameStartingTime>"));
-			Assert.Equal("R1~R2", roomsRead.Preferred_Room_List);
-			Assert.Equal("4~9", idsRead.Activity_Id_List);
 		}
 
 		public static IEnumerable<object[]> ReadListConstraints()
 		{
+			// Elements given out of order are read back as sorted text and written back sorted.
 			yield return new object[] { new ConstraintActivityPreferredRooms(), "Preferred_Room_List", true, "R1~R2",
 				"<ConstraintActivityPreferredRooms><Weight_Percentage>100</Weight_Percentage><Activity_Id>3</Activity_Id>"
-				+ "<Number_of_Preferred_Rooms>2</Number_of_Preferred_Rooms><Preferred_Room>R1</Preferred_Room><Preferred_Room>R2</Preferred_Room></ConstraintActivityPreferredRooms>" };
+				+ "<Number_of_Preferred_Rooms>2</Number_of_Preferred_Rooms><Preferred_Room>R2</Preferred_Room><Preferred_Room>R1</Preferred_Room></ConstraintActivityPreferredRooms>" };
 			yield return new object[] { new ConstraintTeacherHomeRooms(), "Preferred_Room_List", true, "R1~R2",
 				"<ConstraintTeacherHomeRooms><Weight_Percentage>100</Weight_Percentage><Teacher>Ann</Teacher>"
 				+ "<Number_of_Preferred_Rooms>2</Number_of_Preferred_Rooms><Preferred_Room>R1</Preferred_Room><Preferred_Room>R2</Preferred_Room></ConstraintTeacherHomeRooms>" };
 			yield return new object[] { new ConstraintMinGapsBetweenActivities(), "Activity_Id_List", true, "4~9",
 				"<ConstraintMinGapsBetweenActivities><Weight_Percentage>100</Weight_Percentage><Number_of_Activities>2</Number_of_Activities>"
-				+ "<Activity_Id>4</Activity_Id><Activity_Id>9</Activity_Id><MinGaps>1</MinGaps></ConstraintMinGapsBetweenActivities>" };
+				+ "<Activity_Id>9</Activity_Id><Activity_Id>4</Activity_Id><MinGaps>1</MinGaps></ConstraintMinGapsBetweenActivities>" };
 			yield return new object[] { new ConstraintActivitiesNotOverlapping(), "Activity_Id_List", false, "4~9",
 				"<ConstraintActivitiesNotOverlapping><Weight_Percentage>100</Weight_Percentage><Number_of_Activities>2</Number_of_Activities>"
 				+ "<Activity_Id>4</Activity_Id><Activity_Id>9</Activity_Id></ConstraintActivitiesNotOverlapping>" };
@@ -78,7 +71,7 @@ namespace TimeTableLinking.Tests
 			Assert.Equal(text, read.GetType().GetProperty(property).GetValue(read));
 			if (convert)
 				read.String2List_InternalConversion();
-			Fet.AssertSame(xml, read.GenerateXML());
+			Fet.AssertSame(xml.Replace("R2</Preferred_Room><Preferred_Room>R1", "R1</Preferred_Room><Preferred_Room>R2").Replace("9</Activity_Id><Activity_Id>4", "4</Activity_Id><Activity_Id>9"), read.GenerateXML());
 		}
 	}
 }
