@@ -84,8 +84,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherMinHoursDaily_Weight_Percentage).InnerText);
 			this.Teacher = Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherMinHoursDaily_Teacher_Name).InnerText;
 			this.Minimum_Hours_Daily = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherMinHoursDaily_Minimum_Hours_Daily).InnerText);
-			// Convert.ToBoolean accepts "True"/"False" in any case, which matches the
-			// bool.ToString() written by GenerateXML.
+			// Convert.ToBoolean accepts "true"/"false" in any case, which matches what
+			// GenerateXML writes.
 			this.Allow_Empty_Days = Convert.ToBoolean(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherMinHoursDaily_Allow_Empty_Days).InnerText);
 
 			ConstraintTeacherMinHoursDaily ctmhd_Return = new ConstraintTeacherMinHoursDaily();
@@ -151,7 +151,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		}
 
 		/// <summary>
-		/// Written as "True" or "False", the form ImportFromXML reads back.
+		/// Written as "true" or "false", the form FET and ImportFromXML read.
 		/// </summary>
 		private string GenerateXML_ConstraintTeacherMinHoursDaily_Allow_Empty_Days()
 		{

@@ -15,8 +15,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		private int miWeight_Percentage;
 		private int miMinimum_Hours_Daily;
 		/// <summary>
-		/// Written out with bool.ToString, which gives "True" or "False". Convert.ToBoolean accepts
-		/// these back case-insensitively.
+		/// Written out as "true" or "false". Convert.ToBoolean accepts these back
+		/// case-insensitively.
 		/// </summary>
 		private bool miAllow_Empty_Days;
 		#endregion Private members
