@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using System.Xml;
+using System.Security;
 
 using TimeTableLinking.Globals;
 using TimeTableLinking.Objects;
@@ -188,7 +189,7 @@ namespace TimeTableLinking.Objects
             foreach (Teacher Teacher in Teachers_List)
             {
                 if (Teacher.Name != DEFINE.NULL)
-                    XML += string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Teacher, Teacher.Name);
+                    XML += string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Teacher, SecurityElement.Escape(Teacher.Name));
             }
             return XML;
         }
@@ -196,13 +197,13 @@ namespace TimeTableLinking.Objects
         {
             // Throws if Subject is null, as it is on a new Activity until assigned or imported.
             if (Subject.Name != DEFINE.NULL)
-                return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Subject, Subject.Name);
+                return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Subject, SecurityElement.Escape(Subject.Name));
             return DEFINE.NULL;
         }
         private string GenerateXML_Activity_Tag()
         {
             if (Activity_Tag.Name != DEFINE.NULL)
-                return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Activity_Tag, Activity_Tag.Name);
+                return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Activity_Tag, SecurityElement.Escape(Activity_Tag.Name));
             return DEFINE.NULL;
         }
         private string GenerateXML_Duration()
@@ -230,7 +231,7 @@ namespace TimeTableLinking.Objects
         {
 
             if (Students != DEFINE.NULL)
-                return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Students, Students);
+                return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Students, SecurityElement.Escape(Students));
             return DEFINE.NULL;
         }
         #endregion

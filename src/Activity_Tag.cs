@@ -1,4 +1,5 @@
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects
@@ -55,8 +56,8 @@ namespace TimeTableLinking.Objects
 
         string GenerateXML_Name()
         {
-            // The name is written unescaped. Characters such as "&" break the XML on reimport.
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Name, Name);
+            // The name is escaped, so characters such as "&" read back unchanged.
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Name, SecurityElement.Escape(Name));
         }
 
         #endregion

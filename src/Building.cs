@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 
 using TimeTableLinking.Globals;
 
@@ -68,8 +69,8 @@ namespace TimeTableLinking.Objects
 
 		private 	String 	GenerateXML_Name ()
 		{
-			// Name is inserted without escaping. A null Name writes an empty element.
-			return String.Format		 ( "\t\t<{0}>{1}</{0}>\n"	, DEFINE.Tag_Name , this.Name ) ;
+			// Name is escaped. A null Name writes an empty element.
+			return String.Format		 ( "\t\t<{0}>{1}</{0}>\n"	, DEFINE.Tag_Name , SecurityElement.Escape(this.Name) ) ;
 		}
 		#endregion
 		#endregion

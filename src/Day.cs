@@ -3,6 +3,7 @@ using System;
 using TimeTableLinking.Globals;
 using TimeTableLinking.Objects;
 using System.Xml;
+using System.Security;
 #endregion
 
 namespace TimeTableLinking.Objects
@@ -34,7 +35,7 @@ namespace TimeTableLinking.Objects
 
         public override string GenerateXML()
         {
-            return String.Format("\t<{0}>{1}</{0}>\n",DEFINE.Tag_Name, this.Name);
+            return String.Format("\t<{0}>{1}</{0}>\n",DEFINE.Tag_Name, SecurityElement.Escape(this.Name));
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects
@@ -112,7 +113,7 @@ namespace TimeTableLinking.Objects
         }
         private string GenerateXML_Name()
         {
-            return string.Format("\t\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Name, Name);
+            return string.Format("\t\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Name, SecurityElement.Escape(Name));
         }
         private string GenerateXML_Number_of_Students()
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 
 using TimeTableLinking.Globals;
 
@@ -44,7 +45,7 @@ namespace TimeTableLinking.Objects
         {
             return (string.Format("\t<{0}>{1}</{0}>\n",
                 DEFINE.Tag_Name,
-                Name));
+                SecurityElement.Escape(Name)));
         }
 
         /// <summary> 

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects
@@ -69,12 +70,12 @@ namespace TimeTableLinking.Objects
 
 		private string GenerateXML_Name()
 		{
-			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Name, Name);
+			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Name, SecurityElement.Escape(Name));
 		}
 		private string GenerateXML_Room_Building()
 		{
 			// Throws when Building is null.
-			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Building, Building.Name);
+			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Building, SecurityElement.Escape(Building.Name));
 		}
 		private string GenerateXML_Room_Capacity()
 		{

@@ -1,4 +1,5 @@
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects
@@ -62,7 +63,7 @@ namespace TimeTableLinking.Objects
 
         string GenerateXML_Name()
         {
-            return string.Format("\t\t\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Name, Name);
+            return string.Format("\t\t\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Name, SecurityElement.Escape(Name));
         }
 
         string GenerateXML_Number_of_Students()

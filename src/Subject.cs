@@ -1,4 +1,5 @@
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects
@@ -66,9 +67,8 @@ namespace TimeTableLinking.Objects
 		{
 			string strXmlSubject_Name = "";
 			
-			// The name is written without XML escaping, so a name containing "<" or "&" gives
-			// output that will not parse back.
-			strXmlSubject_Name = string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Name, this.Name);
+			// The name is escaped, so a name containing "<" or "&" reads back unchanged.
+			strXmlSubject_Name = string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Name, SecurityElement.Escape(this.Name));
 
 			return strXmlSubject_Name;
 		}

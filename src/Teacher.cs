@@ -1,3 +1,4 @@
+using System.Security;
 namespace TimeTableLinking.Objects
 {
 	using TimeTableLinking.Globals;
@@ -61,7 +62,7 @@ namespace TimeTableLinking.Objects
 
 		private string GenerateXML_Name()
 		{
-			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Name, this.Name);
+			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Name, SecurityElement.Escape(this.Name));
 		}
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects
@@ -125,7 +126,7 @@ namespace TimeTableLinking.Objects
 
         string GenerateXML_Name()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Name, Name);
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_Name, SecurityElement.Escape(Name));
         }
 
         string GenerateXML_Number_of_Students()

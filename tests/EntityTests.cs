@@ -7,18 +7,18 @@ namespace TimeTableLinking.Tests
 {
 	public class EntityTests
 	{
-		const string ActivityXml = "<Activity><Teacher>Ann</Teacher><Teacher>Bob</Teacher><Subject>Math</Subject><Activity_Tag>Lab</Activity_Tag>"
+		const string ActivityXml = "<Activity><Teacher>A&amp;nn</Teacher><Teacher>Bob</Teacher><Subject>M&lt;ath</Subject><Activity_Tag>L&amp;ab</Activity_Tag>"
 			+ "<Duration>2</Duration><Total_Duration>4</Total_Duration><Id>3</Id><Activity_Group_Id>3</Activity_Group_Id><Active>false</Active>"
-			+ "<Students>10A</Students></Activity>";
+			+ "<Students>10&lt;A</Students></Activity>";
 
 		[Theory]
-		[InlineData(typeof(Teacher), "<Teacher><Name>Ann</Name></Teacher>")]
-		[InlineData(typeof(Subject), "<Subject><Name>Math</Name></Subject>")]
-		[InlineData(typeof(Activity_Tag), "<Activity_Tag><Name>Lab</Name></Activity_Tag>")]
-		[InlineData(typeof(Building), "<Building><Name>Main</Name></Building>")]
-		[InlineData(typeof(Room), "<Room><Name>R1</Name><Building>Main</Building><Capacity>30</Capacity></Room>")]
-		[InlineData(typeof(Day), "<Name>Monday</Name>")]
-		[InlineData(typeof(Hour), "<Name>08:00</Name>")]
+		[InlineData(typeof(Teacher), "<Teacher><Name>A&amp;nn</Name></Teacher>")]
+		[InlineData(typeof(Subject), "<Subject><Name>M&lt;ath</Name></Subject>")]
+		[InlineData(typeof(Activity_Tag), "<Activity_Tag><Name>L&amp;ab</Name></Activity_Tag>")]
+		[InlineData(typeof(Building), "<Building><Name>M&amp;ain</Name></Building>")]
+		[InlineData(typeof(Room), "<Room><Name>R&lt;1</Name><Building>M&amp;ain</Building><Capacity>30</Capacity></Room>")]
+		[InlineData(typeof(Day), "<Name>Mon&amp;day</Name>")]
+		[InlineData(typeof(Hour), "<Name>08:00 &lt;</Name>")]
 		public void Entity_IsReadAndWrittenBack(Type type, string xml)
 		{
 			AbstractObject read = ((AbstractObject)Activator.CreateInstance(type)).ImportFromXML(Fet.Element(xml));
@@ -29,9 +29,9 @@ namespace TimeTableLinking.Tests
 		[Fact]
 		public void Year_WithGroupsAndSubgroups_IsReadAndWrittenBack()
 		{
-			string xml = "<Year><Name>10</Name><Number_of_Students>60</Number_of_Students>"
-				+ "<Group><Name>10A</Name><Number_of_Students>30</Number_of_Students>"
-				+ "<Subgroup><Name>10A1</Name><Number_of_Students>14</Number_of_Students></Subgroup>"
+			string xml = "<Year><Name>10 &amp; 11</Name><Number_of_Students>60</Number_of_Students>"
+				+ "<Group><Name>10&lt;A</Name><Number_of_Students>30</Number_of_Students>"
+				+ "<Subgroup><Name>10&amp;A1</Name><Number_of_Students>14</Number_of_Students></Subgroup>"
 				+ "<Subgroup><Name>10A2</Name><Number_of_Students>16</Number_of_Students></Subgroup></Group>"
 				+ "<Group><Name>10B</Name><Number_of_Students>30</Number_of_Students></Group></Year>";
 
@@ -75,7 +75,7 @@ namespace TimeTableLinking.Tests
 		[Fact]
 		public void Activity_WithoutSubject_Throws_AndWithANonNumberDuration_ThrowsFormatException()
 		{
-			Assert.Throws<NullReferenceException>(() => new Activity().ImportFromXML(Fet.Element(ActivityXml.Replace("<Subject>Math</Subject>", ""))));
+			Assert.Throws<NullReferenceException>(() => new Activity().ImportFromXML(Fet.Element(ActivityXml.Replace("<Subject>M&lt;ath</Subject>", ""))));
 			Assert.Throws<FormatException>(() => new Activity().ImportFromXML(Fet.Element(ActivityXml.Replace("<Duration>2<", "<Duration>two<"))));
 		}
 

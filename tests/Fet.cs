@@ -23,8 +23,8 @@ namespace TimeTableLinking.Tests
 
 		public static void SetDaysAndHours()
 		{
-			GMETHOD.Day_Names = new List<string> { "Monday", "Tuesday", "Wednesday" };
-			GMETHOD.Hour_Names = new List<string> { "08:00", "09:00", "10:00" };
+			GMETHOD.Day_Names = new List<string> { "Monday", "Tuesday", "Wed<&" };
+			GMETHOD.Hour_Names = new List<string> { "08:00", "09:00 & <", "10:00" };
 		}
 
 		public static string Shape(XmlNode node)

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 namespace TimeTableLinking.Objects.Space_Constraints
 {
     /// <summary>
@@ -136,8 +137,8 @@ namespace TimeTableLinking.Objects.Space_Constraints
         }
         private string GenerateXML_ConstraintActivityPreferredRoom_Room()
         {
-            // Room is written as is, with no escaping, and a null Room throws here.
-            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivityPreferredRoom_Room, this.Room.ToString());
+            // Room is escaped, and a null Room throws here.
+            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivityPreferredRoom_Room, SecurityElement.Escape(this.Room.ToString()));
         }
         private string GenerateXML_ConstraintActivityPreferredRoom_Permanently_Locked()
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using System.Collections;
+using System.Security;
 
 using TimeTableLinking.Globals;
 
@@ -213,7 +214,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			for (int i=0; i<Preferred_Rooms_List.Count; i++)
 			{
 				string room_name = Preferred_Rooms_List.GetByIndex(i).ToString();
-				XML += "		<"+DEFINE.Tag_ConstraintActivityPreferredRooms_Preferred_Room+">"+room_name+"</"+DEFINE.Tag_ConstraintActivityPreferredRooms_Preferred_Room+">\n";
+				XML += "		<"+DEFINE.Tag_ConstraintActivityPreferredRooms_Preferred_Room+">"+SecurityElement.Escape(room_name)+"</"+DEFINE.Tag_ConstraintActivityPreferredRooms_Preferred_Room+">\n";
 			}
 
 			return XML;

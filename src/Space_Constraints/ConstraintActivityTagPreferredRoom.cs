@@ -1,6 +1,7 @@
 using TimeTableLinking.Globals;
 using System;
 using System.Xml;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Space_Constraints
 {
@@ -107,12 +108,12 @@ namespace TimeTableLinking.Objects.Space_Constraints
         private string GenerateXML_ConstraintActivityTagPreferredRoom_Activity_Tag()
         {
             // Activity_Tag and Room must both be non-null before writing, or ToString throws.
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivityTagPreferredRoom_Activity_Tag, this.Activity_Tag.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivityTagPreferredRoom_Activity_Tag, SecurityElement.Escape(this.Activity_Tag.ToString()));
         }
 
         private string GenerateXML_ConstraintActivityTagPreferredRoom_Room()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivityTagPreferredRoom_Room, this.Room.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivityTagPreferredRoom_Room, SecurityElement.Escape(this.Room.ToString()));
         }
         #endregion
 

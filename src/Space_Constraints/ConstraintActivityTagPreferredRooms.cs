@@ -2,6 +2,7 @@
 using System;
 using System.Xml;
 using System.Collections;
+using System.Security;
 using TimeTableLinking.Globals;
 using TimeTableLinking.Objects;
 #endregion
@@ -175,7 +176,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
         }
         private string GenerateXML_ConstraintActivityTagPreferredRooms_Activity_Tag()
         {
-			return String.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivityTagPreferredRooms_Activity_Tag, this.Activity_Tag.ToString());
+			return String.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivityTagPreferredRooms_Activity_Tag, SecurityElement.Escape(this.Activity_Tag.ToString()));
         }
         private string GenerateXML_ConstraintActivityTagPreferredRooms_Number_of_Preferred_Rooms()
         {
@@ -189,7 +190,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			for(int i = 0; i < this.Preferred_Rooms_List.Count; ++i)
             {
                 string s = this.Preferred_Rooms_List.GetByIndex(i).ToString();
-                str += String.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivityTagPreferredRooms_Preferred_Room, s);
+                str += String.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivityTagPreferredRooms_Preferred_Room, SecurityElement.Escape(s));
             }
             return str;
         }

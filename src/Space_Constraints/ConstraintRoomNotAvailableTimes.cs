@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Collections;
+using System.Security;
 
 using TimeTableLinking.Globals;
 
@@ -306,7 +307,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
         private String GenerateXML_ConstraintRoomNotAvailableTimes_Room()
         {
             return String.Format("\t\t<{0}>{1}</{0}>\n",
-                            DEFINE.Tag_ConstraintRoomNotAvailableTimes_Room, this.Room.ToString());
+                            DEFINE.Tag_ConstraintRoomNotAvailableTimes_Room, SecurityElement.Escape(this.Room.ToString()));
         }
 
         private String GenerateXML_ConstraintRoomNotAvailableTimes_Number_of_Not_Available_Times()

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 
 using TimeTableLinking.Globals;
 
@@ -103,11 +104,11 @@ namespace TimeTableLinking.Objects.Space_Constraints
         /// </summary>
         private string GenerateXML_ConstraintStudentsSetHomeRoom_Students()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetHomeRoom_Students, Students.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetHomeRoom_Students, SecurityElement.Escape(Students.ToString()));
         }
         private string GenerateXML_ConstraintStudentsSetHomeRoom_Room()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetHomeRoom_Room, this.Room.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetHomeRoom_Room, SecurityElement.Escape(this.Room.ToString()));
         }
         #endregion
 

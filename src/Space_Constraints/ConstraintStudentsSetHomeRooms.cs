@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Xml;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Space_Constraints
 {
@@ -262,7 +263,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		{
 			return string.Format("\t\t<{0}>{1}</{0}>\n",
 				Globals.DEFINE.Tag_ConstraintStudentsSetHomeRooms_Students,
-				Students.ToString());
+				SecurityElement.Escape(Students.ToString()));
 		}
 		private string GenerateXML_ConstraintStudentsSetHomeRooms_Number_of_Preferred_Rooms()
 		{
@@ -283,7 +284,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 				string lsValue = miPreferred_Rooms_List.GetByIndex(i).ToString();
 				lsReturn += string.Format("\t\t<{0}>{1}</{0}>\n",
 					Globals.DEFINE.Tag_ConstraintActivityPreferredRooms_Preferred_Room,
-					lsValue);
+					SecurityElement.Escape(lsValue));
 			}
 			return lsReturn;
 		}

@@ -3,6 +3,7 @@ using System;
 using TimeTableLinking.Globals;
 
 using System.Xml;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Space_Constraints
 {
@@ -112,7 +113,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
         string GenerateXML_ConstraintStudentsSetMaxBuildingChangesPerDay_Students()
         {
             // This throws NullReferenceException if Students is null.
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetMaxBuildingChangesPerDay_Students, Students.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetMaxBuildingChangesPerDay_Students, SecurityElement.Escape(Students.ToString()));
         }
 
         string GenerateXML_ConstraintStudentsSetMaxBuildingChangesPerDay_Max_Building_Changes_Per_Day()

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects.Space_Constraints
@@ -80,9 +81,9 @@ namespace TimeTableLinking.Objects.Space_Constraints
 
         private string GenerateXML_ConstraintStudentsSetMaxBuildingChangesPerWeek_Students()
 		{
-            // Students is written without escaping, so a name containing '<' or '&' produces XML
-            // that cannot be read back; a null Students throws.
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetMaxBuildingChangesPerWeek_Students, Students.ToString());
+            // Students is escaped, so a name containing '<' or '&' reads back unchanged; a null
+            // Students throws.
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetMaxBuildingChangesPerWeek_Students, SecurityElement.Escape(Students.ToString()));
 		}
 
         private string GenerateXML_ConstraintStudentsSetMaxBuildingChangesPerWeek_Max_Building_Changes_Per_Week()

@@ -1,3 +1,4 @@
+using System.Security;
 namespace TimeTableLinking.Objects.Space_Constraints
 {
 	using System;
@@ -128,7 +129,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		{
 			// Students must be non-null when generating XML, or ToString throws
 			// NullReferenceException.
-			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetMinGapsBetweenBuildingChanges_Students, this.Students.ToString());
+			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetMinGapsBetweenBuildingChanges_Students, SecurityElement.Escape(this.Students.ToString()));
 		}
 
 		private string GenerateXML_ConstraintStudentsSetMinGapsBetweenBuildingChanges_Min_Gaps_Between_Building_Changes()

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 
 using TimeTableLinking.Globals;
 
@@ -79,8 +80,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		#region * GENERATE XML FILE *
 		public override String GenerateXML () 
 		{
-			// Child order is weight, subject, activity tag, room. Values are inserted without XML
-			// escaping.
+			// Child order is weight, subject, activity tag, room. Text values are escaped.
 			return String.Format ( "{0}{1}{2}{3}{4}{5}" , 
 				this.GenerateXML_ConstraintSubjectActivityTagPreferredRoom_Begin () , 
 				this.GenerateXML_ConstraintSubjectActivityTagPreferredRoom_Weight_Percentage () , 
@@ -134,17 +134,17 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		private 	String 	GenerateXML_ConstraintSubjectActivityTagPreferredRoom_Subject ()
 		{
 			// A null Subject, Activity_Tag or Room throws here through ToString.
-			return String.Format		 ( "\t\t<{0}>{1}</{0}>\n"	, DEFINE.Tag_ConstraintSubjectActivityTagPreferredRoom_Subject , this.Subject.ToString () ) ;
+			return String.Format		 ( "\t\t<{0}>{1}</{0}>\n"	, DEFINE.Tag_ConstraintSubjectActivityTagPreferredRoom_Subject , SecurityElement.Escape(this.Subject.ToString ()) ) ;
 		}
 
 		private 	String 	GenerateXML_ConstraintSubjectActivityTagPreferredRoom_Activity_Tag ()
 		{
-			return String.Format		 ( "\t\t<{0}>{1}</{0}>\n"	, DEFINE.Tag_ConstraintSubjectActivityTagPreferredRoom_Activity_Tag , this.Activity_Tag.ToString () ) ;
+			return String.Format		 ( "\t\t<{0}>{1}</{0}>\n"	, DEFINE.Tag_ConstraintSubjectActivityTagPreferredRoom_Activity_Tag , SecurityElement.Escape(this.Activity_Tag.ToString ()) ) ;
 		}
 
 		private 	String 	GenerateXML_ConstraintSubjectActivityTagPreferredRoom_Room ()
 		{
-			return String.Format		 ( "\t\t<{0}>{1}</{0}>\n"	, DEFINE.Tag_ConstraintSubjectActivityTagPreferredRoom_Room , this.Room.ToString () ) ;
+			return String.Format		 ( "\t\t<{0}>{1}</{0}>\n"	, DEFINE.Tag_ConstraintSubjectActivityTagPreferredRoom_Room , SecurityElement.Escape(this.Room.ToString ()) ) ;
 		}	
 		#endregion
 		#endregion

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects.Space_Constraints
@@ -215,11 +216,11 @@ namespace TimeTableLinking.Objects.Space_Constraints
         }
         private string GenerateXML_ConstraintSubjectActivityTagPreferredRooms_Subject()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubjectActivityTagPreferredRooms_Subject, this.Subject.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubjectActivityTagPreferredRooms_Subject, SecurityElement.Escape(this.Subject.ToString()));
         }
         private string GenerateXML_ConstraintSubjectActivityTagPreferredRooms_Activity_Tag()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubjectActivityTagPreferredRooms_Activity_Tag, this.Activity_Tag.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubjectActivityTagPreferredRooms_Activity_Tag, SecurityElement.Escape(this.Activity_Tag.ToString()));
         }
         private string GenerateXML_ConstraintSubjectActivityTagPreferredRooms_Number_of_Preferred_Rooms()
         {
@@ -231,7 +232,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
             for (int mProcessIndex = 0; mProcessIndex < this.Preferred_Rooms_List.Count; mProcessIndex++)
             {
                 string mString = this.Preferred_Rooms_List.GetByIndex(mProcessIndex).ToString();
-                XMLString = XMLString + string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubjectActivityTagPreferredRooms_Preferred_Room, mString);
+                XMLString = XMLString + string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubjectActivityTagPreferredRooms_Preferred_Room, SecurityElement.Escape(mString));
             }
             return XMLString;
         }

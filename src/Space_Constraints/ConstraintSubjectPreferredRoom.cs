@@ -1,3 +1,4 @@
+using System.Security;
 namespace TimeTableLinking.Objects.Space_Constraints
 {
 	using System;
@@ -127,7 +128,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		/// </summary>
 		private string GenerateXML_ConstraintSubjectPreferredRoom_Subject()
 		{
-			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubjectPreferredRoom_Subject, this.Subject.ToString());
+			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubjectPreferredRoom_Subject, SecurityElement.Escape(this.Subject.ToString()));
 
 		}
 
@@ -136,7 +137,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		/// </summary>
 		private string GenerateXML_ConstraintSubjectPreferredRoom_Room()
 		{
-			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubjectPreferredRoom_Room, this.Room.ToString());
+			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubjectPreferredRoom_Room, SecurityElement.Escape(this.Room.ToString()));
 
 		}
 	}

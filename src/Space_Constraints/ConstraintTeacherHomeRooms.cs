@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Xml;
+using System.Security;
 
 using TimeTableLinking.Globals;
 
@@ -190,7 +191,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 
 		private 	String 	GenerateXML_ConstraintTeacherHomeRooms_Teacher ()
 		{
-			return String.Format		 ( "\t\t<{0}>{1}</{0}>\n"	, DEFINE.Tag_ConstraintTeacherHomeRooms_Teacher , this.Teacher.ToString () ) ;
+			return String.Format		 ( "\t\t<{0}>{1}</{0}>\n"	, DEFINE.Tag_ConstraintTeacherHomeRooms_Teacher , SecurityElement.Escape(this.Teacher.ToString ()) ) ;
 		}
 
 		private 	String 	GenerateXML_ConstraintTeacherHomeRooms_Number_of_Preferred_Rooms ()
@@ -205,7 +206,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			for ( int i = 0 ; i < this.Preferred_Rooms_List.Count ; i ++ )
 			{
 				string sRoom = this.Preferred_Rooms_List.GetByIndex (i).ToString ();
-				sNotation += String.Format ( "\t\t<{0}>{1}</{0}>\n"	, DEFINE.Tag_ConstraintTeacherHomeRooms_Preferred_Room , sRoom );
+				sNotation += String.Format ( "\t\t<{0}>{1}</{0}>\n"	, DEFINE.Tag_ConstraintTeacherHomeRooms_Preferred_Room , SecurityElement.Escape(sRoom) );
 			}
 			return sNotation;
 		}		

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects.Space_Constraints
@@ -78,7 +79,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
         private string GenerateXML_ConstraintTeacherMaxBuildingChangesPerDay_Weight_Percentage()
         { return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeacherMaxBuildingChangesPerDay_Weight_Percentage, Weight_Percentage.ToString()); }
         private string GenerateXML_ConstraintTeacherMaxBuildingChangesPerDay_Teacher()
-        { return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeacherMaxBuildingChangesPerDay_Teacher, Teacher.ToString()); }
+        { return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeacherMaxBuildingChangesPerDay_Teacher, SecurityElement.Escape(Teacher.ToString())); }
         private string GenerateXML_ConstraintTeacherMaxBuildingChangesPerDay_Max_Building_Changes_Per_Day()
         { return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeacherMaxBuildingChangesPerDay_Max_Building_Changes_Per_Day, Max_Building_Changes_Per_Day.ToString()); }
     }

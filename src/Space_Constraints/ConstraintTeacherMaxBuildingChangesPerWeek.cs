@@ -1,6 +1,7 @@
 using TimeTableLinking.Globals;
 using System;
 using System.Xml;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Space_Constraints
 {
@@ -109,7 +110,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
         private string GenerateXML_ConstraintTeacherMaxBuildingChangesPerWeek_Teacher()
         {
             // Teacher must be non-null, or ToString throws. The name is written as raw text.
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeacherMaxBuildingChangesPerWeek_Teacher, this.Teacher.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeacherMaxBuildingChangesPerWeek_Teacher, SecurityElement.Escape(this.Teacher.ToString()));
         }
 
         private string GenerateXML_ConstraintTeacherMaxBuildingChangesPerWeek_Max_Building_Changes_Per_Week()

@@ -3,6 +3,7 @@ using System;
 using TimeTableLinking.Globals;
 
 using System.Xml;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Space_Constraints
 {
@@ -113,7 +114,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
         string GenerateXML_ConstraintTeacherMinGapsBetweenBuildingChanges_Teacher()
         {
             // Teacher is null on a new object, so GenerateXML throws until it is set.
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeacherMinGapsBetweenBuildingChanges_Teacher, Teacher.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeacherMinGapsBetweenBuildingChanges_Teacher, SecurityElement.Escape(Teacher.ToString()));
         }
 
         string GenerateXML_ConstraintTeacherMinGapsBetweenBuildingChanges_Min_Gaps_Between_Building_Changes()

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 
 using TimeTableLinking.Globals;
 
@@ -101,13 +102,13 @@ namespace TimeTableLinking.Objects.Space_Constraints
             // Uses Day.ToString(), not Day.Name, so the written text depends on how Day formats
             // itself. A null Day throws here.
             return String.Format("\t\t\t<{0}>{1}</{0}>\n",
-                            DEFINE.Tag_ConstraintRoomNotAvailableTimes_Room_Not_Available_Time_Day, this.Day.ToString());
+                            DEFINE.Tag_ConstraintRoomNotAvailableTimes_Room_Not_Available_Time_Day, SecurityElement.Escape(this.Day.ToString()));
         }
 
         private String GenerateXML_Room_Not_Available_Time_Hour()
         {
             return String.Format("\t\t\t<{0}>{1}</{0}>\n",
-                            DEFINE.Tag_ConstraintRoomNotAvailableTimes_Room_Not_Available_Time_Hour, this.Hour.ToString());
+                            DEFINE.Tag_ConstraintRoomNotAvailableTimes_Room_Not_Available_Time_Hour, SecurityElement.Escape(this.Hour.ToString()));
         }
     }
 }

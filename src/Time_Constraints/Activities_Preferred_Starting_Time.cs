@@ -1,4 +1,5 @@
 using System.Xml;
+using System.Security;
 
 using TimeTableLinking.Globals;
 
@@ -88,11 +89,11 @@ namespace TimeTableLinking.Objects.Time_Constraints
         }
         private string GenerateXML_Activities_Preferred_Starting_Time_Day()
         {
-            return string.Format("\t\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivitiesPreferredStartingTimes_FK_Preferred_DayID, this.Day.ToString());
+            return string.Format("\t\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivitiesPreferredStartingTimes_FK_Preferred_DayID, SecurityElement.Escape(this.Day.ToString()));
         }
         private string GenerateXML_Activities_Preferred_Starting_Time_Hour()
         {
-            return string.Format("\t\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivitiesPreferredStartingTimes_FK_Preferred_HourID, this.Hour.ToString());
+            return string.Format("\t\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivitiesPreferredStartingTimes_FK_Preferred_HourID, SecurityElement.Escape(this.Hour.ToString()));
         }
         #endregion
     }

@@ -3,6 +3,7 @@ using System;
 using TimeTableLinking.Globals;
 
 using System.Xml;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Time_Constraints
 {
@@ -141,24 +142,23 @@ namespace TimeTableLinking.Objects.Time_Constraints
         {
             // This throws NullReferenceException if Teacher was never set. Import always sets it,
             // but a new object does not.
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivitiesEndStudentsDay_Teacher, Teacher.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivitiesEndStudentsDay_Teacher, SecurityElement.Escape(Teacher.ToString()));
         }
 
         string GenerateXML_ConstraintActivitiesEndStudentsDay_Students()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivitiesEndStudentsDay_Students, Students.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivitiesEndStudentsDay_Students, SecurityElement.Escape(Students.ToString()));
         }
 
         string GenerateXML_ConstraintActivitiesEndStudentsDay_Subject()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivitiesEndStudentsDay_Subject, Subject.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivitiesEndStudentsDay_Subject, SecurityElement.Escape(Subject.ToString()));
         }
 
         string GenerateXML_ConstraintActivitiesEndStudentsDay_Activity_Tag()
         {
-            // Values are inserted without XML escaping, so a value containing "<" or "&" produces
-            // a fragment that cannot be read back.
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivitiesEndStudentsDay_Activity_Tag, Activity_Tag.ToString());
+            // Values are escaped, so a value containing "<" or "&" reads back unchanged.
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivitiesEndStudentsDay_Activity_Tag, SecurityElement.Escape(Activity_Tag.ToString()));
         }
 
     }

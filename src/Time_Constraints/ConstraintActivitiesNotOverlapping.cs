@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Collections;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Time_Constraints
 {
@@ -174,7 +175,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             for (int i = 0; i < sz; i++)
             {
                 string s = this.Activity_Ids_List.GetByIndex(i).ToString();
-                stmp += string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesNotOverlapping_Activity_Id, s);
+                stmp += string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesNotOverlapping_Activity_Id, SecurityElement.Escape(s));
             }
             return stmp;
         }

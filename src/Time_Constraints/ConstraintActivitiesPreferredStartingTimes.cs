@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects.Time_Constraints
@@ -348,19 +349,19 @@ namespace TimeTableLinking.Objects.Time_Constraints
         }
         private string GenerateXML_ConstraintActivitiesPreferredStartingTimes_Teacher()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredStartingTimes_Teacher, Teacher.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredStartingTimes_Teacher, SecurityElement.Escape(Teacher.ToString()));
         }
         private string GenerateXML_ConstraintActivitiesPreferredStartingTimes_Students()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredStartingTimes_Students, Students.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredStartingTimes_Students, SecurityElement.Escape(Students.ToString()));
         }
         private string GenerateXML_ConstraintActivitiesPreferredStartingTimes_Subject()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredStartingTimes_Subject, Subject.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredStartingTimes_Subject, SecurityElement.Escape(Subject.ToString()));
         }
         private string GenerateXML_ConstraintActivitiesPreferredStartingTimes_Activity_Tag()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredStartingTimes_Activity_Tag, Activity_Tag.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredStartingTimes_Activity_Tag, SecurityElement.Escape(Activity_Tag.ToString()));
         }
         private string GenerateXML_ConstraintActivitiesPreferredStartingTimes_Number_of_Preferred_Starting_Times()
         {

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Time_Constraints
 {
@@ -184,7 +185,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             for (int i = 0; i < this.Activity_Ids_List.Count; i++)
             {
                 string ID = Activity_Ids_List.GetByIndex(i).ToString();
-                sreturn += string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesNotOverlapping_Activity_Id, ID);
+                sreturn += string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesNotOverlapping_Activity_Id, SecurityElement.Escape(ID));
             }
 
             return sreturn;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects.Time_Constraints
@@ -188,7 +189,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             for (int mProcessIndex = 0; mProcessIndex < this.Activity_Ids_List.Count; mProcessIndex++)
             {
                 string mString = this.Activity_Ids_List.GetByIndex(mProcessIndex).ToString();
-                XMLString = XMLString + string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivitiesSameStartingTime_Activity_Id, mString);
+                XMLString = XMLString + string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivitiesSameStartingTime_Activity_Id, SecurityElement.Escape(mString));
             }
             return XMLString;
         }

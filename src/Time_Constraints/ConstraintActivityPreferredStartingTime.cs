@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects.Time_Constraints
@@ -96,9 +97,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
         private string GenerateXML_ConstraintActivityPreferredStartingTime_Activity_Id()
         { return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivityPreferredStartingTime_Activity_Id, Activity_Id.ToString()); }
         private string GenerateXML_ConstraintActivityPreferredStartingTime_FK_Preferred_DayID()
-        { return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivityPreferredStartingTime_FK_Preferred_DayID, FK_Preferred_DayID.ToString()); }
+        { return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivityPreferredStartingTime_FK_Preferred_DayID, SecurityElement.Escape(FK_Preferred_DayID.ToString())); }
         private string GenerateXML_ConstraintActivityPreferredStartingTime_FK_Preferred_HourID()
-        { return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivityPreferredStartingTime_FK_Preferred_HourID, FK_Preferred_HourID.ToString()); }
+        { return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintActivityPreferredStartingTime_FK_Preferred_HourID, SecurityElement.Escape(FK_Preferred_HourID.ToString())); }
         /// <summary>
         /// Written as lowercase "true" or "false" rather than bool.ToString, which would give
         /// "True" or "False".

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Collections;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Time_Constraints
 {
@@ -413,12 +414,12 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
         private string GenerateXML_Activity_Preferred_TimeSlot_Day()
         {
-            return String.Format("\t\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivityPreferredTimeSlots_FK_Preferred_DayID, this.Day.ToString());
+            return String.Format("\t\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivityPreferredTimeSlots_FK_Preferred_DayID, SecurityElement.Escape(this.Day.ToString()));
         }
 
         private string GenerateXML_Activity_Preferred_TimeSlot_Hour()
         {
-            return String.Format("\t\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivityPreferredTimeSlots_FK_Preferred_HourID, this.Hour.ToString());
+            return String.Format("\t\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivityPreferredTimeSlots_FK_Preferred_HourID, SecurityElement.Escape(this.Hour.ToString()));
         }
 
         #endregion local

@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using TimeTableLinking.Globals;
 using System.Collections;
+using System.Security;
 namespace TimeTableLinking.Objects.Time_Constraints
 {
     #region Class
@@ -253,7 +254,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             for (int i = 0; i < this.Activity_Ids_List.Count; i++)
             {
                 string Tag_Value = this.Activity_Ids_List.GetByIndex(i).ToString();
-                XML_s = XML_s + String.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintMinDaysBetweenActivities_Activity_Id, Tag_Value);
+                XML_s = XML_s + String.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintMinDaysBetweenActivities_Activity_Id, SecurityElement.Escape(Tag_Value));
             }
 
             return XML_s;

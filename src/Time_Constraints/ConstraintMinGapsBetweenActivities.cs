@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using System.Collections;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects.Time_Constraints
@@ -166,7 +167,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			{
 				string s = Activity_Ids_List.GetByIndex(i).ToString();
 				temp += string.Format("\t\t<{0}>{1}</{0}>\n",
-                    DEFINE.Tag_ConstraintMinGapsBetweenActivities_Activity_Id, s);
+                    DEFINE.Tag_ConstraintMinGapsBetweenActivities_Activity_Id, SecurityElement.Escape(s));
 
 			}
 			return temp;

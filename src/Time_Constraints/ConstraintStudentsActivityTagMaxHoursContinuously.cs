@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 
 using TimeTableLinking.Globals;
 
@@ -101,9 +102,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		// <Activity_Tag>
 		private string GenerateXML_ConstraintStudentsActivityTagMaxHoursContinuously_Activity_Tag()
 		{
-			// Activity_Tag is written unescaped and must not contain XML markup characters. A null
+			// Activity_Tag is escaped, so it may contain XML markup characters. A null
 			// tag throws at ToString().
-			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsActivityTagMaxHoursContinuously_Activity_Tag, this.Activity_Tag.ToString());
+			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsActivityTagMaxHoursContinuously_Activity_Tag, SecurityElement.Escape(this.Activity_Tag.ToString()));
 		}
 
 		// <Maximum_Hours_Continuously>

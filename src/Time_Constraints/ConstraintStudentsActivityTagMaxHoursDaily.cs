@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 namespace TimeTableLinking.Objects.Time_Constraints
 {
@@ -132,9 +133,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// <returns>XML-Format</returns>
         private string GenerateXML_ConstraintStudentsActivityTagMaxHoursDaily_Activity_Tag()
         {
-            // The tag text is inserted without escaping, so characters such as '<' or '&' in it
-            // would produce XML that cannot be read back.
-            return String.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsActivityTagMaxHoursDaily_Activity_Tag, this.Activity_Tag.ToString());
+            // The tag text is escaped, so characters such as '<' or '&' in it read back unchanged.
+            return String.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsActivityTagMaxHoursDaily_Activity_Tag, SecurityElement.Escape(this.Activity_Tag.ToString()));
         }
         /// <summary>
         /// Help-Method: Generate Maximum_Hours_Daily - Part in XML.

@@ -1,6 +1,7 @@
 #region namespace inclusion
 using System;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 using TimeTableLinking.Objects;
 #endregion
@@ -113,11 +114,11 @@ namespace TimeTableLinking.Objects.Time_Constraints
         private string GenerateXML_ConstraintStudentsIntervalMaxDaysPerWeek_Interval_Start_HourID()
         {
 			// Both hour strings must be non-null before writing, or ToString throws.
-			return String.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsIntervalMaxDaysPerWeek_Interval_Start_Hour, this.Interval_Start_HourID.ToString());
+			return String.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsIntervalMaxDaysPerWeek_Interval_Start_Hour, SecurityElement.Escape(this.Interval_Start_HourID.ToString()));
         }
         private string GenerateXML_ConstraintStudentsIntervalMaxDaysPerWeek_Interval_End_HourID()
         {
-			return String.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsIntervalMaxDaysPerWeek_Interval_End_Hour, this.Interval_End_HourID.ToString());
+			return String.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsIntervalMaxDaysPerWeek_Interval_End_Hour, SecurityElement.Escape(this.Interval_End_HourID.ToString()));
         }
         private string GenerateXML_ConstraintStudentsIntervalMaxDaysPerWeek_Max_Days_Per_Week()
         {

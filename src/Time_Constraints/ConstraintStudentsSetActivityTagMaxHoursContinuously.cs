@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects.Time_Constraints
@@ -168,7 +169,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             string students = Students.ToString();
             return string.Format("\t\t<{0}>{1}</{0}>\n",
                 DEFINE.Tag_ConstraintStudentsSetActivityTagMaxHoursContinuously_Students,
-                students);
+                SecurityElement.Escape(students));
         }
 
         /// <summary> 
@@ -180,7 +181,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             string act_tag = Activity_Tag.ToString();
             return string.Format("\t\t<{0}>{1}</{0}>\n",
                 DEFINE.Tag_ConstraintStudentsSetActivityTagMaxHoursContinuously_Activity_Tag,
-                act_tag);
+                SecurityElement.Escape(act_tag));
         }
 
         /// <summary> 

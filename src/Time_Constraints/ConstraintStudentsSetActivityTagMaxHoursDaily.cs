@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 
 using TimeTableLinking.Globals;
 
@@ -127,22 +128,22 @@ namespace TimeTableLinking.Objects.Time_Constraints
         }
 
         /// <summary>
-        /// A null Students throws here on ToString. The value is inserted without XML escaping, so
-        /// text containing '&lt;' or '&amp;' changes the markup.
+        /// A null Students throws here on ToString. The value is escaped, so text containing
+        /// '&lt;' or '&amp;' reads back unchanged.
         /// </summary>
         private String GenerateXML_ConstraintStudentsSetActivityTagMaxHoursDaily_Students()
         {
             return String.Format("\t\t<{0}>{1}</{0}>\n",
-                            DEFINE.Tag_ConstraintStudentsSetActivityTagMaxHoursDaily_Students, this.Students.ToString());
+                            DEFINE.Tag_ConstraintStudentsSetActivityTagMaxHoursDaily_Students, SecurityElement.Escape(this.Students.ToString()));
         }
 
         /// <summary>
-        /// Same as Students: a null tag throws, and the text is written unescaped.
+        /// Same as Students: a null tag throws, and the text is escaped.
         /// </summary>
         private String GenerateXML_ConstraintStudentsSetActivityTagMaxHoursDaily_Activity_Tag()
         {
             return String.Format("\t\t<{0}>{1}</{0}>\n",
-                            DEFINE.Tag_ConstraintStudentsSetActivityTagMaxHoursDaily_Activity_Tag, this.Activity_Tag.ToString());
+                            DEFINE.Tag_ConstraintStudentsSetActivityTagMaxHoursDaily_Activity_Tag, SecurityElement.Escape(this.Activity_Tag.ToString()));
         }
 
         private String GenerateXML_ConstraintStudentsSetActivityTagMaxHoursDaily_Maximum_Hours_Daily()

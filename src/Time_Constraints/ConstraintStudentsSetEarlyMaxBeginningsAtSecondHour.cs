@@ -1,6 +1,7 @@
 using TimeTableLinking.Globals;
 using System;
 using System.Xml;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Time_Constraints
 {
@@ -110,7 +111,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         private string GenerateXML_ConstraintStudentsSetEarlyMaxBeginningsAtSecondHour_Students()
         {
             // Students must be set before writing, because a null value throws in ToString.
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetEarlyMaxBeginningsAtSecondHour_Students, Students.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetEarlyMaxBeginningsAtSecondHour_Students, SecurityElement.Escape(Students.ToString()));
         }
 
         private string GenerateXML_ConstraintStudentsSetEarlyMaxBeginningsAtSecondHour_Max_Beginnings_At_Second_Hour()

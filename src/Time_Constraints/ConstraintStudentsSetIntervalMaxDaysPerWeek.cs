@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Time_Constraints
 {
@@ -212,19 +213,19 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			// each writer calls ToString on them.
 			return string.Format("\t\t<{0}>{1}</{0}>\n",
 				Globals.DEFINE.Tag_ConstraintStudentsSetIntervalMaxDaysPerWeek_Students,
-				Students.ToString());
+				SecurityElement.Escape(Students.ToString()));
 		}
 		private string GenerateXML_ConstraintStudentsSetIntervalMaxDaysPerWeek_Interval_Start_HourID()
 		{
 			return string.Format("\t\t<{0}>{1}</{0}>\n",
 				Globals.DEFINE.Tag_ConstraintStudentsSetIntervalMaxDaysPerWeek_Interval_Start_HourID,
-				Interval_Start_HourID.ToString());
+				SecurityElement.Escape(Interval_Start_HourID.ToString()));
 		}
 		private string GenerateXML_ConstraintStudentsSetIntervalMaxDaysPerWeek_Interval_End_HourID()
 		{
 			return string.Format("\t\t<{0}>{1}</{0}>\n",
 				Globals.DEFINE.Tag_ConstraintStudentsSetIntervalMaxDaysPerWeek_Interval_End_HourID,
-				Interval_End_HourID.ToString());
+				SecurityElement.Escape(Interval_End_HourID.ToString()));
 		}
 		private string GenerateXML_ConstraintStudentsSetIntervalMaxDaysPerWeek_Max_Days_Per_Week()
 		{

@@ -1,6 +1,7 @@
 using TimeTableLinking.Globals;
 using System;
 using System.Xml;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Time_Constraints
 {
@@ -111,7 +112,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         {
             // Students must be non-null here, or ToString throws. The text is inserted exactly as
             // it is.
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetMaxGapsPerDay_Students, Students.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetMaxGapsPerDay_Students, SecurityElement.Escape(Students.ToString()));
         }
 
         private string GenerateXML_ConstraintStudentsSetMaxGapsPerDay_Max_Gaps()

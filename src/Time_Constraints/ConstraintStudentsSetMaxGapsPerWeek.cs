@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 
 using TimeTableLinking.Globals;
 
@@ -100,9 +101,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		// <Students>
 		private string GenerateXML_ConstraintStudentsSetMaxGapsPerWeek_Students()
 		{
-			// Students is inserted as is with no XML escaping, so it must not contain '<' or '&'.
+			// Students is escaped, so it may contain '<' or '&'.
 			// ToString() throws if Students is null.
-			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetMaxGapsPerWeek_Students, this.Students.ToString());
+			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetMaxGapsPerWeek_Students, SecurityElement.Escape(this.Students.ToString()));
 		}
 
 		// <Max_Gaps>

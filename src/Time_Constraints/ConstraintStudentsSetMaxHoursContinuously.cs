@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects.Time_Constraints
@@ -85,7 +86,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         private string GenerateXML_ConstraintStudentsSetMaxHoursContinuously_Weight_Percentage()
         { return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetMaxHoursContinuously_Weight_Percentage, Weight_Percentage.ToString()); }
         private string GenerateXML_ConstraintStudentsSetMaxHoursContinuously_Students()
-        { return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetMaxHoursContinuously_Students, Students.ToString()); }
+        { return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetMaxHoursContinuously_Students, SecurityElement.Escape(Students.ToString())); }
         private string GenerateXML_ConstraintStudentsSetMaxHoursContinuously_Maximum_Hours_Continuously()
         { return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetMaxHoursContinuously_Maximum_Hours_Continuously, Maximum_Hours_Continuously.ToString()); }
     }

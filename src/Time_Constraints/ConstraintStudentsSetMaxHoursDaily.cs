@@ -1,6 +1,7 @@
 using TimeTableLinking.Globals;
 using System;
 using System.Xml;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Time_Constraints
 {
@@ -108,7 +109,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         private string GenerateXML_ConstraintStudentsSetMaxHoursDaily_Students()
         {
             // Students must be non-null here, or ToString throws.
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetMaxHoursDaily_Students, Students.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintStudentsSetMaxHoursDaily_Students, SecurityElement.Escape(Students.ToString()));
         }
 
         private string GenerateXML_ConstraintStudentsSetMaxHoursDaily_Maximum_Hours_Daily()

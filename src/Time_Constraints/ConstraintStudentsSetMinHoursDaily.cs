@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 
 using TimeTableLinking.Globals;
 
@@ -126,7 +127,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		private string GenerateXML_ConstraintStudentsSetMinHoursDaily_Students()
 		{
 			string XML = "";
-            XML = "		<" + DEFINE.Tag_ConstraintStudentsSetMinHoursDaily_Students + ">" + this.Students.ToString() + "</" + DEFINE.Tag_ConstraintStudentsSetMinHoursDaily_Students + ">\n";
+            XML = "		<" + DEFINE.Tag_ConstraintStudentsSetMinHoursDaily_Students + ">" + SecurityElement.Escape(this.Students.ToString()) + "</" + DEFINE.Tag_ConstraintStudentsSetMinHoursDaily_Students + ">\n";
 			return XML;
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects.Time_Constraints
@@ -305,7 +306,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             string students = Students.ToString();
             return string.Format("\t\t<{0}>{1}</{0}>\n",
                 DEFINE.Tag_ConstraintStudentsSetNotAvailableTimes_Students,
-                students);
+                SecurityElement.Escape(students));
         }
 
         /// <summary> 

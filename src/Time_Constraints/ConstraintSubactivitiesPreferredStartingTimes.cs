@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
+using System.Security;
 namespace TimeTableLinking.Objects.Time_Constraints
 {
     /// <summary>
@@ -386,19 +387,19 @@ namespace TimeTableLinking.Objects.Time_Constraints
         }
         private string GenerateXML_ConstraintSubactivitiesPreferredStartingTimes_Teacher()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintSubactivitiesPreferredStartingTimes_Teacher, this.Teacher.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintSubactivitiesPreferredStartingTimes_Teacher, SecurityElement.Escape(this.Teacher.ToString()));
         }
         private string GenerateXML_ConstraintSubactivitiesPreferredStartingTimes_Subject()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintSubactivitiesPreferredStartingTimes_Subject, this.Subject.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintSubactivitiesPreferredStartingTimes_Subject, SecurityElement.Escape(this.Subject.ToString()));
         }
         private string GenerateXML_ConstraintSubactivitiesPreferredStartingTimes_Students()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintSubactivitiesPreferredStartingTimes_Students, this.Students.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintSubactivitiesPreferredStartingTimes_Students, SecurityElement.Escape(this.Students.ToString()));
         }
         private string GenerateXML_ConstraintSubactivitiesPreferredStartingTimes_Activity_Tag()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintSubactivitiesPreferredStartingTimes_Activity_Tag, this.Activity_Tag.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintSubactivitiesPreferredStartingTimes_Activity_Tag, SecurityElement.Escape(this.Activity_Tag.ToString()));
         }
         private string GenerateXML_ConstraintSubactivitiesPreferredStartingTimes_Number_of_Preferred_Starting_Times()
         {

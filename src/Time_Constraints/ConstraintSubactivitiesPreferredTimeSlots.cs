@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 /*
@@ -333,19 +334,19 @@ namespace TimeTableLinking.Objects.Time_Constraints {
 		}
 
 		private string GenerateXML_ConstraintSubactivitiesPreferredTimeSlots_Teacher() {
-			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubactivitiesPreferredTimeSlots_Teacher, this.Teacher.ToString());
+			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubactivitiesPreferredTimeSlots_Teacher, SecurityElement.Escape(this.Teacher.ToString()));
 		}
 
 		private string GenerateXML_ConstraintSubactivitiesPreferredTimeSlots_Subject() {
-			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubactivitiesPreferredTimeSlots_Subject, this.Subject.ToString());
+			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubactivitiesPreferredTimeSlots_Subject, SecurityElement.Escape(this.Subject.ToString()));
 		}
 		
 		private string GenerateXML_ConstraintSubactivitiesPreferredTimeSlots_Students() {
-			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubactivitiesPreferredTimeSlots_Students, this.Students.ToString());
+			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubactivitiesPreferredTimeSlots_Students, SecurityElement.Escape(this.Students.ToString()));
 		}
 
 		private string GenerateXML_ConstraintSubactivitiesPreferredTimeSlots_Activity_Tag() {
-			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubactivitiesPreferredTimeSlots_Activity_Tag, this.Activity_Tag.ToString());
+			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubactivitiesPreferredTimeSlots_Activity_Tag, SecurityElement.Escape(this.Activity_Tag.ToString()));
 		}
 
 		private string GenerateXML_ConstraintSubactivitiesPreferredTimeSlots_Number_of_Preferred_Time_Slots() {

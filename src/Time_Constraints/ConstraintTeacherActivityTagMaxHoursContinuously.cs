@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 
 using TimeTableLinking.Globals;
 
@@ -129,17 +130,16 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		private string GenerateXML_ConstraintTeacherActivityTagMaxHoursContinuously_Teacher()
 		{
 			string XML = "";
-            // The name is inserted without XML escaping, so characters such as '<' or '&' end up
-            // raw in the output.
-            XML = "		<" + DEFINE.Tag_ConstraintTeacherActivityTagMaxHoursContinuously_Teacher + ">" + this.Teacher.ToString() + "</" + DEFINE.Tag_ConstraintTeacherActivityTagMaxHoursContinuously_Teacher + ">\n";
+            // The name is escaped, so characters such as '<' or '&' read back unchanged.
+            XML = "		<" + DEFINE.Tag_ConstraintTeacherActivityTagMaxHoursContinuously_Teacher + ">" + SecurityElement.Escape(this.Teacher.ToString()) + "</" + DEFINE.Tag_ConstraintTeacherActivityTagMaxHoursContinuously_Teacher + ">\n";
 			return XML;
 		}
 
 		private string GenerateXML_ConstraintTeacherActivityTagMaxHoursContinuously_Activity_Tag()
 		{
 			string XML = "";
-            // The tag name is inserted without escaping, in the same way as the teacher name.
-            XML = "		<" + DEFINE.Tag_ConstraintTeacherActivityTagMaxHoursContinuously_Activity_Tag + ">" + this.Activity_Tag.ToString() + "</" + DEFINE.Tag_ConstraintTeacherActivityTagMaxHoursContinuously_Activity_Tag + ">\n";
+            // The tag name is escaped in the same way as the teacher name.
+            XML = "		<" + DEFINE.Tag_ConstraintTeacherActivityTagMaxHoursContinuously_Activity_Tag + ">" + SecurityElement.Escape(this.Activity_Tag.ToString()) + "</" + DEFINE.Tag_ConstraintTeacherActivityTagMaxHoursContinuously_Activity_Tag + ">\n";
 			return XML;
 		}
 

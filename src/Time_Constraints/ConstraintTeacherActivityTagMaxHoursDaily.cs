@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Time_Constraints
 {
@@ -186,17 +187,17 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		}
 		private string GenerateXML_ConstraintTeacherActivityTagMaxHoursDaily_Teacher()
 		{
-			// Teacher and tag text are written unescaped, so reserved XML characters in either
-			// name would break the output.
+			// Teacher and tag text are escaped, so reserved XML characters in either name read
+			// back unchanged.
 			return string.Format("\t\t<{0}>{1}</{0}>\n",
 				Globals.DEFINE.Tag_ConstraintTeacherActivityTagMaxHoursDaily_Teacher,
-				this.Teacher.ToString());
+				SecurityElement.Escape(this.Teacher.ToString()));
 		}
 		private string GenerateXML_ConstraintTeacherActivityTagMaxHoursDaily_Activity_Tag()
 		{
 			return string.Format("\t\t<{0}>{1}</{0}>\n",
 				Globals.DEFINE.Tag_ConstraintTeacherActivityTagMaxHoursDaily_Activity_Tag,
-				this.Activity_Tag.ToString());
+				SecurityElement.Escape(this.Activity_Tag.ToString()));
 		}
 		private string GenerateXML_ConstraintTeacherActivityTagMaxHoursDaily_Maximum_Hours_Daily()
 		{

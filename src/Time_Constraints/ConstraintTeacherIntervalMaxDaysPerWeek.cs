@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 using TimeTableLinking.Objects;
 
@@ -154,7 +155,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			strXmlConstraintTeacherIntervalMaxDaysPerWeek_Teacher
 				= string.Format("\t\t<{0}>{1}</{0}>\n", 
 				DEFINE.Tag_ConstraintTeacherIntervalMaxDaysPerWeek_Teacher, 
-				this.Teacher.ToString());
+				SecurityElement.Escape(this.Teacher.ToString()));
 
 			return strXmlConstraintTeacherIntervalMaxDaysPerWeek_Teacher;
 		}
@@ -167,7 +168,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			
 			strXmlConstraintTeacherIntervalMaxDaysPerWeek_Interval_Start_Hour = string.Format("\t\t<{0}>{1}</{0}>\n", 
 				DEFINE.Tag_ConstraintTeacherIntervalMaxDaysPerWeek_Interval_Start_Hour, 
-				this.Interval_Start_HourID.ToString());
+				SecurityElement.Escape(this.Interval_Start_HourID.ToString()));
 
 			return strXmlConstraintTeacherIntervalMaxDaysPerWeek_Interval_Start_Hour;
 		}
@@ -178,7 +179,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			
 			strXmlConstraintTeacherIntervalMaxDaysPerWeek_Interval_End_Hour = string.Format("\t\t<{0}>{1}</{0}>\n", 
 				DEFINE.Tag_ConstraintTeacherIntervalMaxDaysPerWeek_Interval_End_Hour, 
-				this.Interval_End_HourID.ToString());
+				SecurityElement.Escape(this.Interval_End_HourID.ToString()));
 
 			return strXmlConstraintTeacherIntervalMaxDaysPerWeek_Interval_End_Hour;
 		}

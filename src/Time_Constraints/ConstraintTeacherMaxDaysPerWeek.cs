@@ -1,6 +1,7 @@
 #region namespace inclusion
 using System;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 using TimeTableLinking.Objects;
 #endregion
@@ -103,7 +104,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         private string GenerateXML_ConstraintTeacherMaxDaysPerWeek_Teacher()
         {
 			// Teacher must be non-null here, or ToString throws.
-			return String.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeacherMaxDaysPerWeek_Teacher, this.Teacher.ToString());
+			return String.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeacherMaxDaysPerWeek_Teacher, SecurityElement.Escape(this.Teacher.ToString()));
         }
         private string GenerateXML_ConstraintTeacherMaxDaysPerWeek_Max_Days_Per_Week()
         {

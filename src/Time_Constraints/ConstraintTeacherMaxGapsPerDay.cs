@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 namespace TimeTableLinking.Objects.Time_Constraints
 {
@@ -129,9 +130,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// <returns>XML-Format</returns>
         private string GenerateXML_ConstraintTeacherMaxGapsPerDay_Teacher()
         {
-            // The name is written without escaping, so a name containing '<' or '&' yields XML
-            // that does not parse.
-            return String.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeacherMaxGapsPerDay_Teacher_Name, this.Teacher.ToString());
+            // The name is escaped, so a name containing '<' or '&' reads back unchanged.
+            return String.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeacherMaxGapsPerDay_Teacher_Name, SecurityElement.Escape(this.Teacher.ToString()));
         }
         /// <summary>
         /// Help-Method: Generate Max_Gaps - Part in XML.

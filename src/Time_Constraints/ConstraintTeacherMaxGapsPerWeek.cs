@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 namespace TimeTableLinking.Objects.Time_Constraints
 {
     /// <summary>
@@ -111,8 +112,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
         }
         private string GenerateXML_ConstraintTeacherMaxGapsPerWeek_Teacher()
         {
-            // A null Teacher throws here, and the name is written without escaping.
-            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintTeacherMaxGapsPerWeek_Teacher_Name, this.Teacher.ToString());
+            // A null Teacher throws here; the name is escaped.
+            return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintTeacherMaxGapsPerWeek_Teacher_Name, SecurityElement.Escape(this.Teacher.ToString()));
         }
         private string GenerateXML_ConstraintTeacherMaxGapsPerWeek_Max_Gaps()
         {

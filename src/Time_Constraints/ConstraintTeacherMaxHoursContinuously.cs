@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 /*
@@ -117,7 +118,7 @@ namespace TimeTableLinking.Objects.Time_Constraints {
 
 		private string GenerateXML_ConstraintTeacherMaxHoursContinuously_Teacher() {
 			// Teacher must be set before writing XML, because ToString on a null Teacher throws.
-			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeacherMaxHoursContinuously_Teacher_Name, this.Teacher.ToString());
+			return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeacherMaxHoursContinuously_Teacher_Name, SecurityElement.Escape(this.Teacher.ToString()));
 		}
 
 		private string GenerateXML_ConstraintTeacherMaxHoursContinuously_Maximum_Hours_Continuously() {

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Time_Constraints
 {
@@ -164,11 +165,10 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		}
 		private string GenerateXML_ConstraintTeacherMinDaysPerWeek_Teacher()
 		{
-			// The teacher text goes into the element as it is, with no escaping. Characters such
-			// as '<' or '&' in the name would make the output invalid XML.
+			// The teacher text is escaped, so '<' or '&' in the name reads back unchanged.
 			return string.Format("\t\t<{0}>{1}</{0}>\n",
 				Globals.DEFINE.Tag_ConstraintTeacherMinDaysPerWeek_Teacher_Name,
-				this.Teacher.ToString());
+				SecurityElement.Escape(this.Teacher.ToString()));
 		}
 		private string GenerateXML_ConstraintTeacherMinDaysPerWeek_Minimum_Days_Per_Week()
 		{

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 using TimeTableLinking.Objects;
 
@@ -134,7 +135,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			strXmlConstraintTeacherMinHoursDaily_Teacher
 				= string.Format("\t\t<{0}>{1}</{0}>\n", 
 				DEFINE.Tag_ConstraintTeacherMinHoursDaily_Teacher_Name, 
-				this.Teacher.ToString());
+				SecurityElement.Escape(this.Teacher.ToString()));
 
 			return strXmlConstraintTeacherMinHoursDaily_Teacher;
 		}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 using TimeTableLinking.Objects;
 
@@ -317,7 +318,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			strXmlConstraintTeacherNotAvailableTimes_Teacher 
 				= string.Format("\t\t<{0}>{1}</{0}>\n", 
 				DEFINE.Tag_ConstraintTeacherNotAvailableTimes_Teacher, 
-				this.Teacher.ToString());
+				SecurityElement.Escape(this.Teacher.ToString()));
 
 			return strXmlConstraintTeacherNotAvailableTimes_Teacher;
 		}
@@ -447,7 +448,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			strXmlTeacher_Not_Available_Time_Day 
 				= string.Format("\t\t\t<{0}>{1}</{0}>\n", 
 				DEFINE.Tag_ConstraintTeacherNotAvailableTimes_Teacher_Not_Available_Time_Day, 
-				this.Day.ToString());
+				SecurityElement.Escape(this.Day.ToString()));
 
 			return strXmlTeacher_Not_Available_Time_Day;
 		}
@@ -459,7 +460,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			strXmlTeacher_Not_Available_Time_Hour 
 				= string.Format("\t\t\t<{0}>{1}</{0}>\n", 
 				DEFINE.Tag_ConstraintTeacherNotAvailableTimes_Teacher_Not_Available_Time_Hour, 
-				this.Hour.ToString());
+				SecurityElement.Escape(this.Hour.ToString()));
 
 			return strXmlTeacher_Not_Available_Time_Hour;
 		}

@@ -3,6 +3,7 @@ using System;
 using TimeTableLinking.Globals;
 
 using System.Xml;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Time_Constraints
 {
@@ -112,7 +113,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         {
             // This throws if Activity_Tag is null, which is the case on a new instance until it is
             // set or imported.
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeachersActivityTagMaxHoursContinuously_Activity_Tag, Activity_Tag.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeachersActivityTagMaxHoursContinuously_Activity_Tag, SecurityElement.Escape(Activity_Tag.ToString()));
         }
 
         string GenerateXML_ConstraintTeachersActivityTagMaxHoursContinuously_Maximum_Hours_Continuously()

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 namespace TimeTableLinking.Objects.Time_Constraints
@@ -151,7 +152,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             string activity_tag = Activity_Tag.ToString();
             return string.Format("\t\t<{0}>{1}</{0}>\n",
                 DEFINE.Tag_ConstraintTeachersActivityTagMaxHoursDaily_Activity_Tag,
-                activity_tag);
+                SecurityElement.Escape(activity_tag));
         }
 
         /// <summary> 

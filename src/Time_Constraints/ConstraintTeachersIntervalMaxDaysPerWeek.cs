@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Security;
 
 using TimeTableLinking.Globals;
 
@@ -130,11 +131,11 @@ namespace TimeTableLinking.Objects.Time_Constraints
         {
             // Throws if the start hour is null, as it is on a new instance that has not been
             // assigned or imported. The end hour below behaves the same way.
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeachersIntervalMaxDaysPerWeek_Interval_Start_Hour, Interval_Start_HourID.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeachersIntervalMaxDaysPerWeek_Interval_Start_Hour, SecurityElement.Escape(Interval_Start_HourID.ToString()));
         }
         private string GenerateXML_ConstraintTeachersIntervalMaxDaysPerWeek_Interval_End_HourID()
         {
-            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeachersIntervalMaxDaysPerWeek_Interval_End_Hour, Interval_End_HourID.ToString());
+            return string.Format("\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintTeachersIntervalMaxDaysPerWeek_Interval_End_Hour, SecurityElement.Escape(Interval_End_HourID.ToString()));
         }
         private string GenerateXML_ConstraintTeachersIntervalMaxDaysPerWeek_Max_Days_Per_Week()
         {

@@ -1,4 +1,5 @@
 using System.Xml;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Time_Constraints
 {
@@ -82,12 +83,12 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
 		private string GenerateXML_Students_Not_Available_Time_Day()
 		{
-			return string.Format("\t\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintStudentsSetNotAvailableTimes_Students_Not_Available_Time_Day, this.Day.ToString());
+			return string.Format("\t\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintStudentsSetNotAvailableTimes_Students_Not_Available_Time_Day, SecurityElement.Escape(this.Day.ToString()));
 		}
 
 		private string GenerateXML_Students_Not_Available_Time_Hour()
 		{
-			return string.Format("\t\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintStudentsSetNotAvailableTimes_Students_Not_Available_Time_Hour, this.Hour.ToString());
+			return string.Format("\t\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintStudentsSetNotAvailableTimes_Students_Not_Available_Time_Hour, SecurityElement.Escape(this.Hour.ToString()));
 		}
 
 		#endregion

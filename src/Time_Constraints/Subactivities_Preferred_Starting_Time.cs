@@ -1,4 +1,5 @@
 using System.Xml;
+using System.Security;
 
 using TimeTableLinking.Globals;
 
@@ -85,12 +86,12 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		{
 			// Day.ToString() supplies the element text, so the text read back into Day.Name
 			// depends on what Day.ToString() returns.
-			return string.Format("\t\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubactivitiesPreferredStartingTimes_FK_Preferred_DayID, this.Day.ToString());
+			return string.Format("\t\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubactivitiesPreferredStartingTimes_FK_Preferred_DayID, SecurityElement.Escape(this.Day.ToString()));
 		}
 
 		private string GenerateXML_Subactivities_Preferred_Starting_Time_Hour()
 		{
-			return string.Format("\t\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubactivitiesPreferredStartingTimes_FK_Preferred_HourID, this.Hour.ToString());
+			return string.Format("\t\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubactivitiesPreferredStartingTimes_FK_Preferred_HourID, SecurityElement.Escape(this.Hour.ToString()));
 		}
 
 		#endregion

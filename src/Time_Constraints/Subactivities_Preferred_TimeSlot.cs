@@ -1,4 +1,5 @@
 using System.Xml;
+using System.Security;
 using TimeTableLinking.Globals;
 
 /*
@@ -94,13 +95,13 @@ namespace TimeTableLinking.Objects.Time_Constraints {
 			// This writes Day.ToString(), while the import code reads the tag's text into
 			// Day.Name. Writing and then reading back a slot therefore depends on how Day formats
 			// itself.
-			return string.Format("\t\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubactivitiesPreferredTimeSlots_FK_Preferred_DayID, this.Day.ToString());
+			return string.Format("\t\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubactivitiesPreferredTimeSlots_FK_Preferred_DayID, SecurityElement.Escape(this.Day.ToString()));
 		}
 
 		private string GenerateXML_Subactivities_Preferred_TimeSlot_Hour() {
 			// This writes Hour.ToString(), while the import code reads the tag's text into
 			// Hour.Name, so writing and then reading back depends on how Hour formats itself.
-			return string.Format("\t\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubactivitiesPreferredTimeSlots_FK_Preferred_HourID, this.Hour.ToString());
+			return string.Format("\t\t\t<{0}>{1}</{0}>\n", DEFINE.Tag_ConstraintSubactivitiesPreferredTimeSlots_FK_Preferred_HourID, SecurityElement.Escape(this.Hour.ToString()));
 		}
 	}
 }

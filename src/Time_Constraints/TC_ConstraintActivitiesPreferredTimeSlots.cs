@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using TimeTableLinking.Globals;
 using System.Collections;
+using System.Security;
 
 namespace TimeTableLinking.Objects.Time_Constraints
 {
@@ -334,22 +335,22 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		{
 			// ToString on a null Teacher, Subject, Students or Activity_Tag throws, so all four
 			// must be set before GenerateXML.
-			return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredTimeSlots_Teacher, this.Teacher.ToString());
+			return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredTimeSlots_Teacher, SecurityElement.Escape(this.Teacher.ToString()));
 		}
 
 		private string GenerateXML_ConstraintActivitiesPreferredTimeSlots_Subject()
 		{
-			return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredTimeSlots_Subject, this.Subject.ToString());
+			return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredTimeSlots_Subject, SecurityElement.Escape(this.Subject.ToString()));
 		}
 
 		private string GenerateXML_ConstraintActivitiesPreferredTimeSlots_Students()
 		{
-			return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredTimeSlots_Students, this.Students.ToString());
+			return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredTimeSlots_Students, SecurityElement.Escape(this.Students.ToString()));
 		}
 
 		private string GenerateXML_ConstraintActivitiesPreferredTimeSlots_Activity_Tag()
 		{
-			return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredTimeSlots_Activity_Tag, this.Activity_Tag.ToString());
+			return string.Format("\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredTimeSlots_Activity_Tag, SecurityElement.Escape(this.Activity_Tag.ToString()));
 		}
 
 		private string GenerateXML_ConstraintActivitiesPreferredTimeSlots_Number_of_Preferred_Time_Slots()
@@ -451,12 +452,12 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
 		private string GenerateXML_Activities_Preferred_TimeSlot_Day()
 		{
-			return string.Format("\t\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredTimeSlots_FK_Preferred_DayID, this.Day.ToString());
+			return string.Format("\t\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredTimeSlots_FK_Preferred_DayID, SecurityElement.Escape(this.Day.ToString()));
 		}
 
 		private string GenerateXML_Activities_Preferred_TimeSlot_Hour()
 		{
-			return string.Format("\t\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredTimeSlots_FK_Preferred_HourID, this.Hour.ToString());
+			return string.Format("\t\t\t<{0}>{1}</{0}>\n", Globals.DEFINE.Tag_ConstraintActivitiesPreferredTimeSlots_FK_Preferred_HourID, SecurityElement.Escape(this.Hour.ToString()));
 		}
 		#endregion
 	}
