@@ -90,10 +90,9 @@ namespace TimeTableLinking.Objects
             Activity actObject = (Activity)aoObject;
 
             Teachers_List = new List<Teacher>();
-            // This replaces the list created just above, so both objects then share one teacher
-            // list; adding or removing a teacher on either one shows on the other. Subject and
-            // Activity_Tag are likewise shared references.
-            Teachers_List = actObject.Teachers_List;
+            // The teacher list is copied, so adding or removing a teacher on either one does not
+            // show on the other. Subject and Activity_Tag are shared references.
+            Teachers_List = actObject.Teachers_List == null ? null : new List<Teacher>(actObject.Teachers_List);
             this.Subject = actObject.Subject;
             this.Activity_Tag = actObject.Activity_Tag;
             this.Duration = actObject.Duration;

@@ -60,7 +60,8 @@ namespace TimeTableLinking.Objects
 
         #region Public Function 
         /// <summary>
-        /// The list reference is copied, so afterwards both groups share one Subgroups_List.
+        /// The list is copied, so adding or removing a subgroup on either group does not show on the
+        /// other.
         /// </summary>
         public override void AssigningObject(AbstractObject aoObject)
         {
@@ -72,7 +73,7 @@ namespace TimeTableLinking.Objects
             this.Name = g_Object.Name;
             this.Number_of_Students = g_Object.Number_of_Students;
             this.Subgroups_List = new List<Subgroup>();
-            this.Subgroups_List = g_Object.Subgroups_List;
+            this.Subgroups_List = g_Object.Subgroups_List == null ? null : new List<Subgroup>(g_Object.Subgroups_List);
         }
         /// <summary>
         /// Only Name, Number_of_Students and the subgroups reach the XML, in that order.

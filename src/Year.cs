@@ -55,10 +55,10 @@ namespace TimeTableLinking.Objects
             Name = gyYear.Name;
             Number_of_Students = gyYear.Number_of_Students;
 
-            // The new list is replaced straight away by the source's list. Both years then share
-            // one Groups_List, so a change through either one shows in the other.
+            // The new list is replaced straight away by a copy of the source's list, so a change to
+            // either year's Groups_List does not show in the other.
             Groups_List = new List<Group>();
-            Groups_List = gyYear.Groups_List;
+            Groups_List = gyYear.Groups_List == null ? null : new List<Group>(gyYear.Groups_List);
         }
 
         public override string GenerateXML()

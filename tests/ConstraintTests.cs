@@ -1,7 +1,9 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml;
 using TimeTableLinking.Objects;
 using TimeTableLinking.Objects.Space_Constraints;
@@ -45,6 +47,18 @@ namespace TimeTableLinking.Tests
 			Assert.Single(read);
 			if (TextOnly.Contains(type.Name))
 				((dynamic)read[0]).String2List_InternalConversion();
+			Fet.AssertSame(element.OuterXml, read[0].GenerateXML());
+
+			// Read again through the object read, and copied into one whose lists are then emptied:
+			// neither shares a list with it.
+			AbstractObject again = read[0].ImportFromXML(element);
+			if (TextOnly.Contains(type.Name))
+				((dynamic)again).String2List_InternalConversion();
+			Fet.AssertSame(element.OuterXml, again.GenerateXML());
+			AbstractObject copy = (AbstractObject)Activator.CreateInstance(type);
+			copy.AssigningObject(read[0]);
+			foreach (FieldInfo list in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(SortedList)))
+				((SortedList)list.GetValue(copy))?.Clear();
 			Fet.AssertSame(element.OuterXml, read[0].GenerateXML());
 		}
 

@@ -36,6 +36,9 @@ namespace TimeTableLinking.Tests
 				+ "<Group><Name>10B</Name><Number_of_Students>30</Number_of_Students></Group></Year>";
 
 			Year year = (Year)new Year().ImportFromXML(Fet.Element(xml));
+			Year copy = new Year();
+			copy.AssigningObject(year);
+			copy.Groups_List.Clear();
 
 			Fet.AssertSame(xml, year.GenerateXML());
 		}
@@ -48,6 +51,10 @@ namespace TimeTableLinking.Tests
 				+ "<Subgroup><Name>10A2</Name><Number_of_Students>16</Number_of_Students></Subgroup></Group>";
 
 			Group group = (Group)new Group().ImportFromXML(Fet.Element(xml));
+
+			Group copy = new Group();
+			copy.AssigningObject(group);
+			copy.Subgroups_List.Clear();
 
 			Assert.Equal(2, group.Subgroups_List.Count);
 			Fet.AssertSame(xml, group.GenerateXML());
@@ -88,6 +95,8 @@ namespace TimeTableLinking.Tests
 			copy.AssigningObject(source);
 
 			Fet.AssertSame(ActivityXml, copy.GenerateXML());
+			copy.Teachers_List.Clear();
+			Fet.AssertSame(ActivityXml, source.GenerateXML());
 		}
 
 		[Fact]

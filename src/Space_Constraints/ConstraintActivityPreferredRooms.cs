@@ -56,8 +56,8 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		#endregion ConstraintActivityPreferredRooms Properties
 
 		/// <summary>
-		/// The room list is shared by reference, not copied, so both objects see later changes to
-		/// it.
+		/// The room list is copied, so later changes to either object's list do not show in the
+		/// other.
 		/// </summary>
 		public override void AssigningObject(AbstractObject aoObject)
 		{
@@ -68,7 +68,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			this.Number_of_Preferred_Rooms = stcObject.Number_of_Preferred_Rooms;
 			this.Preferred_Room_List = stcObject.Preferred_Room_List;
 			this.Preferred_Rooms_List = new SortedList();
-			this.Preferred_Rooms_List = stcObject.Preferred_Rooms_List;
+			this.Preferred_Rooms_List = stcObject.Preferred_Rooms_List == null ? null : new SortedList(stcObject.Preferred_Rooms_List);
 		}
 
 		/// <summary>
@@ -163,6 +163,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			this.Preferred_Room_List_ = bgString;
 
 			ConstraintActivityPreferredRooms bgObject = new ConstraintActivityPreferredRooms();
+			this.Preferred_Rooms_List = null;
 			bgObject.AssigningObject(this);
 
 			this.AssigningObject(saObject);

@@ -73,9 +73,8 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			
 			// Copy of Preferred Rooms List.
 			this.Preferred_Rooms_List = new SortedList();
-			// This takes the other object's SortedList reference, so both objects then share one
-			// list.
-			this.Preferred_Rooms_List = ctagTemp.Preferred_Rooms_List;
+			// This copies the other object's SortedList, so the two lists stay apart.
+			this.Preferred_Rooms_List = ctagTemp.Preferred_Rooms_List == null ? null : new SortedList(ctagTemp.Preferred_Rooms_List);
         }
 
 		/// <summary>
@@ -154,6 +153,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			this.Preferred_Room_List = preferred_room_list_string;
 
             ConstraintActivityTagPreferredRooms ctagTemp = new ConstraintActivityTagPreferredRooms();
+            this.Preferred_Rooms_List = null;
             ctagTemp.AssigningObject(this);
             this.AssigningObject(ObjTemp);
 

@@ -56,9 +56,8 @@ namespace TimeTableLinking.Objects.Space_Constraints
 
         #region Assigning
         /// <summary>
-        /// Copies field by field. The list is not cloned: the new SortedList is replaced at once,
-        /// so both objects end up holding the same list instance, and changes through one show in
-        /// the other.
+        /// Copies field by field. The list is copied too, so changes through one object do not
+        /// show in the other.
         /// </summary>
         public override void AssigningObject(AbstractObject aoObject)
         {
@@ -69,7 +68,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
             Number_of_Not_Available_Times = crnat.Number_of_Not_Available_Times;
             Not_Available_Time_List = crnat.Not_Available_Time_List;
             Not_Available_Times_List = new SortedList();
-            Not_Available_Times_List = crnat.Not_Available_Times_List;
+            Not_Available_Times_List = crnat.Not_Available_Times_List == null ? null : new SortedList(crnat.Not_Available_Times_List);
         }
         #endregion
 
@@ -280,7 +279,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
             ConstraintRoomNotAvailableTimes temp2 = new ConstraintRoomNotAvailableTimes();
             temp2.AssigningObject(this);
 
-            // Restoring from the snapshot also puts back the original list reference. The newly
+            // Restoring from the snapshot also puts back the original list's entries. The newly
             // parsed list stays only in temp2.
             this.AssigningObject(crnat);
 

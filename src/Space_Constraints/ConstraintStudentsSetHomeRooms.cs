@@ -111,10 +111,10 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			Number_of_Preferred_Rooms = lcoConstraintStudentsSetHomeRooms.Number_of_Preferred_Rooms;
 			Preferred_Room_List = lcoConstraintStudentsSetHomeRooms.Preferred_Room_List;
 			
-			// The new list is replaced on the next line, so afterwards both objects hold the same
-			// SortedList instance. Adding a room through one object is then seen by the other.
+			// The source's list is copied, so adding a room through one object is not seen by the
+			// other.
 			miPreferred_Rooms_List = new SortedList();
-			miPreferred_Rooms_List = lcoConstraintStudentsSetHomeRooms.miPreferred_Rooms_List;
+			miPreferred_Rooms_List = lcoConstraintStudentsSetHomeRooms.miPreferred_Rooms_List == null ? null : new SortedList(lcoConstraintStudentsSetHomeRooms.miPreferred_Rooms_List);
 		}
 
 		/// <summary>
@@ -235,6 +235,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			// from the snapshot. The caller's instance is left as it was, and only the returned
 			// object carries the file's values.
 			ConstraintStudentsSetHomeRooms lcoConstraintStudentsSetHomeRooms = new ConstraintStudentsSetHomeRooms();
+			miPreferred_Rooms_List = null;
 			lcoConstraintStudentsSetHomeRooms.AssigningObject(this);
 			this.AssigningObject(acoConstraintStudentsSetHomeRooms);
 

@@ -96,8 +96,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
         /// <summary>
         /// Copies every field from aoObject, which must be a
         /// ConstraintSubjectActivityTagPreferredRooms or the cast throws. The SortedList is
-        /// assigned by reference, so both objects share one list afterwards, and changes through
-        /// either appear in both.
+        /// copied, so changes through either object do not appear in the other.
         /// </summary>
         public override void AssigningObject(AbstractObject aoObject)
         {
@@ -108,7 +107,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
             this.Number_of_Preferred_Rooms = cSAT.Number_of_Preferred_Rooms;
             this.Preferred_Room_List = cSAT.Preferred_Room_List;
             this.Preferred_Rooms_List = new System.Collections.SortedList();
-            this.Preferred_Rooms_List = cSAT.Preferred_Rooms_List;
+            this.Preferred_Rooms_List = cSAT.Preferred_Rooms_List == null ? null : new System.Collections.SortedList(cSAT.Preferred_Rooms_List);
         }
         /// <summary>
         /// Splits Preferred_Room_List on '~' into the SortedList, using each room as both key and
@@ -193,10 +192,11 @@ namespace TimeTableLinking.Objects.Space_Constraints
                 String = String + activitystring;
             }
             Preferred_Room_List = String;
-            // The returned object shares this object's SortedList reference rather than holding a
-            // list built from the parsed rooms. Run String2List_InternalConversion on a fresh list
-            // before GenerateXML if the rooms must appear.
+            // The returned object holds no room list, neither this object's nor one built from the
+            // parsed rooms. Run String2List_InternalConversion on it before GenerateXML if the
+            // rooms must appear.
             ConstraintSubjectActivityTagPreferredRooms cSAT_new = new ConstraintSubjectActivityTagPreferredRooms();
+            this.Preferred_Rooms_List = null;
             cSAT_new.AssigningObject(this);
             this.AssigningObject(cSAT);
             return cSAT_new;

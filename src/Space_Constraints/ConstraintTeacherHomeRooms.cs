@@ -78,10 +78,9 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			this.Teacher = cthrNew.Teacher;
 			this.Number_of_Preferred_Rooms = cthrNew.Number_of_Preferred_Rooms;
 			this.Preferred_Room_List = cthrNew.Preferred_Room_List;
-			// The new list is replaced by the source's list on the next line, so both objects then
-			// share one list instance.
+			// The source's list is copied on the next line, so the two objects do not share it.
 			this.Preferred_Rooms_List = new SortedList ();
-			this.Preferred_Rooms_List = cthrNew.Preferred_Rooms_List;
+			this.Preferred_Rooms_List = cthrNew.Preferred_Rooms_List == null ? null : new SortedList(cthrNew.Preferred_Rooms_List);
 		}
 
 		/// <summary>
@@ -165,8 +164,9 @@ namespace TimeTableLinking.Objects.Space_Constraints
 
 			ConstraintTeacherHomeRooms cthrNew = new ConstraintTeacherHomeRooms ();
 			// Only the string and the count carry the rooms, since the sorted list built here is
-			// never stored. String2List_InternalConversion has to run on the result before it is
-			// written out.
+			// never stored and this object's list is not handed on. String2List_InternalConversion
+			// has to run on the result before it is written out.
+			this.Preferred_Rooms_List = null;
 			cthrNew.AssigningObject ( this );
 			this.AssigningObject( cthrObject );
 			return cthrNew ;

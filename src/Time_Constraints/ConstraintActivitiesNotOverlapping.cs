@@ -52,7 +52,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
         #region Methods
         /// <summary>
-        /// The id list is shared by reference with the source.
+        /// The id list is copied from the source.
         /// </summary>
         public override void AssigningObject(AbstractObject aoObject)
         {
@@ -61,7 +61,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Number_of_Activities = ObjectAssign.Number_of_Activities;
             this.Activity_Id_List = ObjectAssign.Activity_Id_List;
             this.Activity_Ids_List = new SortedList();
-            this.Activity_Ids_List = ObjectAssign.Activity_Ids_List;
+            this.Activity_Ids_List = ObjectAssign.Activity_Ids_List == null ? null : new SortedList(ObjectAssign.Activity_Ids_List);
         }
 
         /// <summary>
@@ -107,8 +107,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
         /// <summary>
         /// Same save, parse, copy and restore pattern as the other constraints. Ids are added to
-        /// any list already present, which the clone shares, so earlier ids stay in place and a
-        /// repeat of one throws.
+        /// a new list, so the list this object held before is left as it was; a repeated id
+        /// throws.
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
@@ -119,7 +119,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             XmlNodeList eList_Activity_Id = Node.SelectNodes(Globals.DEFINE.Tag_ConstraintActivitiesNotOverlapping_Activity_Id);
             string s = "";
 
-            if (this.Activity_Ids_List == null) this.Activity_Ids_List = new SortedList();
+            this.Activity_Ids_List = new SortedList();
             foreach (XmlNode eActivity_Id in eList_Activity_Id)
             {
                 string stmpDel = eActivity_Id.InnerText;

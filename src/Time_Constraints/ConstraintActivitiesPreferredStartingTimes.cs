@@ -106,9 +106,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Number_of_Preferred_Starting_Times = cS.Number_of_Preferred_Starting_Times;
             this.Preferred_Starting_Time_List = cS.Preferred_Starting_Time_List;
 
-            // Immediately replaced. Both objects then share one SortedList instance.
+            // Immediately replaced by a copy of the source's list, so the two stay apart.
             this.Preferred_Starting_Times_List = new SortedList();
-            this.Preferred_Starting_Times_List = cS.Preferred_Starting_Times_List;
+            this.Preferred_Starting_Times_List = cS.Preferred_Starting_Times_List == null ? null : new SortedList(cS.Preferred_Starting_Times_List);
         }
 
         //Update for definition changes from IDvalues to names list
@@ -325,8 +325,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
 
             ConstraintActivitiesPreferredStartingTimes cstRoomIDisposableRoom = new ConstraintActivitiesPreferredStartingTimes();
-            // The copy receives this object's new SortedList by reference, and the restore below
-            // puts the old one back on this object.
+            // The copy receives a copy of this object's new SortedList, and the restore below
+            // puts the old entries back on this object.
             cstRoomIDisposableRoom.AssigningObject(this);
 
             AssigningObject(csActivitiesPreferredStartingTimes); //Restore this object using the memberwiseclone

@@ -64,8 +64,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
         }
         /// <summary>
         /// Copies every field from aoObject, which must be a ConstraintActivitiesSameStartingDay or
-        /// the cast throws. The SortedList reference is assigned, so both objects then use the same
-        /// list.
+        /// the cast throws. The SortedList is copied, so the two objects do not share
+        /// one list.
         /// </summary>
         public override void AssigningObject(AbstractObject aoObject)
         {
@@ -74,7 +74,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Number_of_Activities = cAST.Number_of_Activities;
             this.Activity_Id_List = cAST.Activity_Id_List;
             this.Activity_Ids_List = new System.Collections.SortedList();
-            this.Activity_Ids_List = cAST.Activity_Ids_List;
+            this.Activity_Ids_List = cAST.Activity_Ids_List == null ? null : new System.Collections.SortedList(cAST.Activity_Ids_List);
         }
         /// <summary>
         /// Splits Activity_Id_List on '~' into the SortedList, each id serving as key and value.
@@ -150,9 +150,10 @@ namespace TimeTableLinking.Objects.Time_Constraints
                 String = String + activitystring;
             }
             Activity_Id_List = String;
-            // The new object receives this object's SortedList reference, not a list of the parsed
-            // ids.
+            // The new object receives no id list, neither this object's nor one of the parsed ids;
+            // String2List_InternalConversion builds it.
             ConstraintActivitiesSameStartingDay cAST_new = new ConstraintActivitiesSameStartingDay();
+            this.Activity_Ids_List = null;
             cAST_new.AssigningObject(this);
             this.AssigningObject(cAST);
             return cAST_new;

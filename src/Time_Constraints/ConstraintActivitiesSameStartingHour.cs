@@ -55,10 +55,10 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Number_of_Activities = cstrSSD.Number_of_Activities;
             this.Activity_Id_List = cstrSSD.Activity_Id_List;
 
-            // The new SortedList is replaced at once. After this line both objects hold the same
-            // list instance, so adding IDs to one shows in the other.
+            // The new SortedList is replaced at once by a copy of the source's list, so adding IDs
+            // to one does not show in the other.
             this.Activity_Ids_List = new SortedList();
-            this.Activity_Ids_List = cstrSSD.Activity_Ids_List;
+            this.Activity_Ids_List = cstrSSD.Activity_Ids_List == null ? null : new SortedList(cstrSSD.Activity_Ids_List);
         }
 
         /// <summary>
@@ -152,8 +152,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
 
             ConstraintActivitiesSameStartingHour cstRoomIDisposableRoom = new ConstraintActivitiesSameStartingHour();
-            // The returned object gets this object's current Activity_Ids_List reference. The list
-            // is not rebuilt from the parsed IDs.
+            // The returned object gets no Activity_Ids_List, neither this object's nor one rebuilt
+            // from the parsed IDs.
+            this.Activity_Ids_List = null;
             cstRoomIDisposableRoom.AssigningObject(this);
 
             AssigningObject(cstSSD); //Restore this object using the memberwiseclone

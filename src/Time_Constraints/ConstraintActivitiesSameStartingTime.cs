@@ -64,8 +64,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
         }
         /// <summary>
         /// Copies every field from aoObject, which must be a ConstraintActivitiesSameStartingTime
-        /// or the cast throws InvalidCastException. The SortedList reference is assigned, not
-        /// copied, so both objects then share one list and an Add through either shows in both.
+        /// or the cast throws InvalidCastException. The SortedList is copied, so an Add
+        /// through either object does not show in the other.
         /// </summary>
         public override void AssigningObject(AbstractObject aoObject)
         {
@@ -74,7 +74,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Number_of_Activities = cAST.Number_of_Activities;
             this.Activity_Id_List = cAST.Activity_Id_List;
             this.Activity_Ids_List = new System.Collections.SortedList();
-            this.Activity_Ids_List = cAST.Activity_Ids_List;
+            this.Activity_Ids_List = cAST.Activity_Ids_List == null ? null : new System.Collections.SortedList(cAST.Activity_Ids_List);
         }
         /// <summary>
         /// Splits Activity_Id_List on '~' and adds each piece to the SortedList as both key and
@@ -158,10 +158,11 @@ namespace TimeTableLinking.Objects.Time_Constraints
                 String = String + activitystring;
             }
             Activity_Id_List = String;
-            // The returned object gets this object's SortedList reference, not a list built from
-            // the parsed ids. Callers needing the list should run String2List_InternalConversion
-            // on a fresh list.
+            // The returned object gets no SortedList, neither this object's nor one built from the
+            // parsed ids. Callers needing the list should run String2List_InternalConversion on
+            // it.
             ConstraintActivitiesSameStartingTime cAST_new = new ConstraintActivitiesSameStartingTime();
+            this.Activity_Ids_List = null;
             cAST_new.AssigningObject(this);
             this.AssigningObject(cAST);
             return cAST_new;

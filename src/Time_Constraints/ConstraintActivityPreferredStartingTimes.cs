@@ -61,8 +61,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
         #region Public Functions
         /// <summary>
-        /// The SortedList reference is shared with the source object, so the later assignment is
-        /// the one that holds.
+        /// The SortedList is copied from the source object, so the later assignment is the one that
+        /// holds.
         /// </summary>
         public override void AssigningObject(AbstractObject aoObject)
         {
@@ -72,7 +72,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Number_of_Preferred_Starting_Times = caps_Object.Number_of_Preferred_Starting_Times;
             this.Preferred_Starting_Time_List = caps_Object.Preferred_Starting_Time_List;
             this.Preferred_Starting_Times_List = new SortedList();
-            this.Preferred_Starting_Times_List = caps_Object.Preferred_Starting_Times_List;
+            this.Preferred_Starting_Times_List = caps_Object.Preferred_Starting_Times_List == null ? null : new SortedList(caps_Object.Preferred_Starting_Times_List);
         }
         /// <summary>
         /// Parses Preferred_Starting_Time_List into the SortedList. For "(1,2)~(3,4)" it adds keys
@@ -233,7 +233,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
                 this.Preferred_Starting_Time_List = this.Preferred_Starting_Time_List.Substring(0, num);
             }
 
-            // AssigningObject shares the SortedList reference, so togo holds the list built above.
+            // AssigningObject copies the SortedList, so togo holds the list built above.
             ConstraintActivityPreferredStartingTimes togo = new ConstraintActivityPreferredStartingTimes();
             togo.AssigningObject(this);
             this.AssigningObject(undo1);

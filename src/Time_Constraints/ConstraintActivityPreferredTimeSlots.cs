@@ -70,8 +70,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
         #region Methods
 
         /// <summary>
-        /// Copies field by field, but the slot list is shared by reference: the new SortedList is
-        /// replaced at once, so both objects end up editing one list.
+        /// Copies field by field; the slot list is copied too, so the two objects do not edit one
+        /// list.
         /// </summary>
         public override void AssigningObject(AbstractObject aoObject)
         {
@@ -81,7 +81,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Number_of_Preferred_Time_Slots = ObjectAssign.Number_of_Preferred_Time_Slots;
             this.Preferred_TimeSlot_List = ObjectAssign.Preferred_TimeSlot_List;
             this.Preferred_TimeSlots_List = new SortedList();
-            this.Preferred_TimeSlots_List = ObjectAssign.Preferred_TimeSlots_List;
+            this.Preferred_TimeSlots_List = ObjectAssign.Preferred_TimeSlots_List == null ? null : new SortedList(ObjectAssign.Preferred_TimeSlots_List);
         }
 
         /// <summary>

@@ -33,9 +33,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		#region Public Override Methods of AbstractObject
 
 		/// <summary>
-		/// Break_Times_List ends up as the source's own SortedList instance, not a copy. A change
-		/// to one object's list therefore shows in the other. The new SortedList made first is
-		/// replaced straight away.
+		/// Break_Times_List ends up as a copy of the source's SortedList, so a change to one
+		/// object's list does not show in the other. The new SortedList made first is replaced
+		/// straight away.
 		/// </summary>
 		public override void AssigningObject(AbstractObject aoObject)
 		{
@@ -45,7 +45,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			this.Number_of_Break_Times             = cbtObject.Number_of_Break_Times;
 			this.Break_Time_List       = cbtObject.Break_Time_List;
 			this.Break_Times_List      = new SortedList();
-			this.Break_Times_List      = cbtObject.Break_Times_List;
+			this.Break_Times_List = cbtObject.Break_Times_List == null ? null : new SortedList(cbtObject.Break_Times_List);
 		}
 
 		/// <summary>

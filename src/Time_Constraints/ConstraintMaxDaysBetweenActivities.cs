@@ -79,8 +79,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
         }
         /// <summary>
         /// Copies every field, including MaxDays, from aoObject, which must be a
-        /// ConstraintMaxDaysBetweenActivities or the cast throws. The SortedList is shared by
-        /// reference, not duplicated, so edits through either object affect both.
+        /// ConstraintMaxDaysBetweenActivities or the cast throws. The SortedList is copied, so
+        /// edits through either object do not affect the other.
         /// </summary>
         public override void AssigningObject(AbstractObject aoObject)
         {
@@ -90,7 +90,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Activity_Id_List = cMDBA.Activity_Id_List;
             this.MaxDays = cMDBA.MaxDays;
             this.Activity_Ids_List = new System.Collections.SortedList();
-            this.Activity_Ids_List = cMDBA.Activity_Ids_List;
+            this.Activity_Ids_List = cMDBA.Activity_Ids_List == null ? null : new System.Collections.SortedList(cMDBA.Activity_Ids_List);
         }
         /// <summary>
         /// Breaks Activity_Id_List at each '~' and adds every id as key and value. Keys sort as
@@ -169,9 +169,10 @@ namespace TimeTableLinking.Objects.Time_Constraints
                 String = String + activitystring;
             }            
             Activity_Id_List = String;
-            // The returned object shares this object's SortedList reference, not one rebuilt from
+            // The returned object gets no SortedList, neither this object's nor one rebuilt from
             // the parsed ids.
             ConstraintMaxDaysBetweenActivities cMBA_new = new ConstraintMaxDaysBetweenActivities();
+            this.Activity_Ids_List = null;
             cMBA_new.AssigningObject(this);
             this.AssigningObject(cMDBA);
             return cMBA_new;

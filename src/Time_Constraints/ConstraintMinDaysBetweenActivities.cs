@@ -112,10 +112,10 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.MinDays = tc.MinDays;
             this.Consecutive_If_Same_Day = tc.Consecutive_If_Same_Day;
 
-            // The new list is replaced on the next line, so both objects end up sharing the
-            // source's list; later changes to one show in the other.
+            // The new list is replaced on the next line by a copy of the source's list; later
+            // changes to one do not show in the other.
             this.Activity_Ids_List = new SortedList();
-            this.Activity_Ids_List = tc.Activity_Ids_List;
+            this.Activity_Ids_List = tc.Activity_Ids_List == null ? null : new SortedList(tc.Activity_Ids_List);
 
         }
         /// <summary>
@@ -191,6 +191,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
 
             ConstraintMinDaysBetweenActivities atReturn = new ConstraintMinDaysBetweenActivities();
+            this.Activity_Ids_List = null;
             atReturn.AssigningObject(this);
             AssigningObject(tc);
             return atReturn;

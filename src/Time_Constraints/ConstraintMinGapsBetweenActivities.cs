@@ -35,10 +35,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			Number_of_Activities = cAllocatedDays.Number_of_Activities;
 			MinGaps = cAllocatedDays.MinGaps;
 			Activity_Id_List = cAllocatedDays.Activity_Id_List;
-			// Copies the list reference, so after this both objects share one SortedList and a
-			// change through either is seen by both.
+			// Copies the list, so a change through either object is not seen by the other.
 			this.Activity_Ids_List = new SortedList();
-			this.Activity_Ids_List = cAllocatedDays.Activity_Ids_List;
+			this.Activity_Ids_List = cAllocatedDays.Activity_Ids_List == null ? null : new SortedList(cAllocatedDays.Activity_Ids_List);
 
 
 
@@ -127,6 +126,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			this.Activity_Id_List = temp;
 
 			ConstraintMinGapsBetweenActivities Result = new ConstraintMinGapsBetweenActivities();
+			this.Activity_Ids_List = null;
 			Result.AssigningObject(this);
 			this.AssigningObject(Clone);
 			return Result;

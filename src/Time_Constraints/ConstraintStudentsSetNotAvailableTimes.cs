@@ -105,7 +105,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             Not_Available_Time_List = ssn.Not_Available_Time_List;
 
             Not_Available_Times_List = new SortedList();
-            Not_Available_Times_List = ssn.Not_Available_Times_List;
+            Not_Available_Times_List = ssn.Not_Available_Times_List == null ? null : new SortedList(ssn.Not_Available_Times_List);
         }
 
         /// <summary>

@@ -144,9 +144,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Number_of_Preferred_Starting_Times = SubactivitiesPreferredStartingTimes.Number_of_Preferred_Starting_Times;
             this.Preferred_Starting_Time_List = SubactivitiesPreferredStartingTimes.Preferred_Starting_Time_List;
 			
-            // The new SortedList is replaced at once, so both objects end up sharing the same
-            // list, and a change made through one shows in the other.
-            this.Preferred_Starting_Times_List = new System.Collections.SortedList();            this.Preferred_Starting_Times_List = SubactivitiesPreferredStartingTimes.Preferred_Starting_Times_List;
+            // The new SortedList is replaced at once by a copy of the source's list, so a change
+            // made through one does not show in the other.
+            this.Preferred_Starting_Times_List = new System.Collections.SortedList();            this.Preferred_Starting_Times_List = SubactivitiesPreferredStartingTimes.Preferred_Starting_Times_List == null ? null : new System.Collections.SortedList(SubactivitiesPreferredStartingTimes.Preferred_Starting_Times_List);
         }
         
         /// <summary>
@@ -362,8 +362,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
             ConstraintSubactivitiesPreferredStartingTimes xSubactivitiesPreferredStartingTimesNew;
             xSubactivitiesPreferredStartingTimesNew = new ConstraintSubactivitiesPreferredStartingTimes();
-            // The returned object shares this instance's new SortedList, because AssigningObject
-            // copies the reference.
+            // The returned object gets a copy of this instance's new SortedList, because
+            // AssigningObject copies the list.
             xSubactivitiesPreferredStartingTimesNew.AssigningObject(this);
 
             this.AssigningObject(xAux);

@@ -117,9 +117,8 @@ namespace TimeTableLinking.Objects.Time_Constraints {
 			this.Number_of_Preferred_Time_Slots = _cspts.Number_of_Preferred_Time_Slots;
 			this.Preferred_TimeSlot_List = _cspts.Preferred_TimeSlot_List;
 			this.Preferred_TimeSlots_List = new SortedList();
-			// The slot list is a reference type, so after this call both objects share one
-			// SortedList. Adding a slot to one adds it to the other.
-			this.Preferred_TimeSlots_List = _cspts.Preferred_TimeSlots_List;
+			// The slot list is copied, so adding a slot to one does not add it to the other.
+			this.Preferred_TimeSlots_List = _cspts.Preferred_TimeSlots_List == null ? null : new SortedList(_cspts.Preferred_TimeSlots_List);
 		}
 
 		//--------------------
@@ -307,8 +306,8 @@ namespace TimeTableLinking.Objects.Time_Constraints {
 				Preferred_TimeSlot_List = Preferred_TimeSlot_List.Substring(0, lastIndex);
 			}
 
-			// The returned object shares the new SortedList, because AssigningObject copies the
-			// reference.
+			// The returned object gets a copy of the new SortedList, because AssigningObject copies
+			// the list.
 			ConstraintSubactivitiesPreferredTimeSlots _cspRtn = new ConstraintSubactivitiesPreferredTimeSlots();
 			_cspRtn.AssigningObject(this);
 

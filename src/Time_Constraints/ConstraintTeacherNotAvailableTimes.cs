@@ -57,9 +57,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		#region IObject Members
 
 		/// <summary>
-		/// The list is shared with the source rather than copied, so later edits to either object's
-		/// Not_Available_Times_List show in both; the new SortedList made just before is discarded
-		/// at once.
+		/// The list is copied from the source, so later edits to either object's
+		/// Not_Available_Times_List do not show in the other; the new SortedList made just before
+		/// is discarded at once.
 		/// </summary>
 		public override void AssigningObject(AbstractObject aoObject)
 		{
@@ -70,7 +70,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			this.Number_of_Not_Available_Times = cntnatNotAvailableTimes.Number_of_Not_Available_Times;
 			this.Not_Available_Time_List = cntnatNotAvailableTimes.Not_Available_Time_List;
 			this.Not_Available_Times_List = new SortedList();
-			this.Not_Available_Times_List = cntnatNotAvailableTimes.Not_Available_Times_List;
+			this.Not_Available_Times_List = cntnatNotAvailableTimes.Not_Available_Times_List == null ? null : new SortedList(cntnatNotAvailableTimes.Not_Available_Times_List);
 		}
 
 		/// <summary>

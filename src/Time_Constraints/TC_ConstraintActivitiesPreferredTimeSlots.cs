@@ -80,8 +80,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		}
 
 		/// <summary>
-		/// Copies the list reference, not its entries, so both objects share one SortedList; the
-		/// new SortedList made just before is discarded at once.
+		/// Copies the list but not its entries, so the two objects do not share one SortedList;
+		/// the new SortedList made just before is discarded at once.
 		/// </summary>
 		public override void AssigningObject(AbstractObject aoObject)
 		{
@@ -94,7 +94,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			Number_of_Preferred_Time_Slots = temp.Number_of_Preferred_Time_Slots;
 			Preferred_TimeSlot_List = temp.Preferred_TimeSlot_List;
             Preferred_TimeSlots_List = new SortedList();
-            Preferred_TimeSlots_List = temp.Preferred_TimeSlots_List;
+            Preferred_TimeSlots_List = temp.Preferred_TimeSlots_List == null ? null : new SortedList(temp.Preferred_TimeSlots_List);
 		}
 
 		/// <summary>
@@ -309,8 +309,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
             ConstraintActivitiesPreferredTimeSlots temp2 = new ConstraintActivitiesPreferredTimeSlots();
             temp2.AssigningObject(this);
-            // The snapshot CAPTS shares the old list reference, so restoring it points this
-            // instance back at its previous SortedList.
+            // The snapshot CAPTS shares the old list reference, so restoring it gives this
+            // instance a copy of its previous SortedList.
             this.AssigningObject(CAPTS);
 
             return temp2;
