@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using TimeTableLinking.Objects;
 using TimeTableLinking.Objects.Space_Constraints;
 using TimeTableLinking.Objects.Time_Constraints;
@@ -25,6 +28,32 @@ namespace TimeTableLinking.Tests
 				+ "<Not_Available_Time><Day>Tuesday</Day><Hour>08:00</Hour></Not_Available_Time></ConstraintTeacherNotAvailableTimes>", xml);
 			ConstraintTeacherNotAvailableTimes read = (ConstraintTeacherNotAvailableTimes)new ConstraintTeacherNotAvailableTimes().ImportFromXML(Fet.Element(xml));
 			Assert.Equal("(1,3)~(2,1)", read.GetStringIDs());
+		}
+
+		[Theory]
+		[InlineData("ConstraintTeacherNotAvailableTimes", "(Tuesday,08:00)~(Monday,10:00)")]
+		[InlineData("ConstraintStudentsSetNotAvailableTimes", "(Tuesday,08:00)~(Monday,10:00)")]
+		[InlineData("ConstraintRoomNotAvailableTimes", "(Tuesday,08:00)~(Monday,10:00)")]
+		[InlineData("ConstraintBreakTimes", "(Tuesday,08:00)~(Monday,10:00)")]
+		[InlineData("ConstraintActivityPreferredStartingTimes", "(Tuesday,08:00)~(Monday,10:00)")]
+		[InlineData("ConstraintActivitiesPreferredStartingTimes", "(Tuesday,08:00)~(Monday,10:00)")]
+		[InlineData("ConstraintSubactivitiesPreferredStartingTimes", "(Tuesday,08:00)~(Monday,10:00)")]
+		[InlineData("ConstraintActivityPreferredTimeSlots", "(Tuesday,08:00)~(Monday,10:00)")]
+		[InlineData("ConstraintActivitiesPreferredTimeSlots", "(Tuesday,08:00)~(Monday,10:00)")]
+		[InlineData("ConstraintSubactivitiesPreferredTimeSlots", "(2,1)~(1,3)")]
+		public void DayAndHourIdText_KeepsItsSeparators_WhenTurnedIntoTheList(string className, string text)
+		{
+			Fet.SetDaysAndHours();
+			Type type = typeof(AbstractObject).Assembly.GetTypes().Single(t => t.Name == className);
+			dynamic constraint = Activator.CreateInstance(type);
+			PropertyInfo list = type.GetProperties().Single(p => p.PropertyType == typeof(string) && p.Name.EndsWith("_List"));
+			type.GetProperties().Single(p => p.Name.StartsWith("Number_of_")).SetValue(constraint, 2);
+			list.SetValue(constraint, "(2,1)~(1,3)");
+
+			constraint.String2List_InternalConversion();
+
+			Assert.Equal(text, list.GetValue(constraint));
+			Assert.Equal("(1,3)~(2,1)", constraint.GetStringIDs());
 		}
 
 		[Fact]

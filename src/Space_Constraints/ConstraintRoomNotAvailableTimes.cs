@@ -130,10 +130,10 @@ namespace TimeTableLinking.Objects.Space_Constraints
                 // The key is the raw segment text, including any text before '(' after the first.
                 // SortedList.Add throws ArgumentException on a repeated segment.
                 Not_Available_Times_List.Add(tempFull, RNAT);
-                tempFull.Replace(tempDay, RNAT.Day.Name);
-                tempFull.Replace(tempHour, RNAT.Hour.Name);
+                tempFull = tempFull.Replace("(" + tempDay + ",", "(" + RNAT.Day.Name + ",");
+                tempFull = tempFull.Replace("," + tempHour + ")", "," + RNAT.Hour.Name + ")");
 
-                result += tempFull;
+                result += tempFull + "~";
                 
                 stringFull = stringFull.Substring(comma+1);
                 comma = stringFull.IndexOf('~');
@@ -162,8 +162,8 @@ namespace TimeTableLinking.Objects.Space_Constraints
 
 
             Not_Available_Times_List.Add(tempFull, RNAT2);
-            tempFull.Replace(tempDay, RNAT2.Day.Name);
-            tempFull.Replace(tempHour, RNAT2.Hour.Name);
+            tempFull = tempFull.Replace("(" + tempDay + ",", "(" + RNAT2.Day.Name + ",");
+            tempFull = tempFull.Replace("," + tempHour + ")", "," + RNAT2.Hour.Name + ")");
 
             result += tempFull;
 

@@ -160,12 +160,12 @@ namespace TimeTableLinking.Objects.Time_Constraints
                 // The key is the piece as read, so entries sort by their ID text.
                 this.Preferred_Starting_Times_List.Add(stringID, apt);
 
-                stringID.Replace(strDay, apt.Day.Name);
-                stringID.Replace(strHour, apt.Hour.Name);
+                stringID = stringID.Replace("(" + strDay + ",", "(" + apt.Day.Name + ",");
+                stringID = stringID.Replace("," + strHour + ")", "," + apt.Hour.Name + ")");
 
-                // The pieces are appended with no '~' between them. For example, "(1,2)~(3,4)"
-                // becomes "(1,2)(3,4)".
-                stringBeforeIntegral += stringID;
+                // The pieces are joined with '~', so "(1,2)~(3,4)" keeps its form, with day and
+                // hour names in place of the IDs.
+                stringBeforeIntegral += stringID + "~";
 
                 //Cut the string that has read of the original string
                 stringNow = stringNow.Substring(indexEndComma + 1);
@@ -195,14 +195,14 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
             this.Preferred_Starting_Times_List.Add(stringID, aptNow);
 
-            stringID.Replace(strDay, aptNow.Day.Name);
-            stringID.Replace(strHour, aptNow.Hour.Name);
+            stringID = stringID.Replace("(" + strDay + ",", "(" + aptNow.Day.Name + ",");
+            stringID = stringID.Replace("," + strHour + ")", "," + aptNow.Hour.Name + ")");
 
 
             stringBeforeIntegral += stringID;
 
-            // Overwrites the source string with the concatenated pieces. Running this method a
-            // second time sees no '~' separators.
+            // Overwrites the source string with the joined pieces. Running this method a second
+            // time fails on the names where it expects IDs.
             this.Preferred_Starting_Time_List = stringBeforeIntegral;
         }
 

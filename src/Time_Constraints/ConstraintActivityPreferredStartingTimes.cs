@@ -114,9 +114,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
                 // SortedList.Add throws on a key already present, so a repeated "(day,hour)" entry
                 // stops the parse.
                 Preferred_Starting_Times_List.Add(strTemp, obj);
-                strTemp.Replace(strDayID, obj.Day.Name);
-                strTemp.Replace(strHourID, obj.Hour.Name);
-                strOut += strTemp;
+                strTemp = strTemp.Replace("(" + strDayID + ",", "(" + obj.Day.Name + ",");
+                strTemp = strTemp.Replace("," + strHourID + ")", "," + obj.Hour.Name + ")");
+                strOut += strTemp + "~";
 
                 // Drops the handled entry and its '~', so the next search starts at the following
                 // entry.
@@ -141,8 +141,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
             obj1.Hour = new Hour();
             obj1.Hour.Name = GMETHOD.EntityID2Entity(strHourID, GMETHOD.EntityType.Hour);
             Preferred_Starting_Times_List.Add(strTemp, obj1);
-            strTemp.Replace(strDayID, obj1.Day.Name);
-            strTemp.Replace(strHourID, obj1.Hour.Name);
+            strTemp = strTemp.Replace("(" + strDayID + ",", "(" + obj1.Day.Name + ",");
+            strTemp = strTemp.Replace("," + strHourID + ")", "," + obj1.Hour.Name + ")");
             strOut += strTemp;
 
             Preferred_Starting_Time_List = strOut;

@@ -133,13 +133,11 @@ namespace TimeTableLinking.Objects.Time_Constraints
                     // The key is the raw id text, so it keeps the ids rather than the names.
                     this.Preferred_TimeSlots_List.Add(stmpdayhour, preferred_timeslot);
                     
-                    // string.Replace returns a new string that is discarded here, so stmpdayhour
-                    // is not changed.
-                    stmpdayhour.Replace(sday_tmp, preferred_timeslot.Day.Name);
-                    stmpdayhour.Replace(shour_tmp, preferred_timeslot.Hour.Name);
-                    // Segments are joined with no "~" between them, so the rebuilt text differs
-                    // from the input whenever there is more than one slot.
-                    stmptmp += stmpdayhour;
+                    // The day and hour ids in stmpdayhour are replaced by their names.
+                    stmpdayhour = stmpdayhour.Replace("(" + sday_tmp + ",", "(" + preferred_timeslot.Day.Name + ",");
+                    stmpdayhour = stmpdayhour.Replace("," + shour_tmp + ")", "," + preferred_timeslot.Hour.Name + ")");
+                    // Segments are joined with "~", as in the input.
+                    stmptmp += stmpdayhour + "~";
                    
                     stmp = stmp.Substring(icpt_first + 1);
                     icpt_first = stmp.IndexOf('~');
@@ -167,8 +165,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
                 this.Preferred_TimeSlots_List.Add(stmpdayhour, preferred_timeslot_last);
                 
-                stmpdayhour.Replace(sday_tmp, preferred_timeslot_last.Day.Name);
-                stmpdayhour.Replace(shour_tmp, preferred_timeslot_last.Hour.Name);
+                stmpdayhour = stmpdayhour.Replace("(" + sday_tmp + ",", "(" + preferred_timeslot_last.Day.Name + ",");
+                stmpdayhour = stmpdayhour.Replace("," + shour_tmp + ")", "," + preferred_timeslot_last.Hour.Name + ")");
                 stmptmp += stmpdayhour;
 
                 this.Preferred_TimeSlot_List = stmptmp;

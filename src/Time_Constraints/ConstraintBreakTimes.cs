@@ -109,10 +109,10 @@ namespace TimeTableLinking.Objects.Time_Constraints
 				// in the list, fails.
 				Break_Times_List.Add(Local_Break_Time_List_Part, break_TimeItem);
 
-				Local_Break_Time_List_Part.Replace(Local_Break_Time_List_DayID , break_TimeItem.Day.Name);
-				Local_Break_Time_List_Part.Replace(Local_Break_Time_List_HourID, break_TimeItem.Hour.Name);
+				Local_Break_Time_List_Part = Local_Break_Time_List_Part.Replace("(" + Local_Break_Time_List_DayID + ",", "(" + break_TimeItem.Day.Name + ",");
+				Local_Break_Time_List_Part = Local_Break_Time_List_Part.Replace("," + Local_Break_Time_List_HourID + ")", "," + break_TimeItem.Hour.Name + ")");
 
-				Local_Break_Time_List_New += Local_Break_Time_List_Part;
+				Local_Break_Time_List_New += Local_Break_Time_List_Part + "~";
 
 
 				Local_Break_Time_List      = Local_Break_Time_List.Substring(Local_Break_Time_List_Pos + 1);
@@ -149,8 +149,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			// The final pair is added under the same key rules as the pairs inside the loop.
 			Break_Times_List.Add(Local_Break_Time_List_Part_Rest, break_TimeItem_Rest);
 
-			Local_Break_Time_List_Part_Rest.Replace(Local_Break_Time_List_DayID , break_TimeItem_Rest.Day.Name);
-			Local_Break_Time_List_Part_Rest.Replace(Local_Break_Time_List_HourID, break_TimeItem_Rest.Hour.Name);
+			Local_Break_Time_List_Part_Rest = Local_Break_Time_List_Part_Rest.Replace("(" + Local_Break_Time_List_DayID + ",", "(" + break_TimeItem_Rest.Day.Name + ",");
+			Local_Break_Time_List_Part_Rest = Local_Break_Time_List_Part_Rest.Replace("," + Local_Break_Time_List_HourID + ")", "," + break_TimeItem_Rest.Hour.Name + ")");
 
 			Local_Break_Time_List_New += Local_Break_Time_List_Part_Rest;
 

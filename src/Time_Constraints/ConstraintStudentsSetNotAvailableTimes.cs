@@ -143,9 +143,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
                 snat.Hour = new Hour();
                 snat.Hour.Name = GMETHOD.EntityID2Entity(dd, GMETHOD.EntityType.HOUR);
                 Not_Available_Times_List.Add(tempo, snat);
-                tempo.Replace(hh, snat.Day.Name);
-                tempo.Replace(dd, snat.Hour.Name);
-                res += tempo;
+                tempo = tempo.Replace("(" + hh + ",", "(" + snat.Day.Name + ",");
+                tempo = tempo.Replace("," + dd + ")", "," + snat.Hour.Name + ")");
+                res += tempo + "~";
                 anan = anan.Substring(tilde + 1);
                 tilde = anan.IndexOf('~');
             }
@@ -165,8 +165,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
             st.Hour = new Hour();
             st.Hour.Name = GMETHOD.EntityID2Entity(dd, GMETHOD.EntityType.HOUR);
             Not_Available_Times_List.Add(tempo, st);
-            tempo.Replace(hh, st.Day.Name);
-            tempo.Replace(dd, st.Hour.Name);
+            tempo = tempo.Replace("(" + hh + ",", "(" + st.Day.Name + ",");
+            tempo = tempo.Replace("," + dd + ")", "," + st.Hour.Name + ")");
             res += tempo;
             
             Not_Available_Time_List = res;

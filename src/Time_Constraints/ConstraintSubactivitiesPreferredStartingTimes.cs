@@ -203,11 +203,10 @@ namespace TimeTableLinking.Objects.Time_Constraints
                 // The raw segment is the key, so the same pair appearing twice makes
                 // SortedList.Add throw ArgumentException.
                 Preferred_Starting_Times_List.Add(xSTemplate, subActivityPreferredSTime);
-                // String.Replace returns a new string and its result is dropped here, so
-                // xSTemplate keeps the id text unchanged.
-                xSTemplate.Replace(xDayID, subActivityPreferredSTime.Day.Name);
-                xSTemplate.Replace(xHourID, subActivityPreferredSTime.Hour.Name);
-                templateFull += xSTemplate;
+                // The ids in xSTemplate are replaced by the day and hour names.
+                xSTemplate = xSTemplate.Replace("(" + xDayID + ",", "(" + subActivityPreferredSTime.Day.Name + ",");
+                xSTemplate = xSTemplate.Replace("," + xHourID + ")", "," + subActivityPreferredSTime.Hour.Name + ")");
+                templateFull += xSTemplate + "~";
                 // Moves past the '~' so the next IndexOf finds the following separator.
                 xAux = xAux.Substring(xFirstBreak + 1);
                 xFirstBreak = xAux.IndexOf('~');
@@ -228,8 +227,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
             xSPSTNew.Hour = new Hour();
             xSPSTNew.Hour.Name = Globals.GMETHOD.EntityID2Entity(xHourID, Globals.GMETHOD.EntityType.HOUR);
             Preferred_Starting_Times_List.Add(xSTemplate, xSPSTNew);
-            xSTemplate.Replace(xDayID,xSPSTNew.Day.Name);
-            xSTemplate.Replace(xHourID, xSPSTNew.Hour.Name);
+            xSTemplate = xSTemplate.Replace("(" + xDayID + ",", "(" + xSPSTNew.Day.Name + ",");
+            xSTemplate = xSTemplate.Replace("," + xHourID + ")", "," + xSPSTNew.Hour.Name + ")");
             templateFull += xSTemplate;
             //End of multiple string to List.            
             this.Preferred_Starting_Time_List = templateFull;
@@ -315,8 +314,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
                 xNodeTimeID = xN.SelectSingleNode(Globals.DEFINE.Tag_ConstraintSubactivitiesPreferredStartingTimes_FK_Preferred_HourID);
                 xSPST= new Subactivities_Preferred_Starting_Time();
                 xSPST.Day = new Day();
-                // On import, Day.Name and Hour.Name take the raw id text from the file, with no
-                // conversion to names.
+                // On import, Day.Name and Hour.Name take the day and hour names as the file
+                // holds them; GetStringIDs turns them into IDs.
                 xSPST.Day.Name = xNodeDayID.InnerText;
                 xSPST.Hour = new Hour();
                 xSPST.Hour.Name= xNodeTimeID.InnerText;

@@ -166,7 +166,7 @@ namespace TimeTableLinking.Objects.Time_Constraints {
 				// The raw slot text is the key, so two identical slots in the input make Add throw
 				// ArgumentException.
 				Preferred_TimeSlots_List.Add(slotStr, PTS);
-				result += slotStr;
+				result += slotStr + "~";
 
 				str = str.Substring(cut_at+1);
 				cut_at = str.IndexOf('~');

@@ -118,12 +118,12 @@ namespace TimeTableLinking.Objects.Time_Constraints
 					// SortedList.Add throw, and entries already added by an earlier call collide
 					// too.
 					Not_Available_Times_List.Add(strNotAvailableTime_Temp, tnatNotAvailableTime);	//Add element to the Not_Available_Times_List
-					strNotAvailableTime_Temp.Replace(strDay, tnatNotAvailableTime.Day.Name);
-					strNotAvailableTime_Temp.Replace(strHour, tnatNotAvailableTime.Hour.Name);
+					strNotAvailableTime_Temp = strNotAvailableTime_Temp.Replace("(" + strDay + ",", "(" + tnatNotAvailableTime.Day.Name + ",");
+					strNotAvailableTime_Temp = strNotAvailableTime_Temp.Replace("," + strHour + ")", "," + tnatNotAvailableTime.Hour.Name + ")");
 
-					// Entries are appended with no "~" between them, so the rebuilt
-					// Not_Available_Time_List loses its separators.
-					strNotAvailableTimes_SQL += strNotAvailableTime_Temp;
+					// Entries are joined with "~", so the rebuilt Not_Available_Time_List keeps
+					// its separators.
+					strNotAvailableTimes_SQL += strNotAvailableTime_Temp + "~";
 
 					strNotAvailableTimes = strNotAvailableTimes.Substring(pos + 1);	//Delete the head element of our strNotAvailableTimes
 					pos = strNotAvailableTimes.IndexOf('~');	//Find the next 
@@ -149,13 +149,13 @@ namespace TimeTableLinking.Objects.Time_Constraints
 				tnatNotAvailableTime_Last.Hour.Name = GMETHOD.EntityID2Entity(strHour, GMETHOD.EntityType.hour);
 
 				Not_Available_Times_List.Add(strNotAvailableTime_Temp, tnatNotAvailableTime_Last);	//Add element to the Not_Available_Times_List
-				strNotAvailableTime_Temp.Replace(strDay, tnatNotAvailableTime_Last.Day.Name);
-				strNotAvailableTime_Temp.Replace(strHour, tnatNotAvailableTime_Last.Hour.Name);
+				strNotAvailableTime_Temp = strNotAvailableTime_Temp.Replace("(" + strDay + ",", "(" + tnatNotAvailableTime_Last.Day.Name + ",");
+				strNotAvailableTime_Temp = strNotAvailableTime_Temp.Replace("," + strHour + ")", "," + tnatNotAvailableTime_Last.Hour.Name + ")");
 
 				strNotAvailableTimes_SQL += strNotAvailableTime_Temp;
 
-				// Overwrites the source string, so running this method twice on one object parses
-				// a string that no longer has "~" separators.
+				// Overwrites the source string with names, so running this method twice on one
+				// object fails on the names where it expects IDs.
 				Not_Available_Time_List = strNotAvailableTimes_SQL;
 			}
 		}

@@ -147,12 +147,11 @@ namespace TimeTableLinking.Objects.Time_Constraints
 				// The key is the raw item text with codes; SortedList.Add throws ArgumentException
 				// on a duplicate key, so a repeated slot stops the parse.
 				Preferred_TimeSlots_List.Add(string_Item, activities_Preferred_TimeSlot);
-				// string.Replace returns a new string and the result is not kept, so string_ListB
-				// collects the original code text.
-				string_Item.Replace(string_Day, activities_Preferred_TimeSlot.Day.Name);
-				string_Item.Replace(string_Time, activities_Preferred_TimeSlot.Hour.Name);
-				// Items are concatenated without "~", so "(1,2)~(3,4)" comes back as "(1,2)(3,4)".
-				string_ListB += string_Item;
+				// The codes in string_Item are replaced by names before string_ListB collects it.
+				string_Item = string_Item.Replace("(" + string_Day + ",", "(" + activities_Preferred_TimeSlot.Day.Name + ",");
+				string_Item = string_Item.Replace("," + string_Time + ")", "," + activities_Preferred_TimeSlot.Hour.Name + ")");
+				// Items are joined with "~", as in the input.
+				string_ListB += string_Item + "~";
 
 				string_ListA = string_ListA.Substring(breakIndex + 1);
 				breakIndex = string_ListA.IndexOf('~');
@@ -174,8 +173,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			activities_Preferred_TimeSlot2.Hour = new Hour();
 			activities_Preferred_TimeSlot2.Hour.Name = GMETHOD.EntityID2Entity(string_Time, GMETHOD.EntityType.Hour);
 			Preferred_TimeSlots_List.Add(string_Item, activities_Preferred_TimeSlot2);
-			string_Item.Replace(string_Day, activities_Preferred_TimeSlot2.Day.Name);
-			string_Item.Replace(string_Time, activities_Preferred_TimeSlot2.Hour.Name);
+			string_Item = string_Item.Replace("(" + string_Day + ",", "(" + activities_Preferred_TimeSlot2.Day.Name + ",");
+			string_Item = string_Item.Replace("," + string_Time + ")", "," + activities_Preferred_TimeSlot2.Hour.Name + ")");
 			string_ListB += string_Item;
 
 			Preferred_TimeSlot_List = string_ListB;
