@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security;
 using System.Xml;
 using TimeTableLinking.Globals;
 using TimeTableLinking.Objects;
@@ -77,7 +78,7 @@ namespace TimeTableLinking.Example
 			preferredRooms.String2List_InternalConversion();
 
 			string XML = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<fet version=\"5.0.0\">\n";
-			XML += string.Format("<Institution_Name>{0}</Institution_Name>\n<Comments>{1}</Comments>\n", institution, comments);
+			XML += string.Format("<Institution_Name>{0}</Institution_Name>\n<Comments>{1}</Comments>\n", SecurityElement.Escape(institution.ToString()), SecurityElement.Escape(comments.ToString()));
 			XML += GenerateXML_List("Hours_List", "<Number>3</Number>\n", new Hour { Name = GMETHOD.Hour_Names[0] }, new Hour { Name = GMETHOD.Hour_Names[1] }, new Hour { Name = GMETHOD.Hour_Names[2] });
 			XML += GenerateXML_List("Days_List", "<Number>3</Number>\n", new Day { Name = GMETHOD.Day_Names[0] }, new Day { Name = GMETHOD.Day_Names[1] }, new Day { Name = GMETHOD.Day_Names[2] });
 			XML += GenerateXML_List("Students_List", DEFINE.NULL, year);
