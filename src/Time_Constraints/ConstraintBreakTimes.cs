@@ -262,8 +262,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 				this.Break_Time_List = Local_Break_Time_List;
 
 			ConstraintBreakTimes returnObject = new ConstraintBreakTimes();
-				// returnObject takes this object's new SortedList. Restoring this afterwards does
-				// not affect that list, because this then points to the snapshot's list.
+				// returnObject takes a copy of this object's new SortedList. Restoring this
+				// afterwards does not affect that list, because this then holds the snapshot's.
 				returnObject.AssigningObject(this);
 				this.AssigningObject(cbtObjectClone);
 
