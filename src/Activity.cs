@@ -89,7 +89,6 @@ namespace TimeTableLinking.Objects
             // The cast throws InvalidCastException if the passed object is not an Activity.
             Activity actObject = (Activity)aoObject;
 
-            Teachers_List = new List<Teacher>();
             // The teacher list is copied, so adding or removing a teacher on either one does not
             // show on the other. Subject and Activity_Tag are shared references.
             Teachers_List = actObject.Teachers_List == null ? null : new List<Teacher>(actObject.Teachers_List);

@@ -72,7 +72,6 @@ namespace TimeTableLinking.Objects
             this.TenLopHoc = g_Object.TenLopHoc;
             this.Name = g_Object.Name;
             this.Number_of_Students = g_Object.Number_of_Students;
-            this.Subgroups_List = new List<Subgroup>();
             this.Subgroups_List = g_Object.Subgroups_List == null ? null : new List<Subgroup>(g_Object.Subgroups_List);
         }
         /// <summary>

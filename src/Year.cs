@@ -55,9 +55,8 @@ namespace TimeTableLinking.Objects
             Name = gyYear.Name;
             Number_of_Students = gyYear.Number_of_Students;
 
-            // The new list is replaced straight away by a copy of the source's list, so a change to
+            // Groups_List is a copy of the source's list, so a change to
             // either year's Groups_List does not show in the other.
-            Groups_List = new List<Group>();
             Groups_List = gyYear.Groups_List == null ? null : new List<Group>(gyYear.Groups_List);
         }
 

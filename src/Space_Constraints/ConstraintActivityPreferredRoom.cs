@@ -95,7 +95,6 @@ namespace TimeTableLinking.Objects.Space_Constraints
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
             ConstraintActivityPreferredRoom xAux;
-            xAux = new ConstraintActivityPreferredRoom();
             // The shallow clone taken before parsing is what puts this instance back as it was
             // once parsing ends.
             xAux = (ConstraintActivityPreferredRoom)this.MemberwiseClone();

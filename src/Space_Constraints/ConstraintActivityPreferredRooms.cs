@@ -67,7 +67,6 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			this.Activity_Id = stcObject.Activity_Id;
 			this.Number_of_Preferred_Rooms = stcObject.Number_of_Preferred_Rooms;
 			this.Preferred_Room_List = stcObject.Preferred_Room_List;
-			this.Preferred_Rooms_List = new SortedList();
 			this.Preferred_Rooms_List = stcObject.Preferred_Rooms_List == null ? null : new SortedList(stcObject.Preferred_Rooms_List);
 		}
 
@@ -129,8 +128,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			ConstraintActivityPreferredRooms saObject = new ConstraintActivityPreferredRooms();
-			saObject = (ConstraintActivityPreferredRooms) this.MemberwiseClone();
+			ConstraintActivityPreferredRooms saObject = (ConstraintActivityPreferredRooms) this.MemberwiseClone();
 
 			this.Weight_Percentage			 = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintActivityPreferredRooms_Weight_Percentage).InnerText);
 			this.Activity_Id				 = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintActivityPreferredRooms_Activity_Id).InnerText);

@@ -75,9 +75,8 @@ namespace TimeTableLinking.Objects.Space_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintActivityTagPreferredRoom ConstraintActivityTagPreferredRoom = new ConstraintActivityTagPreferredRoom();
+            ConstraintActivityTagPreferredRoom ConstraintActivityTagPreferredRoom = (ConstraintActivityTagPreferredRoom)this.MemberwiseClone();
             // This snapshot is restored into this instance after temp has taken the parsed values.
-            ConstraintActivityTagPreferredRoom = (ConstraintActivityTagPreferredRoom)this.MemberwiseClone();
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintActivityTagPreferredRoom_Weight_Percentage).InnerText);
             Activity_Tag = Node.SelectSingleNode(DEFINE.Tag_ConstraintActivityTagPreferredRoom_Activity_Tag).InnerText;
             Room = Node.SelectSingleNode(DEFINE.Tag_ConstraintActivityTagPreferredRoom_Room).InnerText;

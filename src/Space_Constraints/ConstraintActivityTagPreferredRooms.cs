@@ -72,7 +72,6 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			this.Preferred_Room_List = ctagTemp.Preferred_Room_List;
 			
 			// Copy of Preferred Rooms List.
-			this.Preferred_Rooms_List = new SortedList();
 			// This copies the other object's SortedList, so the two lists stay apart.
 			this.Preferred_Rooms_List = ctagTemp.Preferred_Rooms_List == null ? null : new SortedList(ctagTemp.Preferred_Rooms_List);
         }
@@ -122,8 +121,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-			ConstraintActivityTagPreferredRooms ObjTemp = new ConstraintActivityTagPreferredRooms();
-            ObjTemp = (ConstraintActivityTagPreferredRooms)this.MemberwiseClone();
+			ConstraintActivityTagPreferredRooms ObjTemp = (ConstraintActivityTagPreferredRooms)this.MemberwiseClone();
 
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintActivityTagPreferredRooms_Weight_Percentage).InnerText);
 			this.Activity_Tag = Node.SelectSingleNode(DEFINE.Tag_ConstraintActivityTagPreferredRooms_Activity_Tag).InnerText;

@@ -49,8 +49,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintBasicCompulsorySpace undo = new ConstraintBasicCompulsorySpace();
-            undo = (ConstraintBasicCompulsorySpace)this.MemberwiseClone();
+            ConstraintBasicCompulsorySpace undo = (ConstraintBasicCompulsorySpace)this.MemberwiseClone();
 
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintBasicCompulsorySpace_Weight_Percentage).InnerText);
 

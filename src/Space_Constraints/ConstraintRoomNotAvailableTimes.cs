@@ -67,7 +67,6 @@ namespace TimeTableLinking.Objects.Space_Constraints
             Room = crnat.Room;
             Number_of_Not_Available_Times = crnat.Number_of_Not_Available_Times;
             Not_Available_Time_List = crnat.Not_Available_Time_List;
-            Not_Available_Times_List = new SortedList();
             Not_Available_Times_List = crnat.Not_Available_Times_List == null ? null : new SortedList(crnat.Not_Available_Times_List);
         }
         #endregion
@@ -225,8 +224,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintRoomNotAvailableTimes crnat = new ConstraintRoomNotAvailableTimes();
-            crnat = (ConstraintRoomNotAvailableTimes)this.MemberwiseClone();
+            ConstraintRoomNotAvailableTimes crnat = (ConstraintRoomNotAvailableTimes)this.MemberwiseClone();
 
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintRoomNotAvailableTimes_Weight_Percentage).InnerText);
             Room = Node.SelectSingleNode(DEFINE.Tag_ConstraintRoomNotAvailableTimes_Room).InnerText;

@@ -52,8 +52,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintStudentsMaxBuildingChangesPerDay obCurrentObject = new ConstraintStudentsMaxBuildingChangesPerDay();
-            obCurrentObject = (ConstraintStudentsMaxBuildingChangesPerDay)this.MemberwiseClone();
+            ConstraintStudentsMaxBuildingChangesPerDay obCurrentObject = (ConstraintStudentsMaxBuildingChangesPerDay)this.MemberwiseClone();
 
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsMaxBuildingChangesPerDay_Weight_Percentage).InnerText);
             Max_Building_Changes_Per_Day = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsMaxBuildingChangesPerDay_Max_Building_Changes_Per_Day).InnerText);

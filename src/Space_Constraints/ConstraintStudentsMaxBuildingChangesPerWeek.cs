@@ -75,8 +75,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			ConstraintStudentsMaxBuildingChangesPerWeek dRestore = new ConstraintStudentsMaxBuildingChangesPerWeek();
-			dRestore = (ConstraintStudentsMaxBuildingChangesPerWeek)this.MemberwiseClone();
+			ConstraintStudentsMaxBuildingChangesPerWeek dRestore = (ConstraintStudentsMaxBuildingChangesPerWeek)this.MemberwiseClone();
 
 			// Either a missing child or text that is not a whole Int32 throws before the copy is
 			// made.

@@ -43,8 +43,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML (XmlNode Node)
 		{
-            ConstraintStudentsMinGapsBetweenBuildingChanges Clone = new ConstraintStudentsMinGapsBetweenBuildingChanges();
-			Clone = (ConstraintStudentsMinGapsBetweenBuildingChanges)this.MemberwiseClone();
+            ConstraintStudentsMinGapsBetweenBuildingChanges Clone = (ConstraintStudentsMinGapsBetweenBuildingChanges)this.MemberwiseClone();
 			
             Weight_Percentage = Convert.ToInt32((Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsMinGapsBetweenBuildingChanges_Weight_Percentage)).InnerText);
             Min_Gaps_Between_Building_Changes = Convert.ToInt32((Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsMinGapsBetweenBuildingChanges_Min_Gaps_Between_Building_Changes)).InnerText);

@@ -70,10 +70,9 @@ namespace TimeTableLinking.Objects.Space_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintStudentsSetHomeRoom undo = new ConstraintStudentsSetHomeRoom();
+            ConstraintStudentsSetHomeRoom undo = (ConstraintStudentsSetHomeRoom)this.MemberwiseClone();
             // The snapshot is taken before any field is overwritten, so restoring it later brings
             // back the earlier values.
-            undo = (ConstraintStudentsSetHomeRoom)this.MemberwiseClone();
 
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetHomeRoom_Weight_Percentage).InnerText);
             this.Students = Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetHomeRoom_Students).InnerText;

@@ -113,7 +113,6 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			
 			// The source's list is copied, so adding a room through one object is not seen by the
 			// other.
-			miPreferred_Rooms_List = new SortedList();
 			miPreferred_Rooms_List = lcoConstraintStudentsSetHomeRooms.miPreferred_Rooms_List == null ? null : new SortedList(lcoConstraintStudentsSetHomeRooms.miPreferred_Rooms_List);
 		}
 
@@ -195,9 +194,8 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		{
 			// This instance is used as scratch space. The clone taken below is a snapshot of this
 			// object's fields, so they can be restored after parsing.
-			ConstraintStudentsSetHomeRooms acoConstraintStudentsSetHomeRooms = new ConstraintStudentsSetHomeRooms();
+			ConstraintStudentsSetHomeRooms acoConstraintStudentsSetHomeRooms = (ConstraintStudentsSetHomeRooms)this.MemberwiseClone();
 
-			acoConstraintStudentsSetHomeRooms = (ConstraintStudentsSetHomeRooms)this.MemberwiseClone();
 
 			// A missing child element makes SelectSingleNode return null, and reading InnerText
 			// then throws. Non-numeric text makes Convert.ToInt32 throw FormatException.

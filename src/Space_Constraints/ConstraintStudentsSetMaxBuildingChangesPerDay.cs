@@ -71,10 +71,9 @@ namespace TimeTableLinking.Objects.Space_Constraints
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
             // Danh sach rang buoc da import   .
-            ConstraintStudentsSetMaxBuildingChangesPerDay ConstraintStudentsSetMaxBuildingChangesPerDay_backup_List = new ConstraintStudentsSetMaxBuildingChangesPerDay();
+            ConstraintStudentsSetMaxBuildingChangesPerDay ConstraintStudentsSetMaxBuildingChangesPerDay_backup_List = (ConstraintStudentsSetMaxBuildingChangesPerDay)this.MemberwiseClone();
 
             //Backup danh sach rang buoc da import
-            ConstraintStudentsSetMaxBuildingChangesPerDay_backup_List = (ConstraintStudentsSetMaxBuildingChangesPerDay)this.MemberwiseClone();
 
             //Import data
             Weight_Percentage = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetMaxBuildingChangesPerDay_Weight_Percentage).InnerText);

@@ -46,8 +46,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML (XmlNode Node)
 		{
-            ConstraintStudentsSetMaxBuildingChangesPerWeek Clone = new ConstraintStudentsSetMaxBuildingChangesPerWeek();
-			Clone = (ConstraintStudentsSetMaxBuildingChangesPerWeek)this.MemberwiseClone();
+            ConstraintStudentsSetMaxBuildingChangesPerWeek Clone = (ConstraintStudentsSetMaxBuildingChangesPerWeek)this.MemberwiseClone();
 			
             Weight_Percentage = Convert.ToInt32((Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetMaxBuildingChangesPerWeek_Weight_Percentage)).InnerText);
             // Students is taken as raw text; an empty element gives an empty string, not null.

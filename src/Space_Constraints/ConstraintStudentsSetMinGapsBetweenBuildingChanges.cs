@@ -92,8 +92,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			ConstraintStudentsSetMinGapsBetweenBuildingChanges dRestore = new ConstraintStudentsSetMinGapsBetweenBuildingChanges();
-			dRestore = (ConstraintStudentsSetMinGapsBetweenBuildingChanges)this.MemberwiseClone();
+			ConstraintStudentsSetMinGapsBetweenBuildingChanges dRestore = (ConstraintStudentsSetMinGapsBetweenBuildingChanges)this.MemberwiseClone();
 
 			// Each lookup throws if its child element is absent. The integer fields also throw on
 			// empty or non-numeric text.

@@ -99,8 +99,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML (XmlNode Node)
 		{
-			ConstraintSubjectActivityTagPreferredRoom csatprObject = new ConstraintSubjectActivityTagPreferredRoom ();
-			csatprObject = (ConstraintSubjectActivityTagPreferredRoom) this.MemberwiseClone () ;
+			ConstraintSubjectActivityTagPreferredRoom csatprObject = (ConstraintSubjectActivityTagPreferredRoom) this.MemberwiseClone () ;
 
 			// Every child element must be present. A missing one throws NullReferenceException,
 			// and a non-numeric weight throws FormatException.

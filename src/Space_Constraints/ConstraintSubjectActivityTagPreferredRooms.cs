@@ -106,7 +106,6 @@ namespace TimeTableLinking.Objects.Space_Constraints
             this.Activity_Tag = cSAT.Activity_Tag;
             this.Number_of_Preferred_Rooms = cSAT.Number_of_Preferred_Rooms;
             this.Preferred_Room_List = cSAT.Preferred_Room_List;
-            this.Preferred_Rooms_List = new System.Collections.SortedList();
             this.Preferred_Rooms_List = cSAT.Preferred_Rooms_List == null ? null : new System.Collections.SortedList(cSAT.Preferred_Rooms_List);
         }
         /// <summary>
@@ -164,8 +163,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(System.Xml.XmlNode Node)
         {
-            ConstraintSubjectActivityTagPreferredRooms cSAT = new ConstraintSubjectActivityTagPreferredRooms();
-            cSAT = (ConstraintSubjectActivityTagPreferredRooms)this.MemberwiseClone();            
+            ConstraintSubjectActivityTagPreferredRooms cSAT = (ConstraintSubjectActivityTagPreferredRooms)this.MemberwiseClone();
             this.Weight_Percentage = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintSubjectActivityTagPreferredRooms_Weight_Percentage).InnerText);
             this.Subject = Node.SelectSingleNode(DEFINE.Tag_ConstraintSubjectActivityTagPreferredRooms_Subject).InnerText;
             this.Activity_Tag = Node.SelectSingleNode(DEFINE.Tag_ConstraintSubjectActivityTagPreferredRooms_Activity_Tag).InnerText;

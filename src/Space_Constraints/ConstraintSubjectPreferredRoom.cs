@@ -90,8 +90,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			ConstraintSubjectPreferredRoom dRestore = new ConstraintSubjectPreferredRoom();
-			dRestore = (ConstraintSubjectPreferredRoom)this.MemberwiseClone();
+			ConstraintSubjectPreferredRoom dRestore = (ConstraintSubjectPreferredRoom)this.MemberwiseClone();
 
 			this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintSubjectPreferredRoom_Weight_Percentage).InnerText);
 			// Subject and Room are taken as raw InnerText with no trimming, so surrounding

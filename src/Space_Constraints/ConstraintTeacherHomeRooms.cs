@@ -79,7 +79,6 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			this.Number_of_Preferred_Rooms = cthrNew.Number_of_Preferred_Rooms;
 			this.Preferred_Room_List = cthrNew.Preferred_Room_List;
 			// The source's list is copied on the next line, so the two objects do not share it.
-			this.Preferred_Rooms_List = new SortedList ();
 			this.Preferred_Rooms_List = cthrNew.Preferred_Rooms_List == null ? null : new SortedList(cthrNew.Preferred_Rooms_List);
 		}
 
@@ -132,8 +131,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML (XmlNode Node)
 		{
-			ConstraintTeacherHomeRooms cthrObject = new ConstraintTeacherHomeRooms ();
-			cthrObject = (ConstraintTeacherHomeRooms) this.MemberwiseClone () ;
+			ConstraintTeacherHomeRooms cthrObject = (ConstraintTeacherHomeRooms) this.MemberwiseClone () ;
 
 			this.Weight_Percentage = Convert.ToInt32 ( Node.SelectSingleNode ( DEFINE.Tag_ConstraintTeacherHomeRooms_Weight_Percentage ).InnerText ) ;
 			this.Teacher = Node.SelectSingleNode ( DEFINE.Tag_ConstraintTeacherHomeRooms_Teacher ).InnerText ;

@@ -57,8 +57,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintTeacherMaxBuildingChangesPerDay obCurrentObject = new ConstraintTeacherMaxBuildingChangesPerDay();
-            obCurrentObject = (ConstraintTeacherMaxBuildingChangesPerDay)this.MemberwiseClone();
+            ConstraintTeacherMaxBuildingChangesPerDay obCurrentObject = (ConstraintTeacherMaxBuildingChangesPerDay)this.MemberwiseClone();
 
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherMaxBuildingChangesPerDay_Weight_Percentage).InnerText);
             Teacher = Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherMaxBuildingChangesPerDay_Teacher).InnerText;

@@ -75,9 +75,8 @@ namespace TimeTableLinking.Objects.Space_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintTeacherMaxBuildingChangesPerWeek ConstraintTeacherMaxBuildingChangesPerWeek = new ConstraintTeacherMaxBuildingChangesPerWeek();
+            ConstraintTeacherMaxBuildingChangesPerWeek ConstraintTeacherMaxBuildingChangesPerWeek = (ConstraintTeacherMaxBuildingChangesPerWeek)this.MemberwiseClone();
             // This is the shallow copy holding the pre-import values, restored at the end.
-            ConstraintTeacherMaxBuildingChangesPerWeek = (ConstraintTeacherMaxBuildingChangesPerWeek)this.MemberwiseClone();
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherMaxBuildingChangesPerWeek_Weight_Percentage).InnerText);
             Teacher = Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherMaxBuildingChangesPerWeek_Teacher).InnerText;
             Max_Building_Changes_Per_Week = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherMaxBuildingChangesPerWeek_Max_Building_Changes_Per_Week).InnerText);

@@ -72,10 +72,9 @@ namespace TimeTableLinking.Objects.Space_Constraints
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
             // Danh sach rang buoc da import   .
-            ConstraintTeacherMinGapsBetweenBuildingChanges ConstraintTeacherMinGapsBetweenBuildingChanges_backup_List = new ConstraintTeacherMinGapsBetweenBuildingChanges();
+            ConstraintTeacherMinGapsBetweenBuildingChanges ConstraintTeacherMinGapsBetweenBuildingChanges_backup_List = (ConstraintTeacherMinGapsBetweenBuildingChanges)this.MemberwiseClone();
 
             //Backup danh sach rang buoc da import
-            ConstraintTeacherMinGapsBetweenBuildingChanges_backup_List = (ConstraintTeacherMinGapsBetweenBuildingChanges)this.MemberwiseClone();
 
             //Import data
             Weight_Percentage = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherMinGapsBetweenBuildingChanges_Weight_Percentage).InnerText);

@@ -72,8 +72,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			ConstraintTeachersMaxBuildingChangesPerDay oObject = new ConstraintTeachersMaxBuildingChangesPerDay();
-			oObject = (ConstraintTeachersMaxBuildingChangesPerDay) this.MemberwiseClone();
+			ConstraintTeachersMaxBuildingChangesPerDay oObject = (ConstraintTeachersMaxBuildingChangesPerDay) this.MemberwiseClone();
 
 			// A missing child element makes SelectSingleNode return null and the InnerText access
 			// throw. Non-numeric text makes Convert.ToInt32 throw FormatException.

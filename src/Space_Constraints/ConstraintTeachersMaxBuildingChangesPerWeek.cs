@@ -74,8 +74,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			ConstraintTeachersMaxBuildingChangesPerWeek dRestore = new ConstraintTeachersMaxBuildingChangesPerWeek();
-			dRestore = (ConstraintTeachersMaxBuildingChangesPerWeek)this.MemberwiseClone();
+			ConstraintTeachersMaxBuildingChangesPerWeek dRestore = (ConstraintTeachersMaxBuildingChangesPerWeek)this.MemberwiseClone();
 
 			// Either a missing child or text that is not a whole Int32 throws before the copy is
 			// made.

@@ -75,8 +75,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			ConstraintTeachersMinGapsBetweenBuildingChanges dRestore = new ConstraintTeachersMinGapsBetweenBuildingChanges();
-			dRestore = (ConstraintTeachersMinGapsBetweenBuildingChanges)this.MemberwiseClone();
+			ConstraintTeachersMinGapsBetweenBuildingChanges dRestore = (ConstraintTeachersMinGapsBetweenBuildingChanges)this.MemberwiseClone();
 
 			// A missing child element makes SelectSingleNode return null and InnerText throw. Text
 			// that is not a whole Int32, including empty text, makes Convert.ToInt32 throw.

@@ -95,10 +95,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
             // Danh sach rang buoc da import   .
-            ConstraintActivitiesEndStudentsDay ConstraintActivitiesEndStudentsDay_backup_List = new ConstraintActivitiesEndStudentsDay();
+            ConstraintActivitiesEndStudentsDay ConstraintActivitiesEndStudentsDay_backup_List = (ConstraintActivitiesEndStudentsDay)this.MemberwiseClone();
 
             //Backup danh sach rang buoc da import
-            ConstraintActivitiesEndStudentsDay_backup_List = (ConstraintActivitiesEndStudentsDay)this.MemberwiseClone();
 
             //Import data
             Weight_Percentage = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintActivitiesEndStudentsDay_Weight_Percentage).InnerText);

@@ -60,7 +60,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Weight_Percentage = ObjectAssign.Weight_Percentage;
             this.Number_of_Activities = ObjectAssign.Number_of_Activities;
             this.Activity_Id_List = ObjectAssign.Activity_Id_List;
-            this.Activity_Ids_List = new SortedList();
             this.Activity_Ids_List = ObjectAssign.Activity_Ids_List == null ? null : new SortedList(ObjectAssign.Activity_Ids_List);
         }
 
@@ -112,8 +111,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintActivitiesNotOverlapping ObjectMember = new ConstraintActivitiesNotOverlapping();
-            ObjectMember = (ConstraintActivitiesNotOverlapping)this.MemberwiseClone();
+            ConstraintActivitiesNotOverlapping ObjectMember = (ConstraintActivitiesNotOverlapping)this.MemberwiseClone();
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivitiesNotOverlapping_Weight_Percentage).InnerText);
             this.Number_of_Activities = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivitiesNotOverlapping_Number_of_Activities).InnerText);
             XmlNodeList eList_Activity_Id = Node.SelectNodes(Globals.DEFINE.Tag_ConstraintActivitiesNotOverlapping_Activity_Id);

@@ -106,8 +106,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Number_of_Preferred_Starting_Times = cS.Number_of_Preferred_Starting_Times;
             this.Preferred_Starting_Time_List = cS.Preferred_Starting_Time_List;
 
-            // Immediately replaced by a copy of the source's list, so the two stay apart.
-            this.Preferred_Starting_Times_List = new SortedList();
+            // A copy of the source's list, so the two stay apart.
             this.Preferred_Starting_Times_List = cS.Preferred_Starting_Times_List == null ? null : new SortedList(cS.Preferred_Starting_Times_List);
         }
 
@@ -257,8 +256,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
             // Returns a new object built from Node and leaves this one as it was, by snapshotting,
             // overwriting, copying out and restoring.
-            ConstraintActivitiesPreferredStartingTimes csActivitiesPreferredStartingTimes = new ConstraintActivitiesPreferredStartingTimes();
-            csActivitiesPreferredStartingTimes = (ConstraintActivitiesPreferredStartingTimes)this.MemberwiseClone(); //Create this object
+            ConstraintActivitiesPreferredStartingTimes csActivitiesPreferredStartingTimes = (ConstraintActivitiesPreferredStartingTimes)this.MemberwiseClone(); //Create this object
 
             // Any missing element throws NullReferenceException before the restore, so this object
             // keeps the values assigned up to that point.

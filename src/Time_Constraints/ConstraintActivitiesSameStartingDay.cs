@@ -73,7 +73,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Weight_Percentage = cAST.Weight_Percentage;
             this.Number_of_Activities = cAST.Number_of_Activities;
             this.Activity_Id_List = cAST.Activity_Id_List;
-            this.Activity_Ids_List = new System.Collections.SortedList();
             this.Activity_Ids_List = cAST.Activity_Ids_List == null ? null : new System.Collections.SortedList(cAST.Activity_Ids_List);
         }
         /// <summary>
@@ -126,8 +125,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(System.Xml.XmlNode Node)
         {
-            ConstraintActivitiesSameStartingDay cAST = new ConstraintActivitiesSameStartingDay();
-            cAST = (ConstraintActivitiesSameStartingDay)this.MemberwiseClone();            
+            ConstraintActivitiesSameStartingDay cAST = (ConstraintActivitiesSameStartingDay)this.MemberwiseClone();
             this.Weight_Percentage = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintActivitiesSameStartingDay_Weight_Percentage).InnerText);
             this.Number_of_Activities = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintActivitiesSameStartingDay_Number_of_Activities).InnerText);
             System.Xml.XmlNodeList Activity_Ids = Node.SelectNodes(DEFINE.Tag_ConstraintActivitiesSameStartingDay_Activity_Id);            

@@ -55,9 +55,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Number_of_Activities = cstrSSD.Number_of_Activities;
             this.Activity_Id_List = cstrSSD.Activity_Id_List;
 
-            // The new SortedList is replaced at once by a copy of the source's list, so adding IDs
+            // The list is a copy of the source's list, so adding IDs
             // to one does not show in the other.
-            this.Activity_Ids_List = new SortedList();
             this.Activity_Ids_List = cstrSSD.Activity_Ids_List == null ? null : new SortedList(cstrSSD.Activity_Ids_List);
         }
 
@@ -117,8 +116,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
             // Returns a new object parsed from Node and leaves this one unchanged, using the same
             // snapshot, overwrite, copy and restore order as the other constraints.
-            ConstraintActivitiesSameStartingHour cstSSD = new ConstraintActivitiesSameStartingHour();
-            cstSSD = (ConstraintActivitiesSameStartingHour)this.MemberwiseClone(); //Create this object
+            ConstraintActivitiesSameStartingHour cstSSD = (ConstraintActivitiesSameStartingHour)this.MemberwiseClone(); //Create this object
 
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivitiesSameStartingHour_Weight_Percentage).InnerText);
             this.Number_of_Activities = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivitiesSameStartingHour_Number_of_Activities).InnerText);

@@ -73,7 +73,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Weight_Percentage = cAST.Weight_Percentage;
             this.Number_of_Activities = cAST.Number_of_Activities;
             this.Activity_Id_List = cAST.Activity_Id_List;
-            this.Activity_Ids_List = new System.Collections.SortedList();
             this.Activity_Ids_List = cAST.Activity_Ids_List == null ? null : new System.Collections.SortedList(cAST.Activity_Ids_List);
         }
         /// <summary>
@@ -131,8 +130,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(System.Xml.XmlNode Node)
         {
-            ConstraintActivitiesSameStartingTime cAST = new ConstraintActivitiesSameStartingTime();
-            cAST = (ConstraintActivitiesSameStartingTime)this.MemberwiseClone();            
+            ConstraintActivitiesSameStartingTime cAST = (ConstraintActivitiesSameStartingTime)this.MemberwiseClone();
             this.Weight_Percentage = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintActivitiesSameStartingTime_Weight_Percentage).InnerText);
             // The count is taken as written in the XML and is not checked against the number of id
             // elements.

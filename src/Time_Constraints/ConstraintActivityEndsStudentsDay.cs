@@ -58,10 +58,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			ConstraintActivityEndsStudentsDay CAESD = new ConstraintActivityEndsStudentsDay();
-            // MemberwiseClone snapshots the current field values before parsing overwrites them;
-            // the object created on the line above is discarded.
-            CAESD = (ConstraintActivityEndsStudentsDay)this.MemberwiseClone();
+			ConstraintActivityEndsStudentsDay CAESD = (ConstraintActivityEndsStudentsDay)this.MemberwiseClone();
+            // MemberwiseClone snapshots the current field values before parsing overwrites them.
 
 
 			// Convert.ToInt32 throws FormatException on non-numeric text, and SelectSingleNode

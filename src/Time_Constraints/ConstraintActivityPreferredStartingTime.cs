@@ -69,8 +69,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintActivityPreferredStartingTime obCurrentObject = new ConstraintActivityPreferredStartingTime();
-            obCurrentObject = (ConstraintActivityPreferredStartingTime)this.MemberwiseClone();
+            ConstraintActivityPreferredStartingTime obCurrentObject = (ConstraintActivityPreferredStartingTime)this.MemberwiseClone();
 
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintActivityPreferredStartingTime_Weight_Percentage).InnerText);
             // Convert.ToInt32 throws FormatException on empty or non-numeric text.

@@ -71,7 +71,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Activity_Id = caps_Object.Activity_Id;
             this.Number_of_Preferred_Starting_Times = caps_Object.Number_of_Preferred_Starting_Times;
             this.Preferred_Starting_Time_List = caps_Object.Preferred_Starting_Time_List;
-            this.Preferred_Starting_Times_List = new SortedList();
             this.Preferred_Starting_Times_List = caps_Object.Preferred_Starting_Times_List == null ? null : new SortedList(caps_Object.Preferred_Starting_Times_List);
         }
         /// <summary>
@@ -188,9 +187,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintActivityPreferredStartingTimes undo1 = new ConstraintActivityPreferredStartingTimes();
+            ConstraintActivityPreferredStartingTimes undo1 = (ConstraintActivityPreferredStartingTimes)this.MemberwiseClone();
             // MemberwiseClone is shallow, so the snapshot shares the old SortedList reference.
-            undo1 = (ConstraintActivityPreferredStartingTimes)this.MemberwiseClone();
 
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintActivityPreferredStartingTimes_Weight_Percentage).InnerText);
             this.Activity_Id = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintActivityPreferredStartingTimes_Activity_Id).InnerText);

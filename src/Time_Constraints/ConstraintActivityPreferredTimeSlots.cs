@@ -80,7 +80,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Activity_Id = ObjectAssign.Activity_Id;
             this.Number_of_Preferred_Time_Slots = ObjectAssign.Number_of_Preferred_Time_Slots;
             this.Preferred_TimeSlot_List = ObjectAssign.Preferred_TimeSlot_List;
-            this.Preferred_TimeSlots_List = new SortedList();
             this.Preferred_TimeSlots_List = ObjectAssign.Preferred_TimeSlots_List == null ? null : new SortedList(ObjectAssign.Preferred_TimeSlots_List);
         }
 
@@ -223,8 +222,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintActivityPreferredTimeSlots ObjectMember = new ConstraintActivityPreferredTimeSlots();
-            ObjectMember = (ConstraintActivityPreferredTimeSlots)this.MemberwiseClone();
+            ConstraintActivityPreferredTimeSlots ObjectMember = (ConstraintActivityPreferredTimeSlots)this.MemberwiseClone();
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivityPreferredTimeSlots_Weight_Percentage).InnerText);
             this.Activity_Id = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivityPreferredTimeSlots_Activity_Id).InnerText);
             this.Number_of_Preferred_Time_Slots = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivityPreferredTimeSlots_Number_of_Preferred_Time_Slots).InnerText);

@@ -51,8 +51,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintBasicCompulsoryTime ObjTemp = new ConstraintBasicCompulsoryTime();
-            ObjTemp = (ConstraintBasicCompulsoryTime)this.MemberwiseClone();
+            ConstraintBasicCompulsoryTime ObjTemp = (ConstraintBasicCompulsoryTime)this.MemberwiseClone();
 
             // A missing weight element throws NullReferenceException; non-numeric text throws
             // FormatException.

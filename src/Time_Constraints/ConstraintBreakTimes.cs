@@ -34,8 +34,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
 		/// <summary>
 		/// Break_Times_List ends up as a copy of the source's SortedList, so a change to one
-		/// object's list does not show in the other. The new SortedList made first is replaced
-		/// straight away.
+		/// object's list does not show in the other.
 		/// </summary>
 		public override void AssigningObject(AbstractObject aoObject)
 		{
@@ -44,7 +43,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			this.Weight_Percentage                 = cbtObject.Weight_Percentage;
 			this.Number_of_Break_Times             = cbtObject.Number_of_Break_Times;
 			this.Break_Time_List       = cbtObject.Break_Time_List;
-			this.Break_Times_List      = new SortedList();
 			this.Break_Times_List = cbtObject.Break_Times_List == null ? null : new SortedList(cbtObject.Break_Times_List);
 		}
 
@@ -210,8 +208,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			ConstraintBreakTimes cbtObjectClone = new ConstraintBreakTimes();
-				cbtObjectClone = (ConstraintBreakTimes) this.MemberwiseClone();
+			ConstraintBreakTimes cbtObjectClone = (ConstraintBreakTimes) this.MemberwiseClone();
 
 				this.Weight_Percentage     = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintBreakTimes_Weight_Percentage    ).InnerText);
 				// Number_of_Break_Times is read as written and is not compared with the count of

@@ -89,7 +89,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Number_of_Activities = cMDBA.Number_of_Activities;
             this.Activity_Id_List = cMDBA.Activity_Id_List;
             this.MaxDays = cMDBA.MaxDays;
-            this.Activity_Ids_List = new System.Collections.SortedList();
             this.Activity_Ids_List = cMDBA.Activity_Ids_List == null ? null : new System.Collections.SortedList(cMDBA.Activity_Ids_List);
         }
         /// <summary>
@@ -144,8 +143,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(System.Xml.XmlNode Node)
         {
-            ConstraintMaxDaysBetweenActivities cMDBA = new ConstraintMaxDaysBetweenActivities();
-            cMDBA = (ConstraintMaxDaysBetweenActivities)this.MemberwiseClone();            
+            ConstraintMaxDaysBetweenActivities cMDBA = (ConstraintMaxDaysBetweenActivities)this.MemberwiseClone();
             this.Weight_Percentage = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintMaxDaysBetweenActivities_Weight_Percentage).InnerText);
             this.Number_of_Activities = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintMaxDaysBetweenActivities_Number_of_Activities).InnerText);
             this.MaxDays = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintMaxDaysBetweenActivities_MaxDays).InnerText);

@@ -112,9 +112,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.MinDays = tc.MinDays;
             this.Consecutive_If_Same_Day = tc.Consecutive_If_Same_Day;
 
-            // The new list is replaced on the next line by a copy of the source's list; later
+            // The list is a copy of the source's list; later
             // changes to one do not show in the other.
-            this.Activity_Ids_List = new SortedList();
             this.Activity_Ids_List = tc.Activity_Ids_List == null ? null : new SortedList(tc.Activity_Ids_List);
 
         }
@@ -141,8 +140,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// <returns>A private constraints class</returns>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintMinDaysBetweenActivities tc = new ConstraintMinDaysBetweenActivities();
-            tc = (ConstraintMinDaysBetweenActivities)this.MemberwiseClone();
+            ConstraintMinDaysBetweenActivities tc = (ConstraintMinDaysBetweenActivities)this.MemberwiseClone();
 
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintMinDaysBetweenActivities_Weight_Percentage).InnerText);
             this.Consecutive_If_Same_Day = Convert.ToBoolean(Node.SelectSingleNode(DEFINE.Tag_ConstraintMinDaysBetweenActivities_Consecutive_If_Same_Day).InnerText);

@@ -36,7 +36,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			MinGaps = cAllocatedDays.MinGaps;
 			Activity_Id_List = cAllocatedDays.Activity_Id_List;
 			// Copies the list, so a change through either object is not seen by the other.
-			this.Activity_Ids_List = new SortedList();
 			this.Activity_Ids_List = cAllocatedDays.Activity_Ids_List == null ? null : new SortedList(cAllocatedDays.Activity_Ids_List);
 
 
@@ -92,8 +91,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML (XmlNode Node)
 		{
-			ConstraintMinGapsBetweenActivities Clone = new ConstraintMinGapsBetweenActivities();
-			Clone = (ConstraintMinGapsBetweenActivities)this.MemberwiseClone();
+			ConstraintMinGapsBetweenActivities Clone = (ConstraintMinGapsBetweenActivities)this.MemberwiseClone();
 
             Weight_Percentage = Convert.ToInt32((Node.SelectSingleNode(DEFINE.Tag_ConstraintMinGapsBetweenActivities_Weight_Percentage)).InnerText);
             Number_of_Activities = Convert.ToInt32((Node.SelectSingleNode(DEFINE.Tag_ConstraintMinGapsBetweenActivities_Number_of_Activities)).InnerText);

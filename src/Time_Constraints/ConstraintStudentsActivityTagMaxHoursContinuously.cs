@@ -59,10 +59,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			// The object created here is discarded, because MemberwiseClone on the next line
-			// replaces it. Only the clone's field values matter.
-			ConstraintStudentsActivityTagMaxHoursContinuously csatmhcObjectClone = new ConstraintStudentsActivityTagMaxHoursContinuously();
-				csatmhcObjectClone = (ConstraintStudentsActivityTagMaxHoursContinuously) this.MemberwiseClone();
+			// Only the clone's field values matter.
+			ConstraintStudentsActivityTagMaxHoursContinuously csatmhcObjectClone = (ConstraintStudentsActivityTagMaxHoursContinuously) this.MemberwiseClone();
 
 				this.Weight_Percentage             = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsActivityTagMaxHoursContinuously_Weight_Percentage).InnerText);
 				this.Activity_Tag                  =                 Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsActivityTagMaxHoursContinuously_Activity_Tag).InnerText;

@@ -80,10 +80,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// <returns>A private constraints class</returns>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintStudentsActivityTagMaxHoursDaily tc = new ConstraintStudentsActivityTagMaxHoursDaily();
-            // The clone keeps this object's current values so they can be put back after parsing;
-            // the new instance made on the line above is discarded.
-            tc = (ConstraintStudentsActivityTagMaxHoursDaily)this.MemberwiseClone();
+            ConstraintStudentsActivityTagMaxHoursDaily tc = (ConstraintStudentsActivityTagMaxHoursDaily)this.MemberwiseClone();
+            // The clone keeps this object's current values so they can be put back after parsing.
 
             // Parsing writes into this object's own fields first; a missing child element makes
             // SelectSingleNode return null and the InnerText access throws before anything is

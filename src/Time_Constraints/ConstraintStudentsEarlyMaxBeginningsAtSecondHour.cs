@@ -68,8 +68,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintStudentsEarlyMaxBeginningsAtSecondHour ObjectMember = new ConstraintStudentsEarlyMaxBeginningsAtSecondHour();
-            ObjectMember = (ConstraintStudentsEarlyMaxBeginningsAtSecondHour)this.MemberwiseClone();
+            ConstraintStudentsEarlyMaxBeginningsAtSecondHour ObjectMember = (ConstraintStudentsEarlyMaxBeginningsAtSecondHour)this.MemberwiseClone();
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintStudentsEarlyMaxBeginningsAtSecondHour_Weight_Percentage).InnerText);
             this.Max_Beginnings_At_Second_Hour = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintStudentsEarlyMaxBeginningsAtSecondHour_Max_Beginnings_At_Second_Hour).InnerText);
             ConstraintStudentsEarlyMaxBeginningsAtSecondHour ObjectFirstState = new ConstraintStudentsEarlyMaxBeginningsAtSecondHour();

@@ -81,8 +81,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintStudentsIntervalMaxDaysPerWeek ObjTemp = new ConstraintStudentsIntervalMaxDaysPerWeek();
-            ObjTemp = (ConstraintStudentsIntervalMaxDaysPerWeek)this.MemberwiseClone();
+            ConstraintStudentsIntervalMaxDaysPerWeek ObjTemp = (ConstraintStudentsIntervalMaxDaysPerWeek)this.MemberwiseClone();
 
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsIntervalMaxDaysPerWeek_Weight_Percentage).InnerText);
             // The hour values stay as text, so no check is made here that start comes before end.

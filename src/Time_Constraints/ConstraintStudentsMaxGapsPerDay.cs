@@ -67,8 +67,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintStudentsMaxGapsPerDay crnat = new ConstraintStudentsMaxGapsPerDay();
-            crnat = (ConstraintStudentsMaxGapsPerDay)this.MemberwiseClone();
+            ConstraintStudentsMaxGapsPerDay crnat = (ConstraintStudentsMaxGapsPerDay)this.MemberwiseClone();
 
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsMaxGapsPerDay_Weight_Percentage).InnerText);
             Max_Gaps = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsMaxGapsPerDay_Max_Gaps).InnerText);

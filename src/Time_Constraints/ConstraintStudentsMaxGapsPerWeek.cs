@@ -69,9 +69,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// <returns>A private constraints class</returns>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintStudentsMaxGapsPerWeek tc = new ConstraintStudentsMaxGapsPerWeek();
+            ConstraintStudentsMaxGapsPerWeek tc = (ConstraintStudentsMaxGapsPerWeek)this.MemberwiseClone();
             // The current values are kept so this object can be put back after parsing.
-            tc = (ConstraintStudentsMaxGapsPerWeek)this.MemberwiseClone();
 
             // Both elements must exist and hold integers, or the import throws.
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsMaxGapsPerWeek_Weight_Percentage).InnerText);

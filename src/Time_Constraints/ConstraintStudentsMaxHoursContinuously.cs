@@ -63,8 +63,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             // Parses Node into a new object and keeps this one unchanged. It snapshots this,
             // overwrites it with parsed values, copies those values out, then restores this from
             // the snapshot.
-            ConstraintStudentsMaxHoursContinuously cstSMD = new ConstraintStudentsMaxHoursContinuously();
-            cstSMD = (ConstraintStudentsMaxHoursContinuously)this.MemberwiseClone(); //Create this object
+            ConstraintStudentsMaxHoursContinuously cstSMD = (ConstraintStudentsMaxHoursContinuously)this.MemberwiseClone(); //Create this object
 
             // A missing element throws NullReferenceException. Non-numeric text throws
             // FormatException. In both cases this object keeps whatever was already assigned,

@@ -74,9 +74,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML (XmlNode Node)
 		{
-			ConstraintStudentsMaxHoursDaily csmhdObject = new ConstraintStudentsMaxHoursDaily ();
+			ConstraintStudentsMaxHoursDaily csmhdObject = (ConstraintStudentsMaxHoursDaily) this.MemberwiseClone () ;
 			// This snapshot of the current values is what gets restored at the end.
-			csmhdObject = (ConstraintStudentsMaxHoursDaily) this.MemberwiseClone () ;
 			
 			// A missing child element throws NullReferenceException, and non-numeric text throws
 			// FormatException.

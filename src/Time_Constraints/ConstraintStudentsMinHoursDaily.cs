@@ -73,8 +73,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             // Returns a new object built from Node and leaves this one as it was. Fields are
             // parsed into this, copied to a fresh instance, then restored from a memberwise
             // snapshot taken first.
-            ConstraintStudentsMinHoursDaily cstSMD = new ConstraintStudentsMinHoursDaily();
-            cstSMD = (ConstraintStudentsMinHoursDaily)this.MemberwiseClone(); //Create this object
+            ConstraintStudentsMinHoursDaily cstSMD = (ConstraintStudentsMinHoursDaily)this.MemberwiseClone(); //Create this object
 
             // A missing child element makes SelectSingleNode return null and throws here. A
             // non-numeric value throws FormatException. If either happens, this object is left

@@ -114,7 +114,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
         {
 			ConstraintStudentsSetActivityTagMaxHoursContinuously ssh;
             
-            ssh = new ConstraintStudentsSetActivityTagMaxHoursContinuously();
             ssh = (ConstraintStudentsSetActivityTagMaxHoursContinuously)MemberwiseClone();
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetActivityTagMaxHoursContinuously_Weight_Percentage).InnerText);
             Students = Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetActivityTagMaxHoursContinuously_Students).InnerText;

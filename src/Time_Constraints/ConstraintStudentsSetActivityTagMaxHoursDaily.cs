@@ -90,8 +90,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
 
-            ConstraintStudentsSetActivityTagMaxHoursDaily crnat = new ConstraintStudentsSetActivityTagMaxHoursDaily();
-            crnat = (ConstraintStudentsSetActivityTagMaxHoursDaily)this.MemberwiseClone();
+            ConstraintStudentsSetActivityTagMaxHoursDaily crnat = (ConstraintStudentsSetActivityTagMaxHoursDaily)this.MemberwiseClone();
 
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetActivityTagMaxHoursDaily_Weight_Percentage).InnerText);
             Students = Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetActivityTagMaxHoursDaily_Students).InnerText;

@@ -76,9 +76,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintStudentsSetEarlyMaxBeginningsAtSecondHour cons = new ConstraintStudentsSetEarlyMaxBeginningsAtSecondHour();
+            ConstraintStudentsSetEarlyMaxBeginningsAtSecondHour cons = (ConstraintStudentsSetEarlyMaxBeginningsAtSecondHour)this.MemberwiseClone();
             // This is the snapshot of the current values that is restored after parsing.
-            cons = (ConstraintStudentsSetEarlyMaxBeginningsAtSecondHour)this.MemberwiseClone();
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetEarlyMaxBeginningsAtSecondHour_Weight_Percentage).InnerText);
             Students = Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetEarlyMaxBeginningsAtSecondHour_Students).InnerText;
             // The key uses the singular "Beginning" constant. The writer below uses that same

@@ -165,10 +165,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// <returns>An AbstractObject type.</returns>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			// The object created here is discarded. The clone snapshots this instance's fields so
+			// The clone snapshots this instance's fields so
 			// they can be restored once parsing is done.
-			ConstraintStudentsSetIntervalMaxDaysPerWeek acoConstraintStudentsSetIntervalMaxDaysPerWeek = new ConstraintStudentsSetIntervalMaxDaysPerWeek();
-			acoConstraintStudentsSetIntervalMaxDaysPerWeek = (ConstraintStudentsSetIntervalMaxDaysPerWeek)this.MemberwiseClone();
+			ConstraintStudentsSetIntervalMaxDaysPerWeek acoConstraintStudentsSetIntervalMaxDaysPerWeek = (ConstraintStudentsSetIntervalMaxDaysPerWeek)this.MemberwiseClone();
 
 			// Each of the five child elements must exist. A missing one makes SelectSingleNode
 			// return null, and reading InnerText then throws.

@@ -76,10 +76,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintStudentsSetMaxGapsPerDay ConstraintStudentsSetMaxGapsPerDay = new ConstraintStudentsSetMaxGapsPerDay();
+            ConstraintStudentsSetMaxGapsPerDay ConstraintStudentsSetMaxGapsPerDay = (ConstraintStudentsSetMaxGapsPerDay)this.MemberwiseClone();
             // This keeps a shallow copy of the current values so they can be put back once the
             // parse has been copied out.
-            ConstraintStudentsSetMaxGapsPerDay = (ConstraintStudentsSetMaxGapsPerDay)this.MemberwiseClone();
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetMaxGapsPerDay_Weight_Percentage).InnerText);
             Students = Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetMaxGapsPerDay_Students).InnerText;
             Max_Gaps = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetMaxGapsPerDay_Max_Gaps).InnerText);

@@ -60,10 +60,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			// This new instance is replaced at once by the clone on the next line; only the clone
-			// is used to restore this.
-			ConstraintStudentsSetMaxGapsPerWeek cssmpwObjectClone = new ConstraintStudentsSetMaxGapsPerWeek();
-				cssmpwObjectClone = (ConstraintStudentsSetMaxGapsPerWeek) this.MemberwiseClone();
+			// The clone is used to restore this.
+			ConstraintStudentsSetMaxGapsPerWeek cssmpwObjectClone = (ConstraintStudentsSetMaxGapsPerWeek) this.MemberwiseClone();
 
 				this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetMaxGapsPerWeek_Weight_Percentage).InnerText);
 				this.Students          =                 Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetMaxGapsPerWeek_Students         ).InnerText;

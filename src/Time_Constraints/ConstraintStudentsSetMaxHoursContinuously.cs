@@ -60,10 +60,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintStudentsSetMaxHoursContinuously obCurrentObject = new ConstraintStudentsSetMaxHoursContinuously();
+            ConstraintStudentsSetMaxHoursContinuously obCurrentObject = (ConstraintStudentsSetMaxHoursContinuously)this.MemberwiseClone();
             // A shallow copy of the current fields, kept so they can be restored at the end of the
             // import.
-            obCurrentObject = (ConstraintStudentsSetMaxHoursContinuously)this.MemberwiseClone();
 
             // A missing child element makes SelectSingleNode return null and the InnerText access
             // throw; a non-numeric value makes Convert.ToInt32 throw FormatException, and an empty

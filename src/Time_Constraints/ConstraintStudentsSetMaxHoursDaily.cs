@@ -75,9 +75,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintStudentsSetMaxHoursDaily ConstraintStudentsSetMaxHoursDaily = new ConstraintStudentsSetMaxHoursDaily();
+            ConstraintStudentsSetMaxHoursDaily ConstraintStudentsSetMaxHoursDaily = (ConstraintStudentsSetMaxHoursDaily)this.MemberwiseClone();
             // This saves the current values so the restore at the end can put them back.
-            ConstraintStudentsSetMaxHoursDaily = (ConstraintStudentsSetMaxHoursDaily)this.MemberwiseClone();
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetMaxHoursDaily_Weight_Percentage).InnerText);
             Students = Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetMaxHoursDaily_Students).InnerText;
             Maximum_Hours_Daily = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetMaxHoursDaily_Maximum_Hours_Daily).InnerText);

@@ -86,8 +86,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-            ConstraintStudentsSetMinHoursDaily oObject = new ConstraintStudentsSetMinHoursDaily();
-			oObject = (ConstraintStudentsSetMinHoursDaily) this.MemberwiseClone();
+            ConstraintStudentsSetMinHoursDaily oObject = (ConstraintStudentsSetMinHoursDaily) this.MemberwiseClone();
 			
 			this.Weight_Percentage			 = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetMinHoursDaily_Weight_Percentage).InnerText);
 			this.Students					 = Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetMinHoursDaily_Students).InnerText;

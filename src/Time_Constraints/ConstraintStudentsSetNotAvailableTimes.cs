@@ -104,7 +104,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
             Number_of_Not_Available_Times = ssn.Number_of_Not_Available_Times;
             Not_Available_Time_List = ssn.Not_Available_Time_List;
 
-            Not_Available_Times_List = new SortedList();
             Not_Available_Times_List = ssn.Not_Available_Times_List == null ? null : new SortedList(ssn.Not_Available_Times_List);
         }
 
@@ -223,7 +222,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
         {
             ConstraintStudentsSetNotAvailableTimes ssn;
             
-            ssn = new ConstraintStudentsSetNotAvailableTimes();
             ssn = (ConstraintStudentsSetNotAvailableTimes)MemberwiseClone();
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetNotAvailableTimes_Weight_Percentage).InnerText);
             Students = Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetNotAvailableTimes_Students).InnerText;

@@ -144,9 +144,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Number_of_Preferred_Starting_Times = SubactivitiesPreferredStartingTimes.Number_of_Preferred_Starting_Times;
             this.Preferred_Starting_Time_List = SubactivitiesPreferredStartingTimes.Preferred_Starting_Time_List;
 			
-            // The new SortedList is replaced at once by a copy of the source's list, so a change
+            // The list is a copy of the source's list, so a change
             // made through one does not show in the other.
-            this.Preferred_Starting_Times_List = new System.Collections.SortedList();            this.Preferred_Starting_Times_List = SubactivitiesPreferredStartingTimes.Preferred_Starting_Times_List == null ? null : new System.Collections.SortedList(SubactivitiesPreferredStartingTimes.Preferred_Starting_Times_List);
+            this.Preferred_Starting_Times_List = SubactivitiesPreferredStartingTimes.Preferred_Starting_Times_List == null ? null : new System.Collections.SortedList(SubactivitiesPreferredStartingTimes.Preferred_Starting_Times_List);
         }
         
         /// <summary>
@@ -288,7 +288,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
             ConstraintSubactivitiesPreferredStartingTimes xAux;
-            xAux = new ConstraintSubactivitiesPreferredStartingTimes();
             // This is a shallow clone, so xAux shares the old list object; the assignment below
             // replaces this instance's reference and does not change that list.
             xAux = (ConstraintSubactivitiesPreferredStartingTimes)this.MemberwiseClone();

@@ -116,7 +116,6 @@ namespace TimeTableLinking.Objects.Time_Constraints {
 			this.Activity_Tag = _cspts.Activity_Tag;
 			this.Number_of_Preferred_Time_Slots = _cspts.Number_of_Preferred_Time_Slots;
 			this.Preferred_TimeSlot_List = _cspts.Preferred_TimeSlot_List;
-			this.Preferred_TimeSlots_List = new SortedList();
 			// The slot list is copied, so adding a slot to one does not add it to the other.
 			this.Preferred_TimeSlots_List = _cspts.Preferred_TimeSlots_List == null ? null : new SortedList(_cspts.Preferred_TimeSlots_List);
 		}
@@ -252,10 +251,9 @@ namespace TimeTableLinking.Objects.Time_Constraints {
 		/// object is left as it was.
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node) {
-			ConstraintSubactivitiesPreferredTimeSlots _cspts = new ConstraintSubactivitiesPreferredTimeSlots();
+			ConstraintSubactivitiesPreferredTimeSlots _cspts = (ConstraintSubactivitiesPreferredTimeSlots)this.MemberwiseClone();
 			// Snapshot of the current field values, restored at the end. A missing child tag
 			// throws before that point and leaves this instance partly overwritten.
-			_cspts = (ConstraintSubactivitiesPreferredTimeSlots)this.MemberwiseClone();
 
 			this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintSubactivitiesPreferredTimeSlots_Weight_Percentage).InnerText);
 			this.Component_Number = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintSubactivitiesPreferredTimeSlots_Component_Number).InnerText);

@@ -89,8 +89,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-            ConstraintTeacherActivityTagMaxHoursContinuously oObject = new ConstraintTeacherActivityTagMaxHoursContinuously();
-			oObject = (ConstraintTeacherActivityTagMaxHoursContinuously) this.MemberwiseClone();
+            ConstraintTeacherActivityTagMaxHoursContinuously oObject = (ConstraintTeacherActivityTagMaxHoursContinuously) this.MemberwiseClone();
 
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherActivityTagMaxHoursContinuously_Weight_Percentage).InnerText);
             // Teacher and tag text are taken as read, without trimming or checks. A missing

@@ -146,10 +146,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// <returns>An AbstractObject type.</returns>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			// The object created here is discarded. The clone snapshots this instance so that
+			// The clone snapshots this instance so that
 			// parsing into it can be undone afterwards.
-			ConstraintTeacherActivityTagMaxHoursDaily acoConstraintTeacherActivityTagMaxHoursDaily = new ConstraintTeacherActivityTagMaxHoursDaily();
-			acoConstraintTeacherActivityTagMaxHoursDaily = (ConstraintTeacherActivityTagMaxHoursDaily)this.MemberwiseClone();
+			ConstraintTeacherActivityTagMaxHoursDaily acoConstraintTeacherActivityTagMaxHoursDaily = (ConstraintTeacherActivityTagMaxHoursDaily)this.MemberwiseClone();
 
 			// Every element read here must be present. A missing one makes SelectSingleNode return
 			// null, and InnerText then throws.

@@ -97,8 +97,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			ConstraintTeacherIntervalMaxDaysPerWeek ctimdpwConstraintTeacherIntervalMaxDaysPerWeek = new ConstraintTeacherIntervalMaxDaysPerWeek();
-			ctimdpwConstraintTeacherIntervalMaxDaysPerWeek = (ConstraintTeacherIntervalMaxDaysPerWeek)this.MemberwiseClone();
+			ConstraintTeacherIntervalMaxDaysPerWeek ctimdpwConstraintTeacherIntervalMaxDaysPerWeek = (ConstraintTeacherIntervalMaxDaysPerWeek)this.MemberwiseClone();
 			this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherIntervalMaxDaysPerWeek_Weight_Percentage).InnerText);
 			this.Teacher = Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherIntervalMaxDaysPerWeek_Teacher).InnerText;
 			// The hour bounds are taken as plain text, and nothing checks that start comes before

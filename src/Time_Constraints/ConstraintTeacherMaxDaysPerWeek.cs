@@ -72,8 +72,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintTeacherMaxDaysPerWeek ObjTemp = new ConstraintTeacherMaxDaysPerWeek();
-            ObjTemp = (ConstraintTeacherMaxDaysPerWeek)this.MemberwiseClone();
+            ConstraintTeacherMaxDaysPerWeek ObjTemp = (ConstraintTeacherMaxDaysPerWeek)this.MemberwiseClone();
 
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherMaxDaysPerWeek_Weight_Percentage).InnerText);
             // The teacher name is kept as raw text; it is not converted.

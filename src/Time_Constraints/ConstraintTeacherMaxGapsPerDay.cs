@@ -78,10 +78,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// <returns>A private constraints class</returns>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintTeacherMaxGapsPerDay tc = new ConstraintTeacherMaxGapsPerDay();
+            ConstraintTeacherMaxGapsPerDay tc = (ConstraintTeacherMaxGapsPerDay)this.MemberwiseClone();
             // The clone saves the current state; it is restored once the parsed values have been
             // copied out.
-            tc = (ConstraintTeacherMaxGapsPerDay)this.MemberwiseClone();
 
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherMaxGapsPerDay_Weight_Percentage).InnerText);
             // The teacher name is read as raw text with no trimming, so surrounding whitespace in

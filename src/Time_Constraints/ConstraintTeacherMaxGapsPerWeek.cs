@@ -80,7 +80,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
             ConstraintTeacherMaxGapsPerWeek xAux;
-            xAux = new ConstraintTeacherMaxGapsPerWeek();
             xAux = (ConstraintTeacherMaxGapsPerWeek)this.MemberwiseClone();
 
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintTeacherMaxGapsPerWeek_Weight_Percentage).InnerText);

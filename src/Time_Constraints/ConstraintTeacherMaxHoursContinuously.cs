@@ -85,10 +85,9 @@ namespace TimeTableLinking.Objects.Time_Constraints {
 		/// caller's object unchanged.
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node) {
-			ConstraintTeacherMaxHoursContinuously _ctmhc = new ConstraintTeacherMaxHoursContinuously();
+			ConstraintTeacherMaxHoursContinuously _ctmhc = (ConstraintTeacherMaxHoursContinuously)this.MemberwiseClone();
 			// Snapshot of the current field values, restored after the parsed values have been
 			// copied out.
-			_ctmhc = (ConstraintTeacherMaxHoursContinuously)this.MemberwiseClone();
 
 			// If a child tag is missing, SelectSingleNode returns null and this throws before the
 			// restore step. This instance then keeps any values already parsed.

@@ -85,10 +85,9 @@ namespace TimeTableLinking.Objects.Time_Constraints {
 		/// the caller's object unchanged.
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node) {
-			ConstraintTeacherMaxHoursDaily _ctmhd = new ConstraintTeacherMaxHoursDaily();
+			ConstraintTeacherMaxHoursDaily _ctmhd = (ConstraintTeacherMaxHoursDaily)this.MemberwiseClone();
 			// Snapshot of the current field values, restored once the parsed values have been
 			// copied out.
-			_ctmhd = (ConstraintTeacherMaxHoursDaily)this.MemberwiseClone();
 
 			// If a child tag is missing, SelectSingleNode returns null and this throws before the
 			// restore step. This instance is then left holding any values already parsed.

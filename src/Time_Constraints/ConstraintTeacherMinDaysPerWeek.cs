@@ -125,10 +125,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// <returns>An AbstractObject type.</returns>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			// The object created here is discarded. The clone snapshots this instance's fields so
+			// The clone snapshots this instance's fields so
 			// they can be put back after parsing.
-			ConstraintTeacherMinDaysPerWeek acoConstraintTeacherMinDaysPerWeek = new ConstraintTeacherMinDaysPerWeek();
-			acoConstraintTeacherMinDaysPerWeek = (ConstraintTeacherMinDaysPerWeek)this.MemberwiseClone();
+			ConstraintTeacherMinDaysPerWeek acoConstraintTeacherMinDaysPerWeek = (ConstraintTeacherMinDaysPerWeek)this.MemberwiseClone();
 
 			// A missing child element makes SelectSingleNode return null, and reading InnerText
 			// then throws. Convert.ToInt32 throws FormatException on non-numeric text.

@@ -78,8 +78,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			ConstraintTeacherMinHoursDaily ctmhdConstraintTeacherMinHoursDaily = new ConstraintTeacherMinHoursDaily();
-			ctmhdConstraintTeacherMinHoursDaily = (ConstraintTeacherMinHoursDaily)this.MemberwiseClone();
+			ConstraintTeacherMinHoursDaily ctmhdConstraintTeacherMinHoursDaily = (ConstraintTeacherMinHoursDaily)this.MemberwiseClone();
 			// Every child tag must be present; a missing one throws on InnerText, and non-numeric
 			// or non-boolean text throws in Convert.
 			this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherMinHoursDaily_Weight_Percentage).InnerText);

@@ -58,8 +58,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
 		/// <summary>
 		/// The list is copied from the source, so later edits to either object's
-		/// Not_Available_Times_List do not show in the other; the new SortedList made just before
-		/// is discarded at once.
+		/// Not_Available_Times_List do not show in the other.
 		/// </summary>
 		public override void AssigningObject(AbstractObject aoObject)
 		{
@@ -69,7 +68,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			this.Teacher = cntnatNotAvailableTimes.Teacher;
 			this.Number_of_Not_Available_Times = cntnatNotAvailableTimes.Number_of_Not_Available_Times;
 			this.Not_Available_Time_List = cntnatNotAvailableTimes.Not_Available_Time_List;
-			this.Not_Available_Times_List = new SortedList();
 			this.Not_Available_Times_List = cntnatNotAvailableTimes.Not_Available_Times_List == null ? null : new SortedList(cntnatNotAvailableTimes.Not_Available_Times_List);
 		}
 
@@ -218,10 +216,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			ConstraintTeacherNotAvailableTimes cntnatNotAvailableTimes = new ConstraintTeacherNotAvailableTimes();
+			ConstraintTeacherNotAvailableTimes cntnatNotAvailableTimes = (ConstraintTeacherNotAvailableTimes)this.MemberwiseClone();
 			// MemberwiseClone shares the old SortedList, which is why the list below is replaced
 			// rather than cleared.
-			cntnatNotAvailableTimes = (ConstraintTeacherNotAvailableTimes)this.MemberwiseClone();
 			this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherNotAvailableTimes_Weight_Percentage).InnerText);
 			this.Teacher = Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherNotAvailableTimes_Teacher).InnerText;
 			// The count is read as stored and is not checked against the number of entries that

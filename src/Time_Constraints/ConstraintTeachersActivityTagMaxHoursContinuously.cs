@@ -70,10 +70,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
             // Danh sach rang buoc da import  
-            ConstraintTeachersActivityTagMaxHoursContinuously ConstraintTeachersActivityTagMaxHoursContinuously_backup_List = new ConstraintTeachersActivityTagMaxHoursContinuously();
+            ConstraintTeachersActivityTagMaxHoursContinuously ConstraintTeachersActivityTagMaxHoursContinuously_backup_List = (ConstraintTeachersActivityTagMaxHoursContinuously)this.MemberwiseClone();
 
             //Backup danh sach rang buoc da import
-            ConstraintTeachersActivityTagMaxHoursContinuously_backup_List = (ConstraintTeachersActivityTagMaxHoursContinuously)this.MemberwiseClone();
 
             //Import data
             Weight_Percentage = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeachersActivityTagMaxHoursContinuously_Weight_Percentage).InnerText);

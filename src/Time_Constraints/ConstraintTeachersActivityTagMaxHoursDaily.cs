@@ -98,7 +98,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
         {
             ConstraintTeachersActivityTagMaxHoursDaily td;
             
-            td = new ConstraintTeachersActivityTagMaxHoursDaily();
             td = (ConstraintTeachersActivityTagMaxHoursDaily)MemberwiseClone();
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeachersActivityTagMaxHoursDaily_Weight_Percentage).InnerText);
             Activity_Tag = Node.SelectSingleNode(DEFINE.Tag_ConstraintTeachersActivityTagMaxHoursDaily_Activity_Tag).InnerText;

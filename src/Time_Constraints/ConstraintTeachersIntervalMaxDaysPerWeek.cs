@@ -93,10 +93,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// <returns> The object that was generated from passed xml is returned.</returns>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            // The new instance is at once replaced by a shallow copy of this object, used to
+            // A shallow copy of this object, used to
             // restore its values after parsing.
-            ConstraintTeachersIntervalMaxDaysPerWeek ctimdpw = new ConstraintTeachersIntervalMaxDaysPerWeek();
-            ctimdpw = (ConstraintTeachersIntervalMaxDaysPerWeek)MemberwiseClone();
+            ConstraintTeachersIntervalMaxDaysPerWeek ctimdpw = (ConstraintTeachersIntervalMaxDaysPerWeek)MemberwiseClone();
 
             // Parsed values go into this object first. Any missing element or non-integer number
             // throws before the restore below, leaving this object holding partly read values.

@@ -69,8 +69,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
 
-            ConstraintTeachersMaxDaysPerWeek crnat = new ConstraintTeachersMaxDaysPerWeek();
-            crnat = (ConstraintTeachersMaxDaysPerWeek)this.MemberwiseClone();
+            ConstraintTeachersMaxDaysPerWeek crnat = (ConstraintTeachersMaxDaysPerWeek)this.MemberwiseClone();
 
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeachersMaxDaysPerWeek_Weight_Percentage).InnerText);
             Max_Days_Per_Week = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeachersMaxDaysPerWeek_Max_Days_Per_Week).InnerText);

@@ -62,8 +62,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintTeachersMaxGapsPerDay ObjectMember = new ConstraintTeachersMaxGapsPerDay();
-            ObjectMember = (ConstraintTeachersMaxGapsPerDay)this.MemberwiseClone();
+            ConstraintTeachersMaxGapsPerDay ObjectMember = (ConstraintTeachersMaxGapsPerDay)this.MemberwiseClone();
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintTeachersMaxGapsPerDay_Weight_Percentage).InnerText);
             this.Max_Gaps = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintTeachersMaxGapsPerDay_Max_Gaps).InnerText);
             ConstraintTeachersMaxGapsPerDay ObjectFirstState = new ConstraintTeachersMaxGapsPerDay();

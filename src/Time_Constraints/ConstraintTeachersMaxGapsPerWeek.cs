@@ -38,8 +38,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML (XmlNode Node)
 		{
-            ConstraintTeachersMaxGapsPerWeek Clone = new ConstraintTeachersMaxGapsPerWeek();
-            Clone = (ConstraintTeachersMaxGapsPerWeek)this.MemberwiseClone();
+            ConstraintTeachersMaxGapsPerWeek Clone = (ConstraintTeachersMaxGapsPerWeek)this.MemberwiseClone();
 
             Weight_Percentage = Convert.ToInt32((Node.SelectSingleNode(DEFINE.Tag_ConstraintTeachersMaxGapsPerWeek_Weight_Percentage)).InnerText);
             Max_Gaps = Convert.ToInt32((Node.SelectSingleNode(DEFINE.Tag_ConstraintTeachersMaxGapsPerWeek_Max_Gaps)).InnerText);

@@ -76,10 +76,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// <returns> The object that was generated from passed xml is returned.</returns>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            // The new instance is at once replaced by a shallow copy of this object, kept so this
+            // A shallow copy of this object, kept so this
             // object's values can be restored after parsing.
-            ConstraintTeachersMaxHoursContinuously ctmhc = new ConstraintTeachersMaxHoursContinuously();
-            ctmhc = (ConstraintTeachersMaxHoursContinuously)MemberwiseClone();
+            ConstraintTeachersMaxHoursContinuously ctmhc = (ConstraintTeachersMaxHoursContinuously)MemberwiseClone();
 
             // This object is used as a scratch area: the parsed values are written here first. A
             // missing element or a non-integer value throws and leaves this object changed,

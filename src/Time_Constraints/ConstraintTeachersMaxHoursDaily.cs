@@ -39,8 +39,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML (XmlNode Node)
 		{
-            ConstraintTeachersMaxHoursDaily Clone = new ConstraintTeachersMaxHoursDaily();
-            Clone = (ConstraintTeachersMaxHoursDaily)this.MemberwiseClone();
+            ConstraintTeachersMaxHoursDaily Clone = (ConstraintTeachersMaxHoursDaily)this.MemberwiseClone();
 
             Weight_Percentage = Convert.ToInt32((Node.SelectSingleNode(DEFINE.Tag_ConstraintTeachersMaxHoursDaily_Weight_Percentage)).InnerText);
             Maximum_Hours_Daily = Convert.ToInt32((Node.SelectSingleNode(DEFINE.Tag_ConstraintTeachersMaxHoursDaily_Maximum_Hours_Daily)).InnerText);

@@ -69,8 +69,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-            ConstraintTeachersMinDaysPerWeek oObject = new ConstraintTeachersMinDaysPerWeek();
-			oObject = (ConstraintTeachersMinDaysPerWeek) this.MemberwiseClone();
+            ConstraintTeachersMinDaysPerWeek oObject = (ConstraintTeachersMinDaysPerWeek) this.MemberwiseClone();
 
 			// A missing element throws on InnerText, and non-numeric text throws FormatException.
 			this.Weight_Percentage		 = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeachersMinDaysPerWeek_Weight_Percentage).InnerText);

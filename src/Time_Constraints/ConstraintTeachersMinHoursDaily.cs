@@ -126,10 +126,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// <returns>An AbstractObject type.</returns>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			// The object created here is discarded. The clone on the next line snapshots this
+			// The clone on the next line snapshots this
 			// instance so its fields can be restored after parsing.
-			ConstraintTeachersMinHoursDaily acoConstraintTeachersMinHoursDaily = new ConstraintTeachersMinHoursDaily();
-			acoConstraintTeachersMinHoursDaily = (ConstraintTeachersMinHoursDaily)this.MemberwiseClone();
+			ConstraintTeachersMinHoursDaily acoConstraintTeachersMinHoursDaily = (ConstraintTeachersMinHoursDaily)this.MemberwiseClone();
 
 			// A missing child element makes SelectSingleNode return null, and reading InnerText
 			// then throws. Convert.ToInt32 throws FormatException on non-numeric text.

@@ -80,10 +80,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintThreeActivitiesGrouped ObjTemp = new ConstraintThreeActivitiesGrouped();
+            ConstraintThreeActivitiesGrouped ObjTemp = (ConstraintThreeActivitiesGrouped)this.MemberwiseClone();
             // Snapshot of the current state, restored on the last step. If a parse below throws,
             // the fields parsed so far stay overwritten.
-            ObjTemp = (ConstraintThreeActivitiesGrouped)this.MemberwiseClone();
 
             // A missing child element makes InnerText throw NullReferenceException; non-numeric
             // text makes Convert.ToInt32 throw FormatException.

@@ -97,7 +97,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
         {
             ConstraintTwoActivitiesConsecutive actsc;
             
-            actsc = new ConstraintTwoActivitiesConsecutive();
             actsc = (ConstraintTwoActivitiesConsecutive)MemberwiseClone();
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTwoActivitiesConsecutive_Weight_Percentage).InnerText);
             First_Activity_Id = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTwoActivitiesConsecutive_First_Activity_Id).InnerText);

@@ -81,7 +81,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
             ConstraintTwoActivitiesGrouped xAux;
-            xAux = new ConstraintTwoActivitiesGrouped();
             xAux = (ConstraintTwoActivitiesGrouped)this.MemberwiseClone();
 
             // A missing tag throws NullReferenceException and non-numeric text throws

@@ -81,10 +81,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// <returns>A private constraints class</returns>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintTwoActivitiesOrdered tc = new ConstraintTwoActivitiesOrdered();
+            ConstraintTwoActivitiesOrdered tc = (ConstraintTwoActivitiesOrdered)this.MemberwiseClone();
             // The clone saves the current values so this object can be restored after the parse
             // below.
-            tc = (ConstraintTwoActivitiesOrdered)this.MemberwiseClone();
 
             // A missing child element or non-numeric text throws here, before the saved values are
             // put back.

@@ -80,8 +80,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		}
 
 		/// <summary>
-		/// Copies the list but not its entries, so the two objects do not share one SortedList;
-		/// the new SortedList made just before is discarded at once.
+		/// Copies the list but not its entries, so the two objects do not share one SortedList.
 		/// </summary>
 		public override void AssigningObject(AbstractObject aoObject)
 		{
@@ -93,7 +92,6 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			this.Activity_Tag = temp.Activity_Tag;
 			Number_of_Preferred_Time_Slots = temp.Number_of_Preferred_Time_Slots;
 			Preferred_TimeSlot_List = temp.Preferred_TimeSlot_List;
-            Preferred_TimeSlots_List = new SortedList();
             Preferred_TimeSlots_List = temp.Preferred_TimeSlots_List == null ? null : new SortedList(temp.Preferred_TimeSlots_List);
 		}
 
@@ -235,8 +233,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		public override AbstractObject ImportFromXML(XmlNode Node)
 		{
-			ConstraintActivitiesPreferredTimeSlots CAPTS = new ConstraintActivitiesPreferredTimeSlots();
-            CAPTS = (ConstraintActivitiesPreferredTimeSlots)this.MemberwiseClone();
+			ConstraintActivitiesPreferredTimeSlots CAPTS = (ConstraintActivitiesPreferredTimeSlots)this.MemberwiseClone();
 
 			Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivitiesPreferredTimeSlots_Weight_Percentage).InnerText);
 
