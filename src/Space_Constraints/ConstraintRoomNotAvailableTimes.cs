@@ -232,9 +232,9 @@ namespace TimeTableLinking.Objects.Space_Constraints
             // elements.
             Number_of_Not_Available_Times = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintRoomNotAvailableTimes_Number_of_Not_Available_Times).InnerText);
 
-            XmlNodeList NAToolist = Node.SelectNodes(DEFINE.Tag_ConstraintRoomNotAvailableTimes_Not_Available_Time_List);
+            XmlNodeList notAvailableTimeNodes = Node.SelectNodes(DEFINE.Tag_ConstraintRoomNotAvailableTimes_Not_Available_Time_List);
             Not_Available_Times_List = new SortedList();
-            foreach (XmlNode temp in NAToolist)
+            foreach (XmlNode temp in notAvailableTimeNodes)
             {
                 Room_Not_Available_Time Room_Not_Available_Time = new Room_Not_Available_Time();
 

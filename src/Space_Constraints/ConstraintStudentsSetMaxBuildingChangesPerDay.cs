@@ -71,7 +71,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
             // Danh sach rang buoc da import   .
-            ConstraintStudentsSetMaxBuildingChangesPerDay ConstraintStudentsSetMaxBuildingChangesPerDay_backup_List = (ConstraintStudentsSetMaxBuildingChangesPerDay)this.MemberwiseClone();
+            ConstraintStudentsSetMaxBuildingChangesPerDay ConstraintStudentsSetMaxBuildingChangesPerDay_backup = (ConstraintStudentsSetMaxBuildingChangesPerDay)this.MemberwiseClone();
 
             //Backup danh sach rang buoc da import
 
@@ -83,15 +83,15 @@ namespace TimeTableLinking.Objects.Space_Constraints
             Max_Building_Changes_Per_Day = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetMaxBuildingChangesPerDay_Max_Building_Changes_Per_Day).InnerText);
 
             // Tra ve ket qua
-            ConstraintStudentsSetMaxBuildingChangesPerDay ConstraintStudentsSetMaxBuildingChangesPerDay_list = new ConstraintStudentsSetMaxBuildingChangesPerDay();
+            ConstraintStudentsSetMaxBuildingChangesPerDay ConstraintStudentsSetMaxBuildingChangesPerDay_result = new ConstraintStudentsSetMaxBuildingChangesPerDay();
             // The copy must happen while this instance still holds the imported data, that is,
             // before the restore.
-            ConstraintStudentsSetMaxBuildingChangesPerDay_list.AssigningObject(this);
+            ConstraintStudentsSetMaxBuildingChangesPerDay_result.AssigningObject(this);
 
             // Restore gia tri
-            this.AssigningObject(ConstraintStudentsSetMaxBuildingChangesPerDay_backup_List);
+            this.AssigningObject(ConstraintStudentsSetMaxBuildingChangesPerDay_backup);
 
-            return ConstraintStudentsSetMaxBuildingChangesPerDay_list;
+            return ConstraintStudentsSetMaxBuildingChangesPerDay_result;
         }
 
         string GenerateXML_ConstraintStudentsSetMaxBuildingChangesPerDay_Begin()

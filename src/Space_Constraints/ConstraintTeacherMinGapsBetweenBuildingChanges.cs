@@ -72,7 +72,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
             // Danh sach rang buoc da import   .
-            ConstraintTeacherMinGapsBetweenBuildingChanges ConstraintTeacherMinGapsBetweenBuildingChanges_backup_List = (ConstraintTeacherMinGapsBetweenBuildingChanges)this.MemberwiseClone();
+            ConstraintTeacherMinGapsBetweenBuildingChanges ConstraintTeacherMinGapsBetweenBuildingChanges_backup = (ConstraintTeacherMinGapsBetweenBuildingChanges)this.MemberwiseClone();
 
             //Backup danh sach rang buoc da import
 
@@ -84,15 +84,15 @@ namespace TimeTableLinking.Objects.Space_Constraints
             Min_Gaps_Between_Building_Changes = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherMinGapsBetweenBuildingChanges_Min_Gaps_Between_Building_Changes).InnerText);
 
             // Tra ve ket qua
-            ConstraintTeacherMinGapsBetweenBuildingChanges ConstraintTeacherMinGapsBetweenBuildingChanges_list = new ConstraintTeacherMinGapsBetweenBuildingChanges();
+            ConstraintTeacherMinGapsBetweenBuildingChanges ConstraintTeacherMinGapsBetweenBuildingChanges_result = new ConstraintTeacherMinGapsBetweenBuildingChanges();
             // Copying has to come before the restore below. Otherwise the returned object would
             // hold the backed-up values.
-            ConstraintTeacherMinGapsBetweenBuildingChanges_list.AssigningObject(this);
+            ConstraintTeacherMinGapsBetweenBuildingChanges_result.AssigningObject(this);
 
             // Restore gia tri
-            this.AssigningObject(ConstraintTeacherMinGapsBetweenBuildingChanges_backup_List);
+            this.AssigningObject(ConstraintTeacherMinGapsBetweenBuildingChanges_backup);
 
-            return ConstraintTeacherMinGapsBetweenBuildingChanges_list;
+            return ConstraintTeacherMinGapsBetweenBuildingChanges_result;
         }
 
         string GenerateXML_ConstraintTeacherMinGapsBetweenBuildingChanges_Begin()

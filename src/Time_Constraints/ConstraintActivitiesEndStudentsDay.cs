@@ -95,7 +95,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
             // Danh sach rang buoc da import   .
-            ConstraintActivitiesEndStudentsDay ConstraintActivitiesEndStudentsDay_backup_List = (ConstraintActivitiesEndStudentsDay)this.MemberwiseClone();
+            ConstraintActivitiesEndStudentsDay ConstraintActivitiesEndStudentsDay_backup = (ConstraintActivitiesEndStudentsDay)this.MemberwiseClone();
 
             //Backup danh sach rang buoc da import
 
@@ -109,17 +109,17 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Activity_Tag = Node.SelectSingleNode(DEFINE.Tag_ConstraintActivitiesEndStudentsDay_Activity_Tag).InnerText;
 
             // Tra ve ket qua
-            ConstraintActivitiesEndStudentsDay ConstraintActivitiesEndStudentsDay_list = new ConstraintActivitiesEndStudentsDay();
+            ConstraintActivitiesEndStudentsDay ConstraintActivitiesEndStudentsDay_result = new ConstraintActivitiesEndStudentsDay();
             // The result is copied out before the restore, so that the restore cannot overwrite
             // the imported values.
-            ConstraintActivitiesEndStudentsDay_list.AssigningObject(this);
+            ConstraintActivitiesEndStudentsDay_result.AssigningObject(this);
 
             // Restore gia tri
-            this.AssigningObject(ConstraintActivitiesEndStudentsDay_backup_List);
+            this.AssigningObject(ConstraintActivitiesEndStudentsDay_backup);
 
             // The returned object is separate from this instance, so repeated imports never alias
             // each other.
-            return ConstraintActivitiesEndStudentsDay_list;
+            return ConstraintActivitiesEndStudentsDay_result;
         }
 
         string GenerateXML_ConstraintActivitiesEndStudentsDay_Begin()

@@ -113,7 +113,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         //Update for definition changes from IDvalues to names list
         public void String2List_InternalConversion()
         {
-            string stringNow, stringBeforeIntegral, stringID, stringIDNow;
+            string stringNow, stringWithNames, stringID, stringIDNow;
 
             int indexEndComma, indexPart;
             // Creates the list even for zero entries, so GetStringIDs and GenerateXML can read its
@@ -125,7 +125,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
             stringNow = Preferred_Starting_Time_List;
 
-            stringBeforeIntegral = "";
+            stringWithNames = "";
             string strDay = "", strHour = "";
 
             indexEndComma = stringNow.IndexOf('~');
@@ -164,7 +164,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
                 // The pieces are joined with '~', so "(1,2)~(3,4)" keeps its form, with day and
                 // hour names in place of the IDs.
-                stringBeforeIntegral += stringID + "~";
+                stringWithNames += stringID + "~";
 
                 //Cut the string that has read of the original string
                 stringNow = stringNow.Substring(indexEndComma + 1);
@@ -198,11 +198,11 @@ namespace TimeTableLinking.Objects.Time_Constraints
             stringID = stringID.Replace("," + strHour + ")", "," + aptNow.Hour.Name + ")");
 
 
-            stringBeforeIntegral += stringID;
+            stringWithNames += stringID;
 
             // Overwrites the source string with the joined pieces. Running this method a second
             // time fails on the names where it expects IDs.
-            this.Preferred_Starting_Time_List = stringBeforeIntegral;
+            this.Preferred_Starting_Time_List = stringWithNames;
         }
 
         /// <summary>
@@ -276,40 +276,40 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Preferred_Starting_Times_List = new SortedList();
             foreach (XmlNode tempNode in tempNodeList)
             {
-                Activities_Preferred_Starting_Time Pstime = new Activities_Preferred_Starting_Time();
-                Pstime.Day = new Day();
-                Pstime.Day.Name = tempNode.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivitiesPreferredStartingTimes_FK_Preferred_DayID).InnerText;
-                Pstime.Hour = new Hour();
-                Pstime.Hour.Name = tempNode.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivitiesPreferredStartingTimes_FK_Preferred_HourID).InnerText;
-                string strstime;
-                strstime = "(" + Pstime.Day.Name + "," + Pstime.Hour.Name + ")";
+                Activities_Preferred_Starting_Time pst = new Activities_Preferred_Starting_Time();
+                pst.Day = new Day();
+                pst.Day.Name = tempNode.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivitiesPreferredStartingTimes_FK_Preferred_DayID).InnerText;
+                pst.Hour = new Hour();
+                pst.Hour.Name = tempNode.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivitiesPreferredStartingTimes_FK_Preferred_HourID).InnerText;
+                string strTime;
+                strTime = "(" + pst.Day.Name + "," + pst.Hour.Name + ")";
                 // The key is "(dayName,hourName)", so a repeated day and hour pair throws
                 // ArgumentException.
-                this.Preferred_Starting_Times_List.Add(strstime, Pstime);
+                this.Preferred_Starting_Times_List.Add(strTime, pst);
             }
 
 
-            string strAcitivitesId = "";
+            string strTimes = "";
 
             // Joins the entries in key order with '~'. For example, "(Mon,1)~(Tue,3)".
             for (int i = 0; i < Preferred_Starting_Times_List.Count; i++)
             {
                 Activities_Preferred_Starting_Time pst = (Activities_Preferred_Starting_Time)Preferred_Starting_Times_List.GetByIndex(i);
-                string strstime = "(";
-                strstime += pst.Day.Name.ToString();
-                strstime += ",";
-                strstime += pst.Hour.Name.ToString();
-                strstime += ")";
+                string strTime = "(";
+                strTime += pst.Day.Name.ToString();
+                strTime += ",";
+                strTime += pst.Hour.Name.ToString();
+                strTime += ")";
 
-                if (strAcitivitesId != "")
+                if (strTimes != "")
                 {
-                    strAcitivitesId += '~';
+                    strTimes += '~';
                 }
 
-                strAcitivitesId += strstime;
+                strTimes += strTime;
             }
 
-            this.Preferred_Starting_Time_List = strAcitivitesId;
+            this.Preferred_Starting_Time_List = strTimes;
 
             // Caps the text at 500 characters, then cuts back to the last '~' so no partial piece
             // remains. For example, if the 500th character falls inside a piece, that piece is
@@ -317,19 +317,19 @@ namespace TimeTableLinking.Objects.Time_Constraints
             if (this.Preferred_Starting_Time_List.Length >= 500)
             {
                 this.Preferred_Starting_Time_List = this.Preferred_Starting_Time_List.Substring(0, 500);
-                int iLastBlend = this.Preferred_Starting_Time_List.LastIndexOf('~');
-                this.Preferred_Starting_Time_List = this.Preferred_Starting_Time_List.Substring(0, iLastBlend);
+                int iLastTilde = this.Preferred_Starting_Time_List.LastIndexOf('~');
+                this.Preferred_Starting_Time_List = this.Preferred_Starting_Time_List.Substring(0, iLastTilde);
             }
 
 
-            ConstraintActivitiesPreferredStartingTimes cstRoomIDisposableRoom = new ConstraintActivitiesPreferredStartingTimes();
+            ConstraintActivitiesPreferredStartingTimes returnObject = new ConstraintActivitiesPreferredStartingTimes();
             // The copy receives a copy of this object's new SortedList, and the restore below
             // puts the old entries back on this object.
-            cstRoomIDisposableRoom.AssigningObject(this);
+            returnObject.AssigningObject(this);
 
             AssigningObject(csActivitiesPreferredStartingTimes); //Restore this object using the memberwiseclone
 
-            return cstRoomIDisposableRoom;
+            return returnObject;
         }
 
         #region GenerateXML

@@ -69,11 +69,11 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override void AssigningObject(AbstractObject aoObject)
         {
-            ConstraintActivitiesSameStartingDay cAST = (ConstraintActivitiesSameStartingDay)aoObject;
-            this.Weight_Percentage = cAST.Weight_Percentage;
-            this.Number_of_Activities = cAST.Number_of_Activities;
-            this.Activity_Id_List = cAST.Activity_Id_List;
-            this.Activity_Ids_List = cAST.Activity_Ids_List == null ? null : new System.Collections.SortedList(cAST.Activity_Ids_List);
+            ConstraintActivitiesSameStartingDay cASD = (ConstraintActivitiesSameStartingDay)aoObject;
+            this.Weight_Percentage = cASD.Weight_Percentage;
+            this.Number_of_Activities = cASD.Number_of_Activities;
+            this.Activity_Id_List = cASD.Activity_Id_List;
+            this.Activity_Ids_List = cASD.Activity_Ids_List == null ? null : new System.Collections.SortedList(cASD.Activity_Ids_List);
         }
         /// <summary>
         /// Splits Activity_Id_List on '~' into the SortedList, each id serving as key and value.
@@ -125,7 +125,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(System.Xml.XmlNode Node)
         {
-            ConstraintActivitiesSameStartingDay cAST = (ConstraintActivitiesSameStartingDay)this.MemberwiseClone();
+            ConstraintActivitiesSameStartingDay cASD = (ConstraintActivitiesSameStartingDay)this.MemberwiseClone();
             this.Weight_Percentage = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintActivitiesSameStartingDay_Weight_Percentage).InnerText);
             this.Number_of_Activities = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintActivitiesSameStartingDay_Number_of_Activities).InnerText);
             System.Xml.XmlNodeList Activity_Ids = Node.SelectNodes(DEFINE.Tag_ConstraintActivitiesSameStartingDay_Activity_Id);            
@@ -150,11 +150,11 @@ namespace TimeTableLinking.Objects.Time_Constraints
             Activity_Id_List = String;
             // The new object receives no id list, neither this object's nor one of the parsed ids;
             // String2List_InternalConversion builds it.
-            ConstraintActivitiesSameStartingDay cAST_new = new ConstraintActivitiesSameStartingDay();
+            ConstraintActivitiesSameStartingDay cASD_new = new ConstraintActivitiesSameStartingDay();
             this.Activity_Ids_List = null;
-            cAST_new.AssigningObject(this);
-            this.AssigningObject(cAST);
-            return cAST_new;
+            cASD_new.AssigningObject(this);
+            this.AssigningObject(cASD);
+            return cASD_new;
         }        
         // GenerateXML   
         private string GenerateXML_ConstraintActivitiesSameStartingDay_Begin()

@@ -50,14 +50,14 @@ namespace TimeTableLinking.Objects.Time_Constraints
         //Method to assign object
         public override void AssigningObject(AbstractObject aoObject)
         {
-            ConstraintActivitiesSameStartingHour cstrSSD = (ConstraintActivitiesSameStartingHour)(aoObject);
-            this.Weight_Percentage = cstrSSD.Weight_Percentage;
-            this.Number_of_Activities = cstrSSD.Number_of_Activities;
-            this.Activity_Id_List = cstrSSD.Activity_Id_List;
+            ConstraintActivitiesSameStartingHour cstrSSH = (ConstraintActivitiesSameStartingHour)(aoObject);
+            this.Weight_Percentage = cstrSSH.Weight_Percentage;
+            this.Number_of_Activities = cstrSSH.Number_of_Activities;
+            this.Activity_Id_List = cstrSSH.Activity_Id_List;
 
             // The list is a copy of the source's list, so adding IDs
             // to one does not show in the other.
-            this.Activity_Ids_List = cstrSSD.Activity_Ids_List == null ? null : new SortedList(cstrSSD.Activity_Ids_List);
+            this.Activity_Ids_List = cstrSSH.Activity_Ids_List == null ? null : new SortedList(cstrSSH.Activity_Ids_List);
         }
 
         /// <summary>
@@ -116,14 +116,14 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
             // Returns a new object parsed from Node and leaves this one unchanged, using the same
             // snapshot, overwrite, copy and restore order as the other constraints.
-            ConstraintActivitiesSameStartingHour cstSSD = (ConstraintActivitiesSameStartingHour)this.MemberwiseClone(); //Create this object
+            ConstraintActivitiesSameStartingHour cstSSH = (ConstraintActivitiesSameStartingHour)this.MemberwiseClone(); //Create this object
 
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivitiesSameStartingHour_Weight_Percentage).InnerText);
             this.Number_of_Activities = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivitiesSameStartingHour_Number_of_Activities).InnerText);
             XmlNodeList tempNodeList;
             tempNodeList = Node.SelectNodes(Globals.DEFINE.Tag_ConstraintActivitiesSameStartingDay_Activity_Id);
 
-            string strAcitivitesId = "";
+            string strActivitiesId = "";
             SortedList tempSortList = new SortedList();
             // A repeated ID in the XML throws ArgumentException from SortedList.Add.
             foreach (XmlNode tempNode in tempNodeList)
@@ -137,27 +137,27 @@ namespace TimeTableLinking.Objects.Time_Constraints
             for (int i = 0; i < tempSortList.Count; i++)
             {
                 string strID = (string)tempSortList.GetByIndex(i);
-                if (strAcitivitesId != "")
+                if (strActivitiesId != "")
                 {
-                    strAcitivitesId += '~';
+                    strActivitiesId += '~';
                 }
 
-                strAcitivitesId += strID;
+                strActivitiesId += strID;
             }
 
-            this.Activity_Id_List = strAcitivitesId;
+            this.Activity_Id_List = strActivitiesId;
 
 
 
-            ConstraintActivitiesSameStartingHour cstRoomIDisposableRoom = new ConstraintActivitiesSameStartingHour();
+            ConstraintActivitiesSameStartingHour returnObject = new ConstraintActivitiesSameStartingHour();
             // The returned object gets no Activity_Ids_List, neither this object's nor one rebuilt
             // from the parsed IDs.
             this.Activity_Ids_List = null;
-            cstRoomIDisposableRoom.AssigningObject(this);
+            returnObject.AssigningObject(this);
 
-            AssigningObject(cstSSD); //Restore this object using the memberwiseclone
+            AssigningObject(cstSSH); //Restore this object using the memberwiseclone
 
-            return cstRoomIDisposableRoom;
+            return returnObject;
         }
 
         #region GenerateXML

@@ -36,8 +36,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override void AssigningObject(AbstractObject aoObject)
         {
-            ConstraintBasicCompulsoryTime ctagTemp = (ConstraintBasicCompulsoryTime)aoObject;
-            this.Weight_Percentage = ctagTemp.Weight_Percentage;
+            ConstraintBasicCompulsoryTime cbctTemp = (ConstraintBasicCompulsoryTime)aoObject;
+            this.Weight_Percentage = cbctTemp.Weight_Percentage;
         }
         public override string GenerateXML()
         {
@@ -57,11 +57,11 @@ namespace TimeTableLinking.Objects.Time_Constraints
             // FormatException.
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintBasicCompulsoryTime_Weight_Percentage).InnerText);
 
-            ConstraintBasicCompulsoryTime ctagTemp = new ConstraintBasicCompulsoryTime();
-            ctagTemp.AssigningObject(this);
+            ConstraintBasicCompulsoryTime cbctTemp = new ConstraintBasicCompulsoryTime();
+            cbctTemp.AssigningObject(this);
             this.AssigningObject(ObjTemp);
 
-            return ctagTemp;
+            return cbctTemp;
         }
         #endregion
         #region GenerateXML methods

@@ -30,13 +30,13 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
 		public override void AssigningObject (AbstractObject aoObject)
 		{
-			ConstraintMinGapsBetweenActivities cAllocatedDays = (ConstraintMinGapsBetweenActivities)aoObject;
-			Weight_Percentage = cAllocatedDays.Weight_Percentage;
-			Number_of_Activities = cAllocatedDays.Number_of_Activities;
-			MinGaps = cAllocatedDays.MinGaps;
-			Activity_Id_List = cAllocatedDays.Activity_Id_List;
+			ConstraintMinGapsBetweenActivities cMinGapsBetweenActivities = (ConstraintMinGapsBetweenActivities)aoObject;
+			Weight_Percentage = cMinGapsBetweenActivities.Weight_Percentage;
+			Number_of_Activities = cMinGapsBetweenActivities.Number_of_Activities;
+			MinGaps = cMinGapsBetweenActivities.MinGaps;
+			Activity_Id_List = cMinGapsBetweenActivities.Activity_Id_List;
 			// Copies the list, so a change through either object is not seen by the other.
-			this.Activity_Ids_List = cAllocatedDays.Activity_Ids_List == null ? null : new SortedList(cAllocatedDays.Activity_Ids_List);
+			this.Activity_Ids_List = cMinGapsBetweenActivities.Activity_Ids_List == null ? null : new SortedList(cMinGapsBetweenActivities.Activity_Ids_List);
 
 
 

@@ -58,11 +58,11 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override void AssigningObject(AbstractObject aoObject)
         {
-            ConstraintStudentsIntervalMaxDaysPerWeek ctagTemp = (ConstraintStudentsIntervalMaxDaysPerWeek)aoObject;
-            this.Weight_Percentage = ctagTemp.Weight_Percentage;
-            this.Interval_Start_HourID = ctagTemp.Interval_Start_HourID;
-			this.Interval_End_HourID = ctagTemp.Interval_End_HourID;
-            this.Max_Days_Per_Week = ctagTemp.Max_Days_Per_Week;
+            ConstraintStudentsIntervalMaxDaysPerWeek csimdpwTemp = (ConstraintStudentsIntervalMaxDaysPerWeek)aoObject;
+            this.Weight_Percentage = csimdpwTemp.Weight_Percentage;
+            this.Interval_Start_HourID = csimdpwTemp.Interval_Start_HourID;
+			this.Interval_End_HourID = csimdpwTemp.Interval_End_HourID;
+            this.Max_Days_Per_Week = csimdpwTemp.Max_Days_Per_Week;
         }
         public override string GenerateXML()
         {
@@ -89,11 +89,11 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Interval_End_HourID = Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsIntervalMaxDaysPerWeek_Interval_End_Hour).InnerText;
             this.Max_Days_Per_Week = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsIntervalMaxDaysPerWeek_Max_Days_Per_Week).InnerText);
 
-            ConstraintStudentsIntervalMaxDaysPerWeek ctagTemp = new ConstraintStudentsIntervalMaxDaysPerWeek();
-            ctagTemp.AssigningObject(this);
+            ConstraintStudentsIntervalMaxDaysPerWeek csimdpwTemp = new ConstraintStudentsIntervalMaxDaysPerWeek();
+            csimdpwTemp.AssigningObject(this);
             this.AssigningObject(ObjTemp);
 
-            return ctagTemp;
+            return csimdpwTemp;
         }
         #endregion
         #region GenerateXML methods

@@ -67,7 +67,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintStudentsMaxGapsPerDay crnat = (ConstraintStudentsMaxGapsPerDay)this.MemberwiseClone();
+            ConstraintStudentsMaxGapsPerDay csmgpdClone = (ConstraintStudentsMaxGapsPerDay)this.MemberwiseClone();
 
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsMaxGapsPerDay_Weight_Percentage).InnerText);
             Max_Gaps = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsMaxGapsPerDay_Max_Gaps).InnerText);
@@ -78,7 +78,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
             // The restore must come after temp has copied the parsed values, or temp would receive
             // the old ones.
-            this.AssigningObject(crnat);
+            this.AssigningObject(csmgpdClone);
 
             return temp;
 

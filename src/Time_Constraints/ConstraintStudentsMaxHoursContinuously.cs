@@ -63,7 +63,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             // Parses Node into a new object and keeps this one unchanged. It snapshots this,
             // overwrites it with parsed values, copies those values out, then restores this from
             // the snapshot.
-            ConstraintStudentsMaxHoursContinuously cstSMD = (ConstraintStudentsMaxHoursContinuously)this.MemberwiseClone(); //Create this object
+            ConstraintStudentsMaxHoursContinuously cstSMHC = (ConstraintStudentsMaxHoursContinuously)this.MemberwiseClone(); //Create this object
 
             // A missing element throws NullReferenceException. Non-numeric text throws
             // FormatException. In both cases this object keeps whatever was already assigned,
@@ -71,14 +71,14 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintStudentsMaxHoursContinuously_Weight_Percentage).InnerText);
             this.Maximum_Hours_Continuously = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintStudentsMaxHoursContinuously_Maximum_Hours_Continuously).InnerText);
 
-            ConstraintStudentsMaxHoursContinuously cstRoomIDisposableRoom = new ConstraintStudentsMaxHoursContinuously();
-            cstRoomIDisposableRoom.AssigningObject(this);
+            ConstraintStudentsMaxHoursContinuously returnObject = new ConstraintStudentsMaxHoursContinuously();
+            returnObject.AssigningObject(this);
 
             // The restore must come after the copy on the line above, so the returned object keeps
             // the parsed values.
-            AssigningObject(cstSMD); //Restore this object using the memberwiseclone
+            AssigningObject(cstSMHC); //Restore this object using the memberwiseclone
 
-            return cstRoomIDisposableRoom;
+            return returnObject;
         }
 
         #region GenerateXML

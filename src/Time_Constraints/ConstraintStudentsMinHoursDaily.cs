@@ -84,14 +84,14 @@ namespace TimeTableLinking.Objects.Time_Constraints
             // written by GenerateXML reads back unchanged.
             this.Allow_Empty_Days = Convert.ToBoolean(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintStudentsMinHoursDaily_Allow_Empty_Days).InnerText);
 
-            ConstraintStudentsMinHoursDaily cstRoomIDisposableRoom = new ConstraintStudentsMinHoursDaily();
-            cstRoomIDisposableRoom.AssigningObject(this);
+            ConstraintStudentsMinHoursDaily returnObject = new ConstraintStudentsMinHoursDaily();
+            returnObject.AssigningObject(this);
 
             // Must run after the copy above, or the returned object would receive the restored old
             // values instead of the parsed ones.
             AssigningObject(cstSMD); //Restore this object using the memberwiseclone
 
-            return cstRoomIDisposableRoom;
+            return returnObject;
         }
 
         #region GenerateXML

@@ -90,7 +90,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
 
-            ConstraintStudentsSetActivityTagMaxHoursDaily crnat = (ConstraintStudentsSetActivityTagMaxHoursDaily)this.MemberwiseClone();
+            ConstraintStudentsSetActivityTagMaxHoursDaily cssatmhdClone = (ConstraintStudentsSetActivityTagMaxHoursDaily)this.MemberwiseClone();
 
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetActivityTagMaxHoursDaily_Weight_Percentage).InnerText);
             Students = Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetActivityTagMaxHoursDaily_Students).InnerText;
@@ -103,7 +103,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
             // Restoring from the snapshot is what keeps this instance unchanged. Only temp carries
             // the imported values.
-            this.AssigningObject(crnat);
+            this.AssigningObject(cssatmhdClone);
 
             return temp;
 

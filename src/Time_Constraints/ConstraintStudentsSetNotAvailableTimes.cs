@@ -112,9 +112,9 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary> 
         public void String2List_InternalConversion()
         {
-            string anan = Not_Available_Time_List;
+            string remaining = Not_Available_Time_List;
             string res = "";
-            string tempo, dd, hh;
+            string part, hourID, dayID;
             int index, tilde;
 
             if (Not_Available_Times_List == null)
@@ -123,50 +123,50 @@ namespace TimeTableLinking.Objects.Time_Constraints
             if (Number_of_Not_Available_Times == 0)
                 return;
 
-            tilde = anan.IndexOf('~');
+            tilde = remaining.IndexOf('~');
 
             while (tilde != -1)
             {
-                tempo = anan.Substring(0, tilde);
-                dd = tempo;
-                index = dd.IndexOf('(');
-                dd = dd.Substring(index + 1);
-                index = dd.IndexOf(',');
-                hh = dd.Substring(0, index);
-                dd = dd.Substring(index + 1);
-                index = dd.IndexOf(')');
-                dd = dd.Substring(0, index);
+                part = remaining.Substring(0, tilde);
+                hourID = part;
+                index = hourID.IndexOf('(');
+                hourID = hourID.Substring(index + 1);
+                index = hourID.IndexOf(',');
+                dayID = hourID.Substring(0, index);
+                hourID = hourID.Substring(index + 1);
+                index = hourID.IndexOf(')');
+                hourID = hourID.Substring(0, index);
                 Students_Not_Available_Time snat = new Students_Not_Available_Time();
                 snat.Day = new Day();
-                snat.Day.Name = GMETHOD.EntityID2Entity(hh, GMETHOD.EntityType.DAY);
+                snat.Day.Name = GMETHOD.EntityID2Entity(dayID, GMETHOD.EntityType.DAY);
                 snat.Hour = new Hour();
-                snat.Hour.Name = GMETHOD.EntityID2Entity(dd, GMETHOD.EntityType.HOUR);
-                Not_Available_Times_List.Add(tempo, snat);
-                tempo = tempo.Replace("(" + hh + ",", "(" + snat.Day.Name + ",");
-                tempo = tempo.Replace("," + dd + ")", "," + snat.Hour.Name + ")");
-                res += tempo + "~";
-                anan = anan.Substring(tilde + 1);
-                tilde = anan.IndexOf('~');
+                snat.Hour.Name = GMETHOD.EntityID2Entity(hourID, GMETHOD.EntityType.HOUR);
+                Not_Available_Times_List.Add(part, snat);
+                part = part.Replace("(" + dayID + ",", "(" + snat.Day.Name + ",");
+                part = part.Replace("," + hourID + ")", "," + snat.Hour.Name + ")");
+                res += part + "~";
+                remaining = remaining.Substring(tilde + 1);
+                tilde = remaining.IndexOf('~');
             }
             
-            tempo = anan;
-            dd = tempo;
-            index = dd.IndexOf('(');
-            dd = dd.Substring(index + 1);
-            index = dd.IndexOf(',');
-            hh = dd.Substring(0, index);
-            dd = dd.Substring(index + 1);
-            index = dd.IndexOf(')');
-            dd = dd.Substring(0, index);
+            part = remaining;
+            hourID = part;
+            index = hourID.IndexOf('(');
+            hourID = hourID.Substring(index + 1);
+            index = hourID.IndexOf(',');
+            dayID = hourID.Substring(0, index);
+            hourID = hourID.Substring(index + 1);
+            index = hourID.IndexOf(')');
+            hourID = hourID.Substring(0, index);
             Students_Not_Available_Time st = new Students_Not_Available_Time();
             st.Day = new Day();
-            st.Day.Name = GMETHOD.EntityID2Entity(hh, GMETHOD.EntityType.DAY);
+            st.Day.Name = GMETHOD.EntityID2Entity(dayID, GMETHOD.EntityType.DAY);
             st.Hour = new Hour();
-            st.Hour.Name = GMETHOD.EntityID2Entity(dd, GMETHOD.EntityType.HOUR);
-            Not_Available_Times_List.Add(tempo, st);
-            tempo = tempo.Replace("(" + hh + ",", "(" + st.Day.Name + ",");
-            tempo = tempo.Replace("," + dd + ")", "," + st.Hour.Name + ")");
-            res += tempo;
+            st.Hour.Name = GMETHOD.EntityID2Entity(hourID, GMETHOD.EntityType.HOUR);
+            Not_Available_Times_List.Add(part, st);
+            part = part.Replace("(" + dayID + ",", "(" + st.Day.Name + ",");
+            part = part.Replace("," + hourID + ")", "," + st.Hour.Name + ")");
+            res += part;
             
             Not_Available_Time_List = res;
         }
@@ -177,24 +177,24 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// <returns>Returns a string with the ID of the associated entities. </returns>
         public string GetStringIDs()
         {
-            string i="";
+            string ids="";
             
-            for (int z = 0; z < Not_Available_Times_List.Count; z++)
+            for (int i = 0; i < Not_Available_Times_List.Count; i++)
             {
-                Students_Not_Available_Time snat = (Students_Not_Available_Time)Not_Available_Times_List.GetByIndex(z);
-                string dd = snat.Day.Name ;
-                string hh = GMETHOD.Entity2EntityID(dd, GMETHOD.EntityType.DAY);
-                string dt = snat.Hour.Name;
-                string ht = GMETHOD.Entity2EntityID(dt, GMETHOD.EntityType.HOUR);
-                if(z>0)
-                    i+= '~';
-                i+= '(';
-                i += hh;
-                i += ',';
-                i += ht;
-                i += ')';
+                Students_Not_Available_Time snat = (Students_Not_Available_Time)Not_Available_Times_List.GetByIndex(i);
+                string dayName = snat.Day.Name ;
+                string dayID = GMETHOD.Entity2EntityID(dayName, GMETHOD.EntityType.DAY);
+                string hourName = snat.Hour.Name;
+                string hourID = GMETHOD.Entity2EntityID(hourName, GMETHOD.EntityType.HOUR);
+                if(i>0)
+                    ids+= '~';
+                ids+= '(';
+                ids += dayID;
+                ids += ',';
+                ids += hourID;
+                ids += ')';
             }
-            return i;
+            return ids;
         }
 
         /// <summary> 
@@ -228,21 +228,21 @@ namespace TimeTableLinking.Objects.Time_Constraints
             Number_of_Not_Available_Times = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetNotAvailableTimes_Number_of_Not_Available_Times).InnerText);
             XmlNodeList xnl = Node.SelectNodes(DEFINE.Tag_ConstraintStudentsSetNotAvailableTimes_Not_Available_Time_List);
             Not_Available_Times_List = new SortedList();
-            foreach (XmlNode b in xnl)
+            foreach (XmlNode node in xnl)
             {
                 Students_Not_Available_Time snt = new Students_Not_Available_Time();
                 snt.Day = new Day();
-                snt.Day.Name = b.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetNotAvailableTimes_Students_Not_Available_Time_Day).InnerText;
+                snt.Day.Name = node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetNotAvailableTimes_Students_Not_Available_Time_Day).InnerText;
                 snt.Hour = new Hour();
-                snt.Hour.Name = b.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetNotAvailableTimes_Students_Not_Available_Time_Hour).InnerText;
+                snt.Hour.Name = node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetNotAvailableTimes_Students_Not_Available_Time_Hour).InnerText;
                 string tag = "(" + snt.Day.Name + "," + snt.Hour.Name + ")";
                 Not_Available_Times_List.Add(tag, snt);            
             }
 
             string tmp = "";
-            for (int o = 0; o < Not_Available_Times_List.Count; o++)
+            for (int i = 0; i < Not_Available_Times_List.Count; i++)
             {
-                Students_Not_Available_Time snt = (Students_Not_Available_Time)Not_Available_Times_List.GetByIndex(o);
+                Students_Not_Available_Time snt = (Students_Not_Available_Time)Not_Available_Times_List.GetByIndex(i);
                 string tmpdyhr = "(";
                 tmpdyhr += snt.Day.Name.ToString();
                 tmpdyhr += ",";
@@ -325,13 +325,13 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// <returns>The XML output.</returns>
         private string GenerateXML_ConstraintStudentsSetNotAvailableTimes_Not_Available_Time_List()
         {
-            string NT = DEFINE.NULL;
+            string xml = DEFINE.NULL;
             for (int i = 0; i < Not_Available_Times_List.Count; i++)
             {
                 Students_Not_Available_Time temp = (Students_Not_Available_Time)Not_Available_Times_List.GetByIndex(i);
-                NT += string.Format("\t\t\t{0}\n", temp.GenerateXML());
+                xml += string.Format("\t\t\t{0}\n", temp.GenerateXML());
             }
-            return NT;
+            return xml;
         }
     }
 }

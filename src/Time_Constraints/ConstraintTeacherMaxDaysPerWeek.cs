@@ -52,10 +52,10 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override void AssigningObject(AbstractObject aoObject)
         {
-            ConstraintTeacherMaxDaysPerWeek ctagTemp = (ConstraintTeacherMaxDaysPerWeek)aoObject;
-            this.Weight_Percentage = ctagTemp.Weight_Percentage;
-            this.Teacher = ctagTemp.Teacher;
-            this.Max_Days_Per_Week = ctagTemp.Max_Days_Per_Week;
+            ConstraintTeacherMaxDaysPerWeek ctmdpwTemp = (ConstraintTeacherMaxDaysPerWeek)aoObject;
+            this.Weight_Percentage = ctmdpwTemp.Weight_Percentage;
+            this.Teacher = ctmdpwTemp.Teacher;
+            this.Max_Days_Per_Week = ctmdpwTemp.Max_Days_Per_Week;
         }
         public override string GenerateXML()
         {
@@ -79,11 +79,11 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Teacher = Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherMaxDaysPerWeek_Teacher).InnerText;
             this.Max_Days_Per_Week = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeacherMaxDaysPerWeek_Max_Days_Per_Week).InnerText);
 
-            ConstraintTeacherMaxDaysPerWeek ctagTemp = new ConstraintTeacherMaxDaysPerWeek();
-            ctagTemp.AssigningObject(this);
+            ConstraintTeacherMaxDaysPerWeek ctmdpwTemp = new ConstraintTeacherMaxDaysPerWeek();
+            ctmdpwTemp.AssigningObject(this);
             this.AssigningObject(ObjTemp);
 
-            return ctagTemp;
+            return ctmdpwTemp;
         }
         #endregion
         #region GenerateXML methods

@@ -57,11 +57,11 @@ namespace TimeTableLinking.Objects.Time_Constraints {
 		public override void AssigningObject(AbstractObject aoObject) {
 			// The cast throws InvalidCastException if given any other constraint type. All three
 			// fields are copied; the Teacher string is shared by reference.
-			ConstraintTeacherMaxHoursDaily _cthmd = (ConstraintTeacherMaxHoursDaily)aoObject;
+			ConstraintTeacherMaxHoursDaily _ctmhd = (ConstraintTeacherMaxHoursDaily)aoObject;
 
-			this.Weight_Percentage = _cthmd.Weight_Percentage;
-			this.Teacher = _cthmd.Teacher;
-			this.Maximum_Hours_Daily = _cthmd.Maximum_Hours_Daily;
+			this.Weight_Percentage = _ctmhd.Weight_Percentage;
+			this.Teacher = _ctmhd.Teacher;
+			this.Maximum_Hours_Daily = _ctmhd.Maximum_Hours_Daily;
 		}
 
 		//--------------------

@@ -70,7 +70,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
             // Danh sach rang buoc da import  
-            ConstraintTeachersActivityTagMaxHoursContinuously ConstraintTeachersActivityTagMaxHoursContinuously_backup_List = (ConstraintTeachersActivityTagMaxHoursContinuously)this.MemberwiseClone();
+            ConstraintTeachersActivityTagMaxHoursContinuously ConstraintTeachersActivityTagMaxHoursContinuously_backup = (ConstraintTeachersActivityTagMaxHoursContinuously)this.MemberwiseClone();
 
             //Backup danh sach rang buoc da import
 
@@ -82,15 +82,15 @@ namespace TimeTableLinking.Objects.Time_Constraints
             Maximum_Hours_Continuously = System.Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeachersActivityTagMaxHoursContinuously_Maximum_Hours_Continuously).InnerText);
 
             // Tra ve ket qua
-            ConstraintTeachersActivityTagMaxHoursContinuously ConstraintTeachersActivityTagMaxHoursContinuously_list = new ConstraintTeachersActivityTagMaxHoursContinuously();
+            ConstraintTeachersActivityTagMaxHoursContinuously ConstraintTeachersActivityTagMaxHoursContinuously_result = new ConstraintTeachersActivityTagMaxHoursContinuously();
             // The copy has to come before the restore, or the returned object would get the old
             // values.
-            ConstraintTeachersActivityTagMaxHoursContinuously_list.AssigningObject(this);
+            ConstraintTeachersActivityTagMaxHoursContinuously_result.AssigningObject(this);
 
             // Restore gia tri
-            this.AssigningObject(ConstraintTeachersActivityTagMaxHoursContinuously_backup_List);
+            this.AssigningObject(ConstraintTeachersActivityTagMaxHoursContinuously_backup);
 
-            return ConstraintTeachersActivityTagMaxHoursContinuously_list;
+            return ConstraintTeachersActivityTagMaxHoursContinuously_result;
         }
 
         string GenerateXML_ConstraintTeachersActivityTagMaxHoursContinuously_Begin()

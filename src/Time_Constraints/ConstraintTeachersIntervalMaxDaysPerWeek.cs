@@ -56,12 +56,12 @@ namespace TimeTableLinking.Objects.Time_Constraints
         public override void AssigningObject(AbstractObject aoObject)
         {
             // The cast throws InvalidCastException if the passed object is not of this type.
-            ConstraintTeachersIntervalMaxDaysPerWeek ciboBreak = (ConstraintTeachersIntervalMaxDaysPerWeek)aoObject;
+            ConstraintTeachersIntervalMaxDaysPerWeek ctimdpwSource = (ConstraintTeachersIntervalMaxDaysPerWeek)aoObject;
             
-            this.Weight_Percentage = ciboBreak.Weight_Percentage;
-            this.Interval_Start_HourID = ciboBreak.Interval_Start_HourID;
-            this.Interval_End_HourID = ciboBreak.Interval_End_HourID;
-            this.Max_Days_Per_Week = ciboBreak.Max_Days_Per_Week;
+            this.Weight_Percentage = ctimdpwSource.Weight_Percentage;
+            this.Interval_Start_HourID = ctimdpwSource.Interval_Start_HourID;
+            this.Interval_End_HourID = ctimdpwSource.Interval_End_HourID;
+            this.Max_Days_Per_Week = ctimdpwSource.Max_Days_Per_Week;
         }
 
         #endregion AssigningObject
@@ -106,12 +106,12 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.Interval_End_HourID = (Node.SelectSingleNode(DEFINE.Tag_ConstraintTeachersIntervalMaxDaysPerWeek_Interval_End_Hour).InnerText);
             this.Max_Days_Per_Week = (Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeachersIntervalMaxDaysPerWeek_Max_Days_Per_Week).InnerText));
 
-            ConstraintTeachersIntervalMaxDaysPerWeek tcibo = new ConstraintTeachersIntervalMaxDaysPerWeek();
+            ConstraintTeachersIntervalMaxDaysPerWeek ctimdpwReturn = new ConstraintTeachersIntervalMaxDaysPerWeek();
             // The parsed values are moved into a new instance and then this object's earlier
             // values are put back. Only the returned object holds the imported data.
-            tcibo.AssigningObject(this);
+            ctimdpwReturn.AssigningObject(this);
             this.AssigningObject(ctimdpw);
-            return tcibo;
+            return ctimdpwReturn;
         }
 
         private string GenerateXML_ConstraintTeachersIntervalMaxDaysPerWeek_Begin()

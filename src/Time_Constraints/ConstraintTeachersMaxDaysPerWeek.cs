@@ -69,7 +69,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
 
-            ConstraintTeachersMaxDaysPerWeek crnat = (ConstraintTeachersMaxDaysPerWeek)this.MemberwiseClone();
+            ConstraintTeachersMaxDaysPerWeek ctmdpwClone = (ConstraintTeachersMaxDaysPerWeek)this.MemberwiseClone();
 
             Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeachersMaxDaysPerWeek_Weight_Percentage).InnerText);
             Max_Days_Per_Week = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintTeachersMaxDaysPerWeek_Max_Days_Per_Week).InnerText);
@@ -79,7 +79,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
             // Without this restore, the caller's instance would keep the values just read from
             // XML.
-            this.AssigningObject(crnat);
+            this.AssigningObject(ctmdpwClone);
 
 
             return temp;

@@ -43,10 +43,10 @@ namespace TimeTableLinking.Objects.Time_Constraints
         public override void AssigningObject(AbstractObject aoObject)
         {
             // The cast throws InvalidCastException if the passed object is not of this type.
-            ConstraintTeachersMaxHoursContinuously cmhcMaxHoursDaily = (ConstraintTeachersMaxHoursContinuously)aoObject;
+            ConstraintTeachersMaxHoursContinuously cmhcMaxHoursContinuously = (ConstraintTeachersMaxHoursContinuously)aoObject;
             
-            this.Weight_Percentage = cmhcMaxHoursDaily.Weight_Percentage;
-            this.Maximum_Hours_Continuously = cmhcMaxHoursDaily.Maximum_Hours_Continuously;
+            this.Weight_Percentage = cmhcMaxHoursContinuously.Weight_Percentage;
+            this.Maximum_Hours_Continuously = cmhcMaxHoursContinuously.Maximum_Hours_Continuously;
         }
 
         #endregion AssigningObject
