@@ -29,8 +29,8 @@ namespace TimeTableLinking.Objects
         /// </summary>
         public override void AssigningObject(AbstractObject aoObject)
         {
-            Day ihourTemp = (Day)aoObject;
-            this.Name = ihourTemp.Name;
+            Day dayTemp = (Day)aoObject;
+            this.Name = dayTemp.Name;
         }
 
         public override string GenerateXML()

@@ -40,9 +40,9 @@ namespace TimeTableLinking.Objects
 		public override AbstractObject ImportFromXML (XmlNode Node)
 		{
 			this.Name = (Node.SelectSingleNode(DEFINE.Tag_Name)).InnerText;
-			Building Tempo_Building = new Building();
-			Tempo_Building.Name = (Node.SelectSingleNode(DEFINE.Tag_Building)).InnerText;
-			this.Building = Tempo_Building;
+			Building tempBuilding = new Building();
+			tempBuilding.Name = (Node.SelectSingleNode(DEFINE.Tag_Building)).InnerText;
+			this.Building = tempBuilding;
 			
 			this.Capacity = Convert.ToInt32((Node.SelectSingleNode(DEFINE.Tag_Capacity)).InnerText);
 						

@@ -87,14 +87,14 @@ namespace TimeTableLinking.Objects.Space_Constraints
 
 			remainingRooms = this.Preferred_Room_List;
 			
-			int SeperatorPosition = remainingRooms.IndexOf('~');
+			int SeparatorPosition = remainingRooms.IndexOf('~');
 
-			while(SeperatorPosition != -1)
+			while(SeparatorPosition != -1)
 			{
-				currentRoom = remainingRooms.Substring(0, SeperatorPosition);
+				currentRoom = remainingRooms.Substring(0, SeparatorPosition);
 
-				remainingRooms = remainingRooms.Substring(SeperatorPosition+1);
-				SeperatorPosition = remainingRooms.IndexOf('~');
+				remainingRooms = remainingRooms.Substring(SeparatorPosition+1);
+				SeparatorPosition = remainingRooms.IndexOf('~');
 
 				Preferred_Rooms_List.Add(currentRoom, currentRoom);
 			}
@@ -140,9 +140,9 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			// ArgumentException. For example, rooms read as "R2","R1" are joined as "R1~R2".
 			SortedList sl = new SortedList();
 
-			foreach (XmlNode xmlStudentsSet in Temp)
+			foreach (XmlNode xmlRoom in Temp)
 			{
-				string key = xmlStudentsSet.InnerText;
+				string key = xmlRoom.InnerText;
 
 				sl.Add(key, key);
 			}

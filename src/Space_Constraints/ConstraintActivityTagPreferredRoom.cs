@@ -81,7 +81,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
             Activity_Tag = Node.SelectSingleNode(DEFINE.Tag_ConstraintActivityTagPreferredRoom_Activity_Tag).InnerText;
             Room = Node.SelectSingleNode(DEFINE.Tag_ConstraintActivityTagPreferredRoom_Room).InnerText;
             ConstraintActivityTagPreferredRoom temp = new ConstraintActivityTagPreferredRoom();
-            temp.AssigningObject((ConstraintActivityTagPreferredRoom)this);
+            temp.AssigningObject(this);
             this.AssigningObject(ConstraintActivityTagPreferredRoom);
             return temp;
         }

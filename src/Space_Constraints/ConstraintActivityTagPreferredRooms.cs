@@ -94,15 +94,15 @@ namespace TimeTableLinking.Objects.Space_Constraints
 				pos = st.IndexOf('~');
 				while(pos != -1)
 				{
-					string tag = st.Substring(0,pos);		// Pop.
+					string room = st.Substring(0,pos);		// Pop.
 					st = st.Substring(pos+1);				// Pop.
 					pos = st.IndexOf('~');
 					// SortedList.Add throws ArgumentException when a room name repeats, including
 					// a name already in the list from an earlier call.
-					Preferred_Rooms_List.Add(tag, tag);
+					Preferred_Rooms_List.Add(room, room);
 				}
-				string last_tag = st;
-				Preferred_Rooms_List.Add(last_tag, last_tag);// Last tag or no tag (in case of empty constraint).
+				string last_room = st;
+				Preferred_Rooms_List.Add(last_room, last_room);// Last room or no room (in case of empty constraint).
 			}
 		}
 		public override string GenerateXML()

@@ -96,14 +96,14 @@ namespace TimeTableLinking.Objects.Space_Constraints
             string tempDay="";
             string tempHour="";
 
-            int comma = stringFull.IndexOf('~');
+            int tilde = stringFull.IndexOf('~');
             int start = 0;
 
             // Each pass consumes one segment ending before a '~'. The segment after the last '~',
             // or the whole text when there is none, is handled after the loop.
-            while(comma != -1)
+            while(tilde != -1)
             {
-                tempFull = stringFull.Substring(0, comma);
+                tempFull = stringFull.Substring(0, tilde);
                 tempRest = tempFull;
 
                 start = tempRest.IndexOf('(');
@@ -134,8 +134,8 @@ namespace TimeTableLinking.Objects.Space_Constraints
 
                 result += tempFull + "~";
                 
-                stringFull = stringFull.Substring(comma+1);
-                comma = stringFull.IndexOf('~');
+                stringFull = stringFull.Substring(tilde+1);
+                tilde = stringFull.IndexOf('~');
 
                 
             }

@@ -93,22 +93,22 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			if ( this.Number_of_Preferred_Rooms == 0 ) return ;
 
 			int nIndex ;
-			string sString , sSort ;
+			string sString , sRoom ;
 			sString = this.Preferred_Room_List ;
 			nIndex = sString.IndexOf ( '~' );
 			while ( nIndex != -1 )
 			{
-				sSort = sString.Substring ( 0 , nIndex );
+				sRoom = sString.Substring ( 0 , nIndex );
 				sString = sString.Substring ( nIndex + 1 );
 				nIndex = sString.IndexOf ( '~' );
 				// SortedList.Add throws on a duplicate key, so a room repeated in the string fails
 				// here.
-				this.Preferred_Rooms_List.Add ( sSort , sSort );
+				this.Preferred_Rooms_List.Add ( sRoom , sRoom );
 			}
 			// The text after the last '~' is the final room. With no '~', the whole string is one
 			// room.
-			sSort = sString;
-			this.Preferred_Rooms_List.Add ( sSort , sSort );
+			sRoom = sString;
+			this.Preferred_Rooms_List.Add ( sRoom , sRoom );
 		}
 
 		#region * GENERATE XML FILE *
@@ -142,21 +142,21 @@ namespace TimeTableLinking.Objects.Space_Constraints
 			XmlNodeList lstPreferred_Room = Node.SelectNodes ( DEFINE.Tag_ConstraintTeacherHomeRooms_Preferred_Room );
 			string sPreferred_Room = "" ;
 			SortedList lsRoom_Sorted = new SortedList ();
-			foreach ( XmlNode Node_PLU in lstPreferred_Room )
+			foreach ( XmlNode Node_Room in lstPreferred_Room )
 			{
-				string sSort = Node_PLU.InnerText ;
-				lsRoom_Sorted.Add ( sSort , sSort );
+				string sRoom = Node_Room.InnerText ;
+				lsRoom_Sorted.Add ( sRoom , sRoom );
 			}
 			// Rebuilds the string in key order, separated by '~'. For example, rooms C and A give
 			// "A~C". No rooms give an empty string.
 			for ( int i = 0 ; i < lsRoom_Sorted.Count ; i++ )
 			{
-				string sSort = (string) lsRoom_Sorted.GetByIndex (i);
+				string sRoom = (string) lsRoom_Sorted.GetByIndex (i);
 				if ( sPreferred_Room != "" ) 
 				{
 					sPreferred_Room += '~' ;
 				}
-				sPreferred_Room += sSort;
+				sPreferred_Room += sRoom;
 			}
 			this.Preferred_Room_List = sPreferred_Room;
 
@@ -199,14 +199,14 @@ namespace TimeTableLinking.Objects.Space_Constraints
 		
 		private 	String 	GenerateXML_ConstraintTeacherHomeRooms_Preferred_Room_List ()
 		{
-			string sNotation = DEFINE.NULL ;
+			string sXML = DEFINE.NULL ;
 			// The list is null until String2List_InternalConversion or AssigningObject sets it.
 			for ( int i = 0 ; i < this.Preferred_Rooms_List.Count ; i ++ )
 			{
 				string sRoom = this.Preferred_Rooms_List.GetByIndex (i).ToString ();
-				sNotation += String.Format ( "\t\t<{0}>{1}</{0}>\n"	, DEFINE.Tag_ConstraintTeacherHomeRooms_Preferred_Room , SecurityElement.Escape(sRoom) );
+				sXML += String.Format ( "\t\t<{0}>{1}</{0}>\n"	, DEFINE.Tag_ConstraintTeacherHomeRooms_Preferred_Room , SecurityElement.Escape(sRoom) );
 			}
-			return sNotation;
+			return sXML;
 		}		
 		#endregion
 		#endregion

@@ -83,7 +83,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
             ConstraintTeacherMaxBuildingChangesPerWeek temp = new ConstraintTeacherMaxBuildingChangesPerWeek();
             // Copying from this has to happen before the restore below, or temp would receive the
             // old values.
-            temp.AssigningObject((ConstraintTeacherMaxBuildingChangesPerWeek)this);
+            temp.AssigningObject(this);
             this.AssigningObject(ConstraintTeacherMaxBuildingChangesPerWeek);
             return temp;
         }

@@ -31,10 +31,10 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		public override void AssigningObject(AbstractObject aoObject)
 		{
-			Break_Time spsObject = (Break_Time) aoObject;
+			Break_Time btObject = (Break_Time) aoObject;
 
-			this.Day  = spsObject.Day;
-			this.Hour = spsObject.Hour;
+			this.Day  = btObject.Day;
+			this.Hour = btObject.Hour;
 		}
 
 		public override string GenerateXML()

@@ -111,7 +111,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintActivitiesNotOverlapping ObjectMember = (ConstraintActivitiesNotOverlapping)this.MemberwiseClone();
+            ConstraintActivitiesNotOverlapping ObjectFirstState = (ConstraintActivitiesNotOverlapping)this.MemberwiseClone();
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivitiesNotOverlapping_Weight_Percentage).InnerText);
             this.Number_of_Activities = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivitiesNotOverlapping_Number_of_Activities).InnerText);
             XmlNodeList eList_Activity_Id = Node.SelectNodes(Globals.DEFINE.Tag_ConstraintActivitiesNotOverlapping_Activity_Id);
@@ -137,10 +137,10 @@ namespace TimeTableLinking.Objects.Time_Constraints
             }
             this.Activity_Id_List = s;
             
-            ConstraintActivitiesNotOverlapping ObjectFirstState = new ConstraintActivitiesNotOverlapping();
-            ObjectFirstState.AssigningObject(this);
-            this.AssigningObject(ObjectMember);
-            return ObjectFirstState;
+            ConstraintActivitiesNotOverlapping ObjectNewState = new ConstraintActivitiesNotOverlapping();
+            ObjectNewState.AssigningObject(this);
+            this.AssigningObject(ObjectFirstState);
+            return ObjectNewState;
         }
 
         #region local

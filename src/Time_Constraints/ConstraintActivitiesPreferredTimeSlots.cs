@@ -275,11 +275,11 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			{
 				Activities_Preferred_TimeSlot temp = (Activities_Preferred_TimeSlot)Preferred_TimeSlots_List.GetByIndex(Index_Preferred_TimeSlot);
 
-				string listA = "(";
-				listA +=  temp.Day.Name.ToString();
-				listA += ",";
-				listA += temp.Hour.Name.ToString();
-				listA += ")";
+				string string_Item = "(";
+				string_Item +=  temp.Day.Name.ToString();
+				string_Item += ",";
+				string_Item += temp.Hour.Name.ToString();
+				string_Item += ")";
 
 				// Checking for an empty accumulated string, not the index, keeps a "~" from coming
 				// first. An empty first entry would still give a leading "~".
@@ -287,7 +287,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 				{
 					string_Preferred_TimeSlot_List += '~';
 				}
-				string_Preferred_TimeSlot_List += listA;
+				string_Preferred_TimeSlot_List += string_Item;
 
 				Index_Preferred_TimeSlot++;
 			}
@@ -360,13 +360,13 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		/// </summary>
 		private string GenerateXML_ConstraintActivitiesPreferredTimeSlots_Preferred_TimeSlot_List()
 		{
-			string NormalFormat = Globals.DEFINE.NULL;
+			string string_XML = Globals.DEFINE.NULL;
 			for (int i = 0; i < Preferred_TimeSlots_List.Count; i++)
 			{
 				Activities_Preferred_TimeSlot temp = (Activities_Preferred_TimeSlot)Preferred_TimeSlots_List.GetByIndex(i);
-				NormalFormat += string.Format("\t\t\t{0}\n", temp.GenerateXML());
+				string_XML += string.Format("\t\t\t{0}\n", temp.GenerateXML());
 			}
-			return NormalFormat;
+			return string_XML;
 		}
 		#endregion
 

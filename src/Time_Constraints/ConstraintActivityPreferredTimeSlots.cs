@@ -222,7 +222,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintActivityPreferredTimeSlots ObjectMember = (ConstraintActivityPreferredTimeSlots)this.MemberwiseClone();
+            ConstraintActivityPreferredTimeSlots ObjectFirstState = (ConstraintActivityPreferredTimeSlots)this.MemberwiseClone();
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivityPreferredTimeSlots_Weight_Percentage).InnerText);
             this.Activity_Id = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivityPreferredTimeSlots_Activity_Id).InnerText);
             this.Number_of_Preferred_Time_Slots = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintActivityPreferredTimeSlots_Number_of_Preferred_Time_Slots).InnerText);
@@ -230,7 +230,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             // Keys are "(day,hour)" built from the stored text, so a repeated slot in the XML
             // throws on Add.
             this.Preferred_TimeSlots_List = new SortedList();
-            string sday, shour, stmpdayhour;
+            string sday, stmpdayhour;
             foreach (XmlNode eConstraint_Activity_Preferred_TimeSlots_Preferred_TimeSlot in eList_Constraint_Activity_Preferred_TimeSlots_Preferred_TimeSlot)
             {
                 Activity_Preferred_TimeSlot rpreferred_timeslot = new Activity_Preferred_TimeSlot();
@@ -246,7 +246,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             }
             // Rebuilds the joined text in sorted-key order, which can differ from the document
             // order.
-            sday = shour = stmpdayhour = "";
+            sday = stmpdayhour = "";
             int icpt = 0;
             while (icpt < this.Preferred_TimeSlots_List.Count)
             {
@@ -274,12 +274,12 @@ namespace TimeTableLinking.Objects.Time_Constraints
                 int iend = this.Preferred_TimeSlot_List.LastIndexOf('~');
                 this.Preferred_TimeSlot_List = this.Preferred_TimeSlot_List.Substring(0, iend);
             }
-            ConstraintActivityPreferredTimeSlots ObjectFirstState = new ConstraintActivityPreferredTimeSlots();
-            ObjectFirstState.AssigningObject(this);
+            ConstraintActivityPreferredTimeSlots ObjectNewState = new ConstraintActivityPreferredTimeSlots();
+            ObjectNewState.AssigningObject(this);
             // Restores the saved state. The cloned object shares reference fields with the
             // pre-import instance.
-            this.AssigningObject(ObjectMember);
-            return ObjectFirstState;
+            this.AssigningObject(ObjectFirstState);
+            return ObjectNewState;
         }
 
         #region local

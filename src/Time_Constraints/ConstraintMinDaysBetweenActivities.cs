@@ -148,42 +148,42 @@ namespace TimeTableLinking.Objects.Time_Constraints
             this.MinDays = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintMinDaysBetweenActivities_MinDays).InnerText);
             
 
-            XmlNodeList xnlDetails;
-            string sReport;
+            XmlNodeList xnlActivityIds;
+            string sActivityIds;
             int j = 0;
             string sElement;
 
 
             // Every id element under the node is collected; Number_of_Activities is read
             // separately and is not checked against how many ids are found.
-            xnlDetails = Node.SelectNodes(DEFINE.Tag_ConstraintMinDaysBetweenActivities_Activity_Id);
+            xnlActivityIds = Node.SelectNodes(DEFINE.Tag_ConstraintMinDaysBetweenActivities_Activity_Id);
 
             // The ids are sorted as strings, so "10" comes before "9", and a repeated id throws on
             // Add.
-            SortedList slTimeSlotsOfThisSlot = new SortedList();
-            foreach (XmlNode xmlDet in xnlDetails)
+            SortedList slActivityIds = new SortedList();
+            foreach (XmlNode xmlActivityId in xnlActivityIds)
             {
-                sElement = xmlDet.InnerText;
-                slTimeSlotsOfThisSlot.Add(sElement, sElement);
+                sElement = xmlActivityId.InnerText;
+                slActivityIds.Add(sElement, sElement);
             }
 
             // Joins the sorted ids with '~', so ids 9 and 10 become "10~9"; an empty result means
             // no id elements were found.
-            sReport = ""; j = 0;
-            while (j < slTimeSlotsOfThisSlot.Count)
+            sActivityIds = ""; j = 0;
+            while (j < slActivityIds.Count)
             {
-                sElement = (string)slTimeSlotsOfThisSlot.GetByIndex(j);
+                sElement = (string)slActivityIds.GetByIndex(j);
 
-                if (sReport != "")
-                    sReport = sReport + '~'; //separator
+                if (sActivityIds != "")
+                    sActivityIds = sActivityIds + '~'; //separator
 
-                sReport += sElement;
+                sActivityIds += sElement;
                 j++;
             }
 
             // Only the text form is set here; the sorted list used when writing XML is rebuilt
             // only by String2List_InternalConversion.
-            this.Activity_Id_List = sReport;
+            this.Activity_Id_List = sActivityIds;
             
             
 

@@ -98,20 +98,20 @@ namespace TimeTableLinking.Objects.Time_Constraints
 			MinGaps = Convert.ToInt32((Node.SelectSingleNode(DEFINE.Tag_ConstraintMinGapsBetweenActivities_MinGaps)).InnerText);
             XmlNodeList Activity_Id_List = Node.SelectNodes(DEFINE.Tag_ConstraintMinGapsBetweenActivities_Activity_Id);
 			string temp = "";
-			SortedList Tempo_Sorted_List = new SortedList();
+			SortedList Temp_Sorted_List = new SortedList();
 			
 			// A duplicated id element makes Add throw; the sorted list also puts ids in
 			// ordinal-comparer string order, so "10" comes before "9".
 			foreach (XmlNode xmlNode in Activity_Id_List)
 			{
 				string s = xmlNode.InnerText;
-				Tempo_Sorted_List.Add(s, s);
+				Temp_Sorted_List.Add(s, s);
 			}
 
 
-			for(int i = 0; i < Tempo_Sorted_List.Count; i++)
+			for(int i = 0; i < Temp_Sorted_List.Count; i++)
 			{
-				string s = (string)Tempo_Sorted_List.GetByIndex(i);
+				string s = (string)Temp_Sorted_List.GetByIndex(i);
 				// The separator goes between ids only: ids "4" and "9" give "4~9", and no ids give
 				// an empty string.
 				if(temp != "")

@@ -63,18 +63,18 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// <summary>
         /// Returns a new object holding the parsed values, while this instance keeps its earlier
         /// values. This is because the imported values are copied out before
-        /// AssigningObject(ObjectMember) restores the clone. A missing tag or a non-integer value
+        /// AssigningObject(ObjectFirstState) restores the clone. A missing tag or a non-integer value
         /// throws.
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintStudentsEarlyMaxBeginningsAtSecondHour ObjectMember = (ConstraintStudentsEarlyMaxBeginningsAtSecondHour)this.MemberwiseClone();
+            ConstraintStudentsEarlyMaxBeginningsAtSecondHour ObjectFirstState = (ConstraintStudentsEarlyMaxBeginningsAtSecondHour)this.MemberwiseClone();
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintStudentsEarlyMaxBeginningsAtSecondHour_Weight_Percentage).InnerText);
             this.Max_Beginnings_At_Second_Hour = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintStudentsEarlyMaxBeginningsAtSecondHour_Max_Beginnings_At_Second_Hour).InnerText);
-            ConstraintStudentsEarlyMaxBeginningsAtSecondHour ObjectFirstState = new ConstraintStudentsEarlyMaxBeginningsAtSecondHour();
-            ObjectFirstState.AssigningObject(this);
-            this.AssigningObject(ObjectMember);
-            return ObjectFirstState;
+            ConstraintStudentsEarlyMaxBeginningsAtSecondHour ObjectNewState = new ConstraintStudentsEarlyMaxBeginningsAtSecondHour();
+            ObjectNewState.AssigningObject(this);
+            this.AssigningObject(ObjectFirstState);
+            return ObjectNewState;
         }
 
         #region local

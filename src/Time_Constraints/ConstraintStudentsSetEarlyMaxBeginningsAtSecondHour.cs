@@ -84,7 +84,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             // constant, so both sides agree on the element name.
             Max_Beginnings_At_Second_Hour = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetEarlyMaxBeginningsAtSecondHour_Max_Beginning_At_Second_Hour).InnerText);
             ConstraintStudentsSetEarlyMaxBeginningsAtSecondHour temp = new ConstraintStudentsSetEarlyMaxBeginningsAtSecondHour();
-            temp.AssigningObject((ConstraintStudentsSetEarlyMaxBeginningsAtSecondHour)this);
+            temp.AssigningObject(this);
             this.AssigningObject(cons);
             return temp;
         }

@@ -84,7 +84,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             Max_Gaps = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetMaxGapsPerDay_Max_Gaps).InnerText);
             ConstraintStudentsSetMaxGapsPerDay temp = new ConstraintStudentsSetMaxGapsPerDay();
             // temp takes the parsed values, then this is restored from the saved copy.
-            temp.AssigningObject((ConstraintStudentsSetMaxGapsPerDay)this);
+            temp.AssigningObject(this);
             this.AssigningObject(ConstraintStudentsSetMaxGapsPerDay);
             return temp;
         }

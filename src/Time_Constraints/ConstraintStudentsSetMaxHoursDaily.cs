@@ -82,7 +82,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
             Maximum_Hours_Daily = Convert.ToInt32(Node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetMaxHoursDaily_Maximum_Hours_Daily).InnerText);
             ConstraintStudentsSetMaxHoursDaily temp = new ConstraintStudentsSetMaxHoursDaily();
             // temp must take the parsed values before the restore overwrites them.
-            temp.AssigningObject((ConstraintStudentsSetMaxHoursDaily)this);
+            temp.AssigningObject(this);
             this.AssigningObject(ConstraintStudentsSetMaxHoursDaily);
             return temp;
         }

@@ -157,7 +157,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
         public void String2List_InternalConversion()
         {
             string xAux, templateFull, xDayID, xHourID;
-            int xFirstBreak;
+            int xTildePos;
             string xSTemplate;
             string xParse;
             Subactivities_Preferred_Starting_Time subActivityPreferredSTime;
@@ -179,12 +179,12 @@ namespace TimeTableLinking.Objects.Time_Constraints
             xHourID = "";
             // Every segment before a '~' is handled in the loop, and the last segment, which has
             // no '~' after it, is handled after the loop.
-            xFirstBreak = xAux.IndexOf('~');
+            xTildePos = xAux.IndexOf('~');
             int xStartPoint = 0;
             //Start of multiple string to List.            
-            while(xFirstBreak!=-1)
+            while(xTildePos!=-1)
             {
-                xSTemplate = xAux.Substring(0, xFirstBreak);
+                xSTemplate = xAux.Substring(0, xTildePos);
                 xParse = xSTemplate;
                 xStartPoint = xParse.IndexOf('(');
                 // The id text is taken between '(' and ',' for the day, and between ',' and ')'
@@ -208,8 +208,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
                 xSTemplate = xSTemplate.Replace("," + xHourID + ")", "," + subActivityPreferredSTime.Hour.Name + ")");
                 templateFull += xSTemplate + "~";
                 // Moves past the '~' so the next IndexOf finds the following separator.
-                xAux = xAux.Substring(xFirstBreak + 1);
-                xFirstBreak = xAux.IndexOf('~');
+                xAux = xAux.Substring(xTildePos + 1);
+                xTildePos = xAux.IndexOf('~');
             }
             // The tail segment is parsed the same way as the segments inside the loop.
             xSTemplate = xAux;
@@ -244,20 +244,20 @@ namespace TimeTableLinking.Objects.Time_Constraints
             {
                 Subactivities_Preferred_Starting_Time xS;
                 xS = (Subactivities_Preferred_Starting_Time)Preferred_Starting_Times_List.GetByIndex(cAux);
-                String xDayID;
-                xDayID = xS.Day.Name;
-                String xDayName = Globals.GMETHOD.Entity2EntityID(xDayID, Globals.GMETHOD.EntityType.DAY);
-                String xHourID;
-                xHourID = xS.Hour.Name;
-                String xHourName = Globals.GMETHOD.Entity2EntityID(xHourID, Globals.GMETHOD.EntityType.HOUR);
+                String xDayName;
+                xDayName = xS.Day.Name;
+                String xDayID = Globals.GMETHOD.Entity2EntityID(xDayName, Globals.GMETHOD.EntityType.DAY);
+                String xHourName;
+                xHourName = xS.Hour.Name;
+                String xHourID = Globals.GMETHOD.Entity2EntityID(xHourName, Globals.GMETHOD.EntityType.HOUR);
                 // Placing '~' only between items gives "(a,b)~(c,d)" with nothing before the first
                 // item or after the last.
                 if (cAux > 0)
                     xSTemplate += '~';
                 xSTemplate += '(';
-                xSTemplate += xDayName;
+                xSTemplate += xDayID;
                 xSTemplate += ',';
-                xSTemplate += xHourName;
+                xSTemplate += xHourID;
                 xSTemplate += ')';
             }
             return xSTemplate;

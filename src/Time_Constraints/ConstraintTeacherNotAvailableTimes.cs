@@ -79,7 +79,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 		public void String2List_InternalConversion()
 		{
 			string strNotAvailableTimes = this.Not_Available_Time_List;
-			string strNotAvailableTimes_SQL = "";
+			string strNotAvailableTimes_Names = "";
 			string strDay;
 			string strHour;
 			if(Not_Available_Times_List==null)
@@ -121,7 +121,7 @@ namespace TimeTableLinking.Objects.Time_Constraints
 
 					// Entries are joined with "~", so the rebuilt Not_Available_Time_List keeps
 					// its separators.
-					strNotAvailableTimes_SQL += strNotAvailableTime_Temp + "~";
+					strNotAvailableTimes_Names += strNotAvailableTime_Temp + "~";
 
 					strNotAvailableTimes = strNotAvailableTimes.Substring(pos + 1);	//Delete the head element of our strNotAvailableTimes
 					pos = strNotAvailableTimes.IndexOf('~');	//Find the next 
@@ -150,11 +150,11 @@ namespace TimeTableLinking.Objects.Time_Constraints
 				strNotAvailableTime_Temp = strNotAvailableTime_Temp.Replace("(" + strDay + ",", "(" + tnatNotAvailableTime_Last.Day.Name + ",");
 				strNotAvailableTime_Temp = strNotAvailableTime_Temp.Replace("," + strHour + ")", "," + tnatNotAvailableTime_Last.Hour.Name + ")");
 
-				strNotAvailableTimes_SQL += strNotAvailableTime_Temp;
+				strNotAvailableTimes_Names += strNotAvailableTime_Temp;
 
 				// Overwrites the source string with names, so running this method twice on one
 				// object fails on the names where it expects IDs.
-				Not_Available_Time_List = strNotAvailableTimes_SQL;
+				Not_Available_Time_List = strNotAvailableTimes_Names;
 			}
 		}
 		

@@ -62,13 +62,13 @@ namespace TimeTableLinking.Objects.Time_Constraints
         /// </summary>
         public override AbstractObject ImportFromXML(XmlNode Node)
         {
-            ConstraintTeachersMaxGapsPerDay ObjectMember = (ConstraintTeachersMaxGapsPerDay)this.MemberwiseClone();
+            ConstraintTeachersMaxGapsPerDay ObjectFirstState = (ConstraintTeachersMaxGapsPerDay)this.MemberwiseClone();
             this.Weight_Percentage = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintTeachersMaxGapsPerDay_Weight_Percentage).InnerText);
             this.Max_Gaps = Convert.ToInt32(Node.SelectSingleNode(Globals.DEFINE.Tag_ConstraintTeachersMaxGapsPerDay_Max_Gaps).InnerText);
-            ConstraintTeachersMaxGapsPerDay ObjectFirstState = new ConstraintTeachersMaxGapsPerDay();
-            ObjectFirstState.AssigningObject(this);
-            this.AssigningObject(ObjectMember);
-            return ObjectFirstState;
+            ConstraintTeachersMaxGapsPerDay ObjectNewState = new ConstraintTeachersMaxGapsPerDay();
+            ObjectNewState.AssigningObject(this);
+            this.AssigningObject(ObjectFirstState);
+            return ObjectNewState;
         }
 
         #region local
