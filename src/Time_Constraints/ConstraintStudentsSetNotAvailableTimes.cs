@@ -235,8 +235,8 @@ namespace TimeTableLinking.Objects.Time_Constraints
                 snt.Day.Name = node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetNotAvailableTimes_Students_Not_Available_Time_Day).InnerText;
                 snt.Hour = new Hour();
                 snt.Hour.Name = node.SelectSingleNode(DEFINE.Tag_ConstraintStudentsSetNotAvailableTimes_Students_Not_Available_Time_Hour).InnerText;
-                string tag = "(" + snt.Day.Name + "," + snt.Hour.Name + ")";
-                Not_Available_Times_List.Add(tag, snt);            
+                string key = "(" + snt.Day.Name + "," + snt.Hour.Name + ")";
+                Not_Available_Times_List.Add(key, snt);            
             }
 
             string tmp = "";
