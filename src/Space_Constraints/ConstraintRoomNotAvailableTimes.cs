@@ -71,7 +71,7 @@ namespace TimeTableLinking.Objects.Space_Constraints
         }
         #endregion
 
-        #region List2String_Internal_Onversion
+        #region String2List_InternalConversion
         /// <summary>
         /// Rebuilds Not_Available_Times_List from the '~'-separated "(day,hour)" ID text in
         /// Not_Available_Time_List. For example, "(1,2)~(3,4)" gives the entries keyed "(1,2)" and

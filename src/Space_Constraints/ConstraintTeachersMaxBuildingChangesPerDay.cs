@@ -6,7 +6,7 @@ using TimeTableLinking.Globals;
 namespace TimeTableLinking.Objects.Space_Constraints
 {
 	/// <summary>
-	/// Summary for ConstraintTeacherMaxBuildingChangesPerDay
+	/// Summary for ConstraintTeachersMaxBuildingChangesPerDay
 	/// </summary>
 	public class ConstraintTeachersMaxBuildingChangesPerDay : Space_Constraint
 	{

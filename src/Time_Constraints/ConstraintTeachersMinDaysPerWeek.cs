@@ -6,7 +6,7 @@ using TimeTableLinking.Globals;
 namespace TimeTableLinking.Objects.Time_Constraints
 {
 	/// <summary>
-	/// Summary for ConstraintTeacherMinDaysPerWeek
+	/// Summary for ConstraintTeachersMinDaysPerWeek
 	/// </summary>
 	public class ConstraintTeachersMinDaysPerWeek : Time_Constraint
 	{
